@@ -1,0 +1,441 @@
+using Emgu.CV;
+using Emgu.CV.CvEnum;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace RaldeDex
+{
+    /// <summary>
+    /// Interaction logic for GM_StyleCheckpoint.xaml
+    /// </summary>
+    public partial class GM_StyleCheckpoint : Window
+    {
+        
+        /// <summary>
+        /// Only the local database, busy indicator, FDR, CONVERT and dbLocal members of the
+        /// application main window are used; the constructor requires it to be a MainWindow.
+        /// </summary>
+        MainWindow mainWindow;
+
+        VideoCapture Capture { get; set; }
+
+        private RaldeDexWS_IIS.ObjectProjectSet SelectedProject;
+
+        private Task t_stream = null;
+        private CancellationTokenSource cts_stream;
+        private CancellationToken ct_stream;
+
+        private ObjectFrame SelectedObjectFrame;
+
+        private String DeviceType = "";
+
+        public bool IsReproduced = false;
+
+        private ObjectFrame ActiveObjectFrame;
+
+        private string StatusPlay = "Stop";
+        /// <summary>
+        /// CurrentFrameActive is written by ProcessFrame on the capture thread and read by the
+        /// stream loop, with no lock between them, so a frame can be read while it is being
+        /// overwritten.
+        /// </summary>
+        private Mat CurrentFrame = new Mat();
+        private Mat CurrentFrameActive = new Mat();
+
+        /// <summary>
+        /// Opens maximized and borderless for a full-screen gate display. Nothing streams until
+        /// Start is called.
+        /// </summary>
+        public GM_StyleCheckpoint(RaldeDexWS_IIS.ObjectProjectSet _SelectedProject)
+        {
+            mainWindow = (MainWindow)Application.Current.MainWindow;
+
+            InitializeComponent();
+
+            this.WindowState = WindowState.Maximized;
+            this.WindowStyle = WindowStyle.None;
+
+            this.SelectedProject = _SelectedProject;
+
+            // PreviewKeyDown fires for every key, not only Esc, so any key press asks for stop
+            // confirmation.
+            this.PreviewKeyDown += new KeyEventHandler(HandleEsc);
+        }
+
+        /// <summary>
+        /// Loads the project's data sets and targets, then streams the first matching camera entry.
+        /// When no entry exists, only a message is shown and the window stays open with no stream.
+        /// </summary>
+        public void Start()
+        {
+            DataManagementSearch DataManagementSearch = new DataManagementSearch();
+            DataManagementSearch.Page = -1; //all data
+            // Limit "1" with ascending file_name order makes the chosen camera the first entry by
+            // file name.
+            DataManagementSearch.Limit = "1";
+
+            Dictionary<string, string> ListGuidDataSet_Local = mainWindow.dbLocal.dbProjectManagementItem.SelectDataManagement(SelectedProject);
+            foreach (KeyValuePair<string, string> item in ListGuidDataSet_Local)
+            {
+                DataManagementSearch.ListGuidDataSet.Add(item.Value);
+            }
+
+
+            Dictionary<string, string> list = mainWindow.dbLocal.dbProjectManagementItem.SelectTargetManagement(SelectedProject);
+            // The recognition target list is replaced on every Start, so targets from a project
+            // opened earlier are not kept.
+            mainWindow.FDR.ListTargets = new List<ObjectTemplate>();
+            foreach (KeyValuePair<string, string> item in list)
+            {
+                mainWindow.dbLocal.dbTargetManagementItemTemplate.SelectActiveTemplate(item.Value, mainWindow.FDR.ListTargets);
+            }
+
+            DataManagementSearch.OrderBy = "file_name";
+            DataManagementSearch.OrderDirection = "ASC";
+            ObservableCollection<ObjectFrame> list2 = mainWindow.dbLocal.dbDataManagementItem.Select(DataManagementSearch);
+            if (list2.Count == 0)
+            {
+                MessageBox.Show("Camera not found", "Error");
+            }
+            else
+            {
+                SelectedObjectFrame = list2[0];
+                SelectedObjectFrame = mainWindow.dbLocal.dbDataManagementItem.SelectDetails(SelectedObjectFrame);
+
+
+                // A fresh FML is built here, replacing the one created by the field initializer,
+                // so recognition state from a previous Start is dropped.
+                FML = new FML();
+                FML.Type = "Stream";
+                FML.mainWindow = mainWindow;
+                FML.SelectedObjectFrame = SelectedObjectFrame;
+
+                // Source type "t11" is opened as a URL stream; every other type is labelled a
+                // camera, but only "t2" is opened in Play.
+                if (SelectedObjectFrame.FileSourceType == "t11")
+                {
+                    DeviceType = "IP Stream";
+                }
+                else
+                {
+                    DeviceType = "Camera";
+                }
+                Play();
+            }
+        }
+
+        public FML FML = new FML();
+        /// <summary>
+        /// Play runs twice. The first call opens the device on a worker thread. When it opens, that
+        /// thread calls Play again on the UI thread; Capture is then set, so the second call starts
+        /// grabbing and the processing loop.
+        /// </summary>
+        public void Play()
+        {
+            IsReproduced = true;
+
+            StatusPlay = "Play";
+            if (Capture == null)
+            {
+
+                StatusPlay = "Play";
+                mainWindow.busy.BusyContent = "Opening " + DeviceType + "...\nIn case of broken connection timeout is 90 seconds...";
+                mainWindow.busy.IsIndeterminate = true;
+                mainWindow.busy.IsBusy = true;
+                Task.Run(() =>
+                {
+                    try
+                    {
+                        if (SelectedObjectFrame.FileSourceType == "t11")
+                        {
+                            // Opening a network stream can block for a long time on a dead
+                            // connection, which is why it runs off the UI thread behind the busy
+                            // indicator.
+                            Capture = new VideoCapture(SelectedObjectFrame.FileUrl, VideoCapture.API.Any);
+                        }
+                        else if (SelectedObjectFrame.FileSourceType == "t2")
+                        {
+                            // For "t2" the URL holds a device index, so a non-numeric value throws
+                            // FormatException, which the catch below reports.
+                            Capture = new VideoCapture(int.Parse(SelectedObjectFrame.FileUrl), VideoCapture.API.DShow);
+                            // InputResolution 0 to 3 selects 640x480, 800x600, 1280x720 or
+                            // 1920x1080. Any other value leaves the driver default.
+                            if (SelectedObjectFrame.ObjectDataItemConfig.InputResolution == 0)
+                            {
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameWidth, 640);
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameHeight, 480);
+                            }
+                            else if (SelectedObjectFrame.ObjectDataItemConfig.InputResolution == 1)
+                            {
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameWidth, 800);
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameHeight, 600);
+                            }
+                            else if (SelectedObjectFrame.ObjectDataItemConfig.InputResolution == 2)
+                            {
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameWidth, 1280);
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameHeight, 720);
+                            }
+                            else if (SelectedObjectFrame.ObjectDataItemConfig.InputResolution == 3)
+                            {
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameWidth, 1920);
+                                Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.FrameHeight, 1080);
+                            }
+                        }
+
+                        // Capture stays null for source types other than "t11" and "t2", so
+                        // IsOpened throws here. That exception surfaces through Invoke into the
+                        // catch below.
+                        Application.Current.Dispatcher.Invoke(new Action(() =>
+                        {
+                            if (!Capture.IsOpened)
+                            {
+                                MessageBox.Show(DeviceType + " cannot be opened!", "Error");
+                                mainWindow.busy.IsBusy = false;
+                                StatusPlay = "Stop";
+                            }
+                            else
+                            {
+                                mainWindow.busy.IsBusy = false;
+                                // The handler is attached before Play restarts, so the first
+                                // grabbed frame already reaches ProcessFrame.
+                                Capture.ImageGrabbed += ProcessFrame;
+                                Play();
+                            }
+                        }));
+                    }
+                    catch (Exception ex)
+                    {
+                        // This message box is shown from the worker thread, not the dispatcher.
+                        MessageBox.Show(ex.Message);
+                        Application.Current.Dispatcher.Invoke(new Action(() =>
+                        {
+                            mainWindow.busy.IsBusy = false;
+                        }));
+                    }
+
+                });
+            }
+            else
+            {
+                Capture.Start();
+                ResumePlay();
+            }
+        }
+
+        /// <summary>
+        /// Runs on the capture's grab thread for each frame and only copies it into
+        /// CurrentFrameActive; all further processing is done by the loop in ResumePlay. A stop
+        /// request is acted on only when the next frame arrives, so a stalled source never closes.
+        /// </summary>
+        private void ProcessFrame(object sender, EventArgs arg)
+        {
+            Capture.Retrieve(CurrentFrameActive, 0);
+
+
+            if (StatusPlay == "Stop")
+            {
+                // Grabbing is stopped and the handler detached before CloseStream disposes the
+                // capture, so no further frame touches a disposed object.
+                Capture.Stop();
+                Capture.ImageGrabbed -= ProcessFrame;
+
+                CloseStream();
+                return;
+            }
+        }
+
+        /// <summary>
+        /// With a running loop, this cancels it, waits for it to end, disposes the capture and
+        /// closes the window on a background task so the caller is not blocked. Without a loop, it
+        /// only releases the capture and clears the busy state, and the window stays open.
+        /// </summary>
+        public void CloseStream()
+        {
+            if (t_stream != null)
+            {
+                Task.Run(() =>
+                {
+                    if (cts_stream != null)
+                    {
+                        cts_stream.Cancel();
+                        t_stream.Wait();
+                        Capture.Dispose();
+                        Capture = null;
+                        t_stream = null;
+
+                        this.Dispatcher.Invoke(new Action(() =>
+                        {
+                            this.Close();
+                        }));
+                    }
+                });
+            }
+            else
+            {
+                if (Capture != null)
+                {
+                    Capture.Dispose();
+                    Capture = null;
+                }
+                StatusPlay = "Stop";
+                mainWindow.busy.IsBusy = false;
+            }
+        }
+
+        /// <summary>
+        /// Starts the processing loop with a fresh cancellation source. It reprocesses the latest
+        /// frame as fast as it can, so the same frame can be fed to FML more than once.
+        /// </summary>
+        private void ResumePlay()
+        {
+            this.container_1.Visibility = Visibility.Visible;
+
+            this.cts_stream = new CancellationTokenSource();
+            ct_stream = cts_stream.Token;
+            t_stream = Task.Run(() =>
+            {
+                while (true)
+                {
+                    try
+                    {
+                        if (ct_stream.IsCancellationRequested)
+                        {
+                            // The loop pauses briefly before returning when cancelled.
+                            Thread.Sleep(200);
+                            return;
+                        }
+
+                        if (CurrentFrameActive != null)
+                        {
+
+
+                            //IF FOCUS RIGHT/LEFT/UP/DOWN THEN CROP
+                            if (SelectedObjectFrame.ObjectDataItemConfig.FocusDown != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusLeft != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusRight != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusUp != 0)
+                            {
+                                // The crop rectangle keeps the frame minus the four margins. For
+                                // example, a 1280x720 frame with Left 100, Right 100, Up 50, Down
+                                // 50 gives x=100, y=50, 1080x620. Margins that exceed the frame
+                                // make the Mat constructor throw, and the empty catch then skips
+                                // every frame.
+                                System.Drawing.Rectangle roi = new System.Drawing.Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
+                                // The frame is cloned before taking the region, so the crop does
+                                // not share memory with CurrentFrameActive, which the grab thread
+                                // overwrites.
+                                CurrentFrame = new Mat(CurrentFrameActive.Clone(), roi);
+                            }
+                            else
+                            {
+                                CurrentFrame = CurrentFrameActive.Clone();
+                            }
+
+                            if (SelectedObjectFrame.ObjectDataItemConfig.FlipHorizontal == true)
+                            {
+                                CvInvoke.Flip(CurrentFrame, CurrentFrame, FlipType.Horizontal);
+                            }
+
+                            if (CurrentFrame.ToBitmap() != null)
+                            {
+                                ActiveObjectFrame = new ObjectFrame();
+                                ActiveObjectFrame.FrameTimestamp = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                                ActiveObjectFrame.ObjectDataItemConfig = SelectedObjectFrame.ObjectDataItemConfig;
+                                // FML receives the same Mat the preview later shows, with the
+                                // selected camera's config, so crop and flip are already applied
+                                // before recognition.
+                                ActiveObjectFrame.FrameMatImage = CurrentFrame;
+
+
+                                FML.FeedFrame(ActiveObjectFrame);
+
+                                // Invoke blocks the loop until the UI has shown the frame and
+                                // rebuilt the match panel, which ties the loop rate to UI speed.
+                                this.Dispatcher.Invoke(new Action(() =>
+                                {
+                                    previewImage.Source = ActiveObjectFrame.FrameBitmapSource;
+                                    ShowLive();
+                                }));
+                            }
+                        }
+
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// The panel is rebuilt from scratch on every frame. Entries without a target profile are
+        /// skipped, and the loop breaks after the first matched entry, so at most one person is
+        /// shown.
+        /// </summary>
+        private void ShowLive()
+        {
+            ObservableCollection<ListViewItem> ListViewResult = new ObservableCollection<ListViewItem>();
+            lvLive.Children.Clear();
+            foreach (ObjectFrame _obj in FML.DictionaryLiveRecognized.Values.ToList())
+            {
+                if (_obj.GuidTargetProfile == null)
+                {
+                }
+                else
+                {
+                    UC_GM_Checkpoint uc_live = new UC_GM_Checkpoint();
+                    uc_live.imageRecognized.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(_obj.FrameDrawingImage);
+                    uc_live.lblTitle1.Text = _obj.Name;
+                    uc_live.lblTitle2.Text = _obj.Description;
+
+
+                    // The country code is lowercased to pick its flag file. A missing file leaves
+                    // the flag empty rather than failing.
+                    if (_obj.Country != "" && System.IO.File.Exists("Resources/flags/" + _obj.Country.ToLower() + ".png") == true)
+                    {
+                        Mat im = new Mat("Resources/flags/" + _obj.Country.ToLower() + ".png", ImreadModes.Color);
+                        uc_live.img_country.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(im.ToBitmap());
+                    }
+
+                    // Every shown entry gets the approved mark, because only entries with a target
+                    // profile reach this point.
+                    uc_live.img_status.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(System.Drawing.Image.FromFile("Resources/icon_approved.png"));
+
+                    lvLive.Children.Add(uc_live);
+
+                    break;
+                }
+            }
+        }
+        /// <summary>
+        /// A mouse click only sets the stop flag after confirmation; ProcessFrame performs the
+        /// actual shutdown on the next frame.
+        /// </summary>
+        private void Window_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            MessageBoxResult result;
+
+            result = MessageBox.Show("Are you sure you want to stop streaming?", "Stop confirmation", MessageBoxButton.YesNo);
+            if (result == MessageBoxResult.Yes)
+            {
+                StatusPlay = "Stop";
+            }
+        }
+
+        private void HandleEsc(object sender, KeyEventArgs e)
+        {
+            MessageBoxResult result;
+
+            result = MessageBox.Show("Are you sure you want to stop streaming?", "Stop confirmation", MessageBoxButton.YesNo);
+            if (result == MessageBoxResult.Yes)
+            {
+                StatusPlay = "Stop";
+            }
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using RaldeDex.RaldeDexWS_IIS;
+using System.Windows.Input;
+
+namespace RaldeDex
+{
+    /// <summary>
+    /// Interaction logic for Param_Tag.xaml
+    /// </summary>
+    public partial class Param_Tag : Page
+    {
+        MainWindow mainWindow;
+        ObjectOsintTag[] List;
+        ObjectOsintTag SelectedObject;
+
+        public Param_Tag()
+        {
+            mainWindow = (MainWindow)System.Windows.Application.Current.MainWindow;
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The web service call runs on a pool thread so the page stays responsive. IsBusy is reset
+        /// only inside the Dispatcher callback.
+        /// </summary>
+        public void Show()
+        {
+            busy.IsIndeterminate = true;
+            busy.BusyContent = "Fetching tags. Please stand by...";
+            busy.IsBusy = true;
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                List = mainWindow.webServiceOsint.Osint_ParamTagSelect();
+
+                System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
+                {
+
+                    // "N0" formats with group separators, e.g. 25000 tags show as "Tag (25,000)"
+                    // in en-US.
+                    lblHeader.Content = "Tag (" + List.Length.ToString("N0")+")"; 
+                    radGridView.ItemsSource = List;
+                    busy.IsBusy = false;
+                });
+
+            });
+        }
+
+        void Edit()
+        {
+            Param_Tag_Edit win = new Param_Tag_Edit(SelectedObject);
+            bool? res = win.ShowDialog();
+
+            // Any close of the edit dialog that leaves DialogResult unset yields false and
+            // triggers a reload.
+            if (res == false)
+            {
+                Show();
+            }
+        }
+
+        private void radGridView_SelectionChanged(object sender, Telerik.Windows.Controls.SelectionChangeEventArgs e)
+        {
+            // Null when the selection is cleared. Edit passes this value on unchanged.
+            SelectedObject = radGridView.SelectedItem as ObjectOsintTag;
+        }
+
+        private void radGridView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            Edit();
+         }
+
+        private void radGridView_CurrentCellChanged(object sender, Telerik.Windows.Controls.GridViewCurrentCellChangedEventArgs e)
+        {
+            if (radGridView.CurrentCell != null)
+            {
+                var cell = radGridView.CurrentCell;
+                cell.CurrentBorderBrush = null;
+            }
+        }
+
+  
+        private void Button_Click_New(object sender, RoutedEventArgs e)
+        {
+            Param_Tag_New win = new Param_Tag_New();
+            bool? res = win.ShowDialog();
+            if (res == false)
+            {
+                Show();
+            }
+        }
+    }
+}
