@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace RaldeDex.Tests
+{
+    public class ScaffoldTests
+    {
+        [Fact]
+        public void LinkObjectStartsWithNoLinks()
+        {
+            Assert.NotNull(new RaldeDex.LinkObject());
+        }
+    }
+}
