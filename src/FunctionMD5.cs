@@ -88,9 +88,7 @@ namespace RaldeDex
                 }
             }
 
-            // Reads from dsk after Dispose. The value returned is the same one cached in
-            // volumeSerial.
-            return dsk["VolumeSerialNumber"].ToString() + cpuSerial;
+            return volumeSerial + cpuSerial;
         }
 
         public string GenerateHashFromByte(byte[] buffer)
