@@ -1,0 +1,19 @@
+namespace RaldeDex.RaldeDexWS_IIS {
+    using System.Xml.Serialization;
+
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/RaldeDexWS")]
+    public partial class ObjectOsintLocationShort {
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Latitude { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Longitude { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Name { get; set; }
+    }
+}
