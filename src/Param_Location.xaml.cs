@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 using Telerik.Windows.Controls;
 using Telerik.Windows;
 
-using Utils;
 
 namespace RaldeDex
 {

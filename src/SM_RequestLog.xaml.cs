@@ -15,7 +15,6 @@ using Telerik.Windows.Controls.GridView;
 using Telerik.Windows;
 using Microsoft.Win32;
 
-using Utils;
 
 namespace RaldeDex
 {

@@ -1,6 +1,4 @@
 using Emgu.CV;
-using FaceAnalysisLibrary;
-using RaldeDex.General;
 using Microsoft.Win32;
 using Npgsql;
 using System;

@@ -19,7 +19,6 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using System.Drawing;
 using System.Management;
-using RaldeDex.Classes;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Http.Headers;

@@ -6,10 +6,7 @@ using Telerik.Windows.Controls;
 using static RaldeDex.FML;
 using System.Linq;
 using System.Windows.Media.Effects;
-using FaceSDK.NET;
-using static RaldeDex.Mobile;
 using Microsoft.VisualBasic;
-using static Reporting;
 
 namespace RaldeDex
 {

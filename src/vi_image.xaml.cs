@@ -30,7 +30,6 @@ namespace RaldeDex {
     using Newtonsoft.Json;
     using Emgu.CV.Structure;
     using Emgu.CV.CvEnum;
-    using FaceSDK;
 
 
 
