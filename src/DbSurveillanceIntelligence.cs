@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.Globalization;
 using System.Linq;
-using Emgu.CV.BitmapExtension;
+using static Emgu.CV.BitmapExtension;
 using Emgu.CV.CvEnum;
 
 namespace RaldeDex

@@ -59,7 +59,7 @@ namespace RaldeDex
                         {
                             client.Connect(_config.EmailServerIpSmtp, Int32.Parse(_config.EmailPortSmtp), SecureSocketOptions.SslOnConnect);
                             client.Authenticate(_config.EmailUsernameSmtp, _config.EmailPasswordSmtp);
-                            message.From.Add(new MailboxAddress(_config.EmailFromSmtp));
+                            message.From.Add(MailboxAddress.Parse(_config.EmailFromSmtp));
                         }
 
                         else if (_config.ActiveEmail == "SMTP")
@@ -73,19 +73,19 @@ namespace RaldeDex
                                 client.Authenticate(_config.EmailUsernameSmtp, _config.EmailPasswordSmtp);
                             }
 
-                            message.From.Add(new MailboxAddress(_config.EmailFromSmtp));
+                            message.From.Add(MailboxAddress.Parse(_config.EmailFromSmtp));
                         }
 
                         else if (_config.ActiveEmail == "Google")
                         {
                             client.Connect("smtp.gmail.com", 465, SecureSocketOptions.SslOnConnect);
                             client.Authenticate(_config.EmailUsernameGoogle, _config.EmailPasswordGoogle);
-                            message.From.Add(new MailboxAddress(_config.EmailUsernameGoogle));
+                            message.From.Add(MailboxAddress.Parse(_config.EmailUsernameGoogle));
                         }
 
                         // An empty entry, such as one left by a trailing ';' in Recipients,
                         // reaches here as an empty address.
-                        message.To.Add(new MailboxAddress(dest_email.Trim()));
+                        message.To.Add(MailboxAddress.Parse(dest_email.Trim()));
                         message.Subject = _email.Subject;
 
                         BodyBuilder builder = new BodyBuilder();

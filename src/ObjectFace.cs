@@ -2,7 +2,8 @@ using Luxand;
 using System;
 using System.Drawing;
 using System.Windows.Media.Imaging;
-using static RaldeDex.RaldeDexWS_IIS;
+using RaldeDex.RaldeDexWS_IIS;
+using Image = System.Drawing.Image;
 
 namespace RaldeDex
 {

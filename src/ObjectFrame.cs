@@ -9,7 +9,7 @@ using System.Windows.Shapes;
 using Image = System.Windows.Controls.Image;
 using Line = System.Windows.Shapes.Line;
 using Rectangle = System.Windows.Shapes.Rectangle;
-using static RaldeDex.RaldeDexWS_IIS;
+using RaldeDex.RaldeDexWS_IIS;
 
 namespace RaldeDex
 {

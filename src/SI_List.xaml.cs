@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
-using static RaldeDex.RaldeDexWS_IIS;
+using RaldeDex.RaldeDexWS_IIS;
 
 namespace RaldeDex
 {

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
-using static RaldeDex.RaldeDexWS_IIS;
+using RaldeDex.RaldeDexWS_IIS;
 
 namespace RaldeDex
 {

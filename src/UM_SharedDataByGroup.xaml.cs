@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
 using Telerik.Windows.Controls.GridView;
-using static RaldeDex.RaldeDexWS_IIS;
+using RaldeDex.RaldeDexWS_IIS;
 
 namespace RaldeDex
 {

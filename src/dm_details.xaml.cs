@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Collections.ObjectModel;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
+using Telerik.Windows;
 using System.Threading.Tasks;
 using System.Threading;
 
