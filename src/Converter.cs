@@ -183,7 +183,7 @@ namespace RaldeDex
             if (_bytes == null) return null;
             using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(new MemoryStream(_bytes)))
             {
-                // The Image's Mat shares the Image's pixels, so the clone is what outlives it.
+                // Cloned so that the Mat owns its pixels apart from the Image it came from.
                 return bitmap.ToImage<Bgr, byte>().Mat.Clone();
             }
         }
