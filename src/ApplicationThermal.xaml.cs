@@ -894,6 +894,7 @@ namespace RaldeDex
                    // one. One message is created per recipient, using the configured sender
                    // number.
                    var recipients = objectCustom.Param_7.Split(';');
+                TwilioClient.Init(mainWindow.objectSystemConfiguration.SmsSID, mainWindow.objectSystemConfiguration.SmsToken);
                 foreach(var recipient in recipients)
                 {
                     string message_body = "Temperature: " + lbl_3.Content;
@@ -1089,6 +1090,7 @@ namespace RaldeDex
         }
         private void HandleEsc(object sender, KeyEventArgs e)
         {
+            if (e.Key != Key.Escape) return;
             MessageBoxResult result = MessageBox.Show("Are you sure you want to exit application?", "Exit confirmation", MessageBoxButton.YesNo);
             switch (result)
             {

@@ -465,6 +465,12 @@ namespace RaldeDex
                 ListSortedSourceName.Add(KeyValue.Key);
             }
 
+            // SORT SOURCE TYPE BY COUNT
+            foreach (KeyValuePair<string, int> KeyValue in DictionarySourceType.OrderByDescending(key => key.Value))
+            {
+                ListSortedSourceType.Add(KeyValue.Key);
+            }
+
             // SORT CAMERA BRAND BY COUNT
             foreach (KeyValuePair<string, int> KeyValue in DictionaryExifCameraBrand.OrderByDescending(key => key.Value))
             {
@@ -481,6 +487,12 @@ namespace RaldeDex
             foreach (KeyValuePair<string, int> KeyValue in DictionaryExifCameraSerial.OrderByDescending(key => key.Value))
             {
                 ListSortedExifCameraSerial.Add(KeyValue.Key);
+            }
+
+            // SORT EXIF LOCATION COORDINATES BY COUNT
+            foreach (KeyValuePair<string, int> KeyValue in DictionaryExifLocationCoordinatesCount.OrderByDescending(key => key.Value))
+            {
+                ListSortedExifLocationCoordinates.Add(KeyValue.Key);
             }
 
             // SORT TIMELINE BY DATE 

@@ -65,8 +65,7 @@ namespace RaldeDex
 
             this.SelectedProject = _SelectedProject;
 
-            // PreviewKeyDown fires for every key, not only Esc, so any key press asks for stop
-            // confirmation.
+            // PreviewKeyDown fires for every key; HandleEsc asks for stop confirmation on Esc only.
             this.PreviewKeyDown += new KeyEventHandler(HandleEsc);
         }
 
@@ -429,6 +428,7 @@ namespace RaldeDex
 
         private void HandleEsc(object sender, KeyEventArgs e)
         {
+            if (e.Key != Key.Escape) return;
             MessageBoxResult result;
 
             result = MessageBox.Show("Are you sure you want to stop streaming?", "Stop confirmation", MessageBoxButton.YesNo);

@@ -361,10 +361,11 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Any key press asks for confirmation, not just Esc.
+        /// Only Esc asks for confirmation; other keys are ignored.
         /// </summary>
         private void HandleEsc(object sender, KeyEventArgs e)
         {
+            if (e.Key != Key.Escape) return;
             MessageBoxResult result;
 
             result = MessageBox.Show("Are you sure you want to stop streaming?", "Stop confirmation", MessageBoxButton.YesNo);

@@ -191,7 +191,7 @@ namespace RaldeDex
                     return false;
                 }
             }
-            else if (SelectedObjectJob.SourceType == "d2" && (SelectedObjectJob.DestinationType == "d1" || SelectedObjectJob.DestinationType == "d3"))
+            else if (SelectedObjectJob.SourceType == "file" && (SelectedObjectJob.DestinationType == "d1" || SelectedObjectJob.DestinationType == "d3"))
             {
                 DM_ImportDetails iDetails = new DM_ImportDetails();
                 // ShowDialog returning false together with IsSaved is how this dialog signals a
@@ -583,7 +583,7 @@ namespace RaldeDex
                             }
                         }
                         // File system
-                        else if (SelectedObjectJob.SourceType == "d2")
+                        else if (SelectedObjectJob.SourceType == "file")
                         {
                             string[] imageFiles;
                             string[] videoFiles;

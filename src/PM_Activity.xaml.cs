@@ -34,12 +34,12 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Reloads every activity of the project set from the web service and rebinds the grid. The
+        /// Reloads every activity of the project set and rebinds the grid. The
         /// selection is lost on rebind, so Edit is hidden until a row is selected again.
         /// </summary>
         private void GetList()
         {
-            List = mainWindow.webService.ProjectManagementActivity_Select(new ObjectProjectActivity
+            List = mainWindow.dbLocal.dbProjectManagement.SelectActivity(new ObjectProjectActivity
             {
                 GuidProject = SelectedProjectSet.GuidProjectSet
             }).ToList();

@@ -15,7 +15,7 @@ namespace RaldeDex
         private ObjectProjectSet SelectedProjectSet;
 
         /// <summary>
-        /// Set only when the service answers "OK"; the list window reloads only then.
+        /// Set only when the insert answers "OK"; the list window reloads only then.
         /// </summary>
         public bool IsSaved = false;
 
@@ -46,7 +46,7 @@ namespace RaldeDex
                 }
                 else
                 {
-                    string Result = mainWindow.webService.ProjectManagementActivity_Insert(new ObjectProjectActivity
+                    string Result = mainWindow.dbLocal.dbProjectManagement.InsertActivity(new ObjectProjectActivity
                     {
                         GuidProject = SelectedProjectSet.GuidProjectSet,
                         UserCreatedGuid = mainWindow.ObjectUser.Guid,

@@ -193,6 +193,7 @@ namespace RaldeDex
             });
 
             ObservableCollection<ObjectFrame> gridListItems = new ObservableCollection<ObjectFrame>();
+            lvFiles.ItemsSource = gridListItems;
 
             // Refreshes every 500 ms while statusPlay is true. The grid view updates frames in
             // gridListItems in place. The map view rebuilds all markers and assigns them on the UI
@@ -222,7 +223,7 @@ namespace RaldeDex
 
                                 if (!found)
                                 {
-                                    gridListItems.Add(dictionaryPlayItem.Value.SelectedObjectFrame);
+                                    Application.Current.Dispatcher.Invoke(() => gridListItems.Add(dictionaryPlayItem.Value.SelectedObjectFrame));
                                 }
                             }
                         }

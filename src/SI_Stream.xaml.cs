@@ -338,6 +338,7 @@ namespace RaldeDex
                             SelectedStreamTimestamp = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("D2") + DateTime.Now.Day.ToString("D2") + "_" + DateTime.Now.Hour.ToString("D2") + DateTime.Now.Minute.ToString("D2") + DateTime.Now.Second.ToString("D2");
 
                             FML.FeedFrame(ActiveObjectFrame);
+                            InsertLog(ActiveObjectFrame);
 
                             // Invoke is synchronous, so the loop waits until the preview and the
                             // face-list headers are updated before going on.
@@ -401,16 +402,20 @@ namespace RaldeDex
 
         private void radGridView_SelectionChanged(object sender, SelectionChangeEventArgs e)
         {
+            // The log image shows the face stored with the selected journal entry.
+            RaldeDexWS_IIS.ObjectSurveillanceIntelligence item = radGridView.SelectedItem as RaldeDexWS_IIS.ObjectSurveillanceIntelligence;
+            imgLog.Source = item == null ? null : mainWindow.CONVERT.ByteToBitmapSource(mainWindow.dbLocal.dbSurveillanceIntelligence.GetImage(item).Image);
         }
 
         /// <summary>
-        /// Clears only what the grid and the log image show; no stored data is touched here.
+        /// Deletes this stream's journal and clears what the grid and the log image show.
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             MessageBoxResult result = System.Windows.MessageBox.Show("Are you sure you want to empty surveillance journal?", "Empty confirmation", MessageBoxButton.YesNo);
             if (result == MessageBoxResult.Yes)
             {
+                mainWindow.dbLocal.dbSurveillanceIntelligence.Empty(new RaldeDexWS_IIS.ObjectSurveillanceIntelligence() { GuidDataItem = SelectedObjectFrame.Guid });
                 ObservableCollection<RaldeDexWS_IIS.ObjectSurveillanceIntelligence> listEmpty = new ObservableCollection<RaldeDexWS_IIS.ObjectSurveillanceIntelligence>();
                 radGridView.ItemsSource = listEmpty;
                 imgLog.Source = null;
@@ -503,6 +508,7 @@ namespace RaldeDex
                 }));
                 Task.Run(new System.Action(() =>
                 {
+                    listLog = new ObservableCollection<RaldeDexWS_IIS.ObjectSurveillanceIntelligence>(mainWindow.dbLocal.dbSurveillanceIntelligence.Select(new DataManagementSearch() { ListGuidDataItem = { SelectedObjectFrame.Guid } }));
                     this.Dispatcher.Invoke(new System.Action(() =>
                     {
                         // ItemCount is set two above the current page index, for example 2 on page
@@ -511,6 +517,42 @@ namespace RaldeDex
                         radGridView.ItemsSource = listLog;
                     }));
                 }));
+            }
+        }
+
+        /// <summary>
+        /// Writes into the surveillance journal each face FML stored from the frame, which is one
+        /// face of a person (target or unknown) per ThresholdRetention seconds.
+        /// </summary>
+        private void InsertLog(ObjectFrame _frame)
+        {
+            if (!FML.DictionaryFrameChanged) return;
+
+            foreach (ObjectFace face in _frame.ListFaces.Where(face => FML.DictionaryTrainedFaces[face.RecognizedName].Contains(face)))
+            {
+                bool isRecognized = face.RecognizedGuidTargetProfile != null;
+                mainWindow.dbLocal.dbSurveillanceIntelligence.Insert(new RaldeDexWS_IIS.ObjectSurveillanceIntelligence()
+                {
+                    Guid = Guid.NewGuid().ToString(),
+                    GuidDataSet = SelectedObjectFrame.GuidParent,
+                    GuidDataItem = SelectedObjectFrame.Guid,
+                    GuidTargetSet = face.RecognizedGuidTargetSet ?? "",
+                    GuidTargetProfile = face.RecognizedGuidTargetProfile ?? "",
+                    GuidTargetTemplate = face.RecognizedGuidTargetTemplate ?? "",
+                    DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString(),
+                    TargetName = face.RecognizedName,
+                    Similarity = isRecognized ? face.RecognizedSimilarity.ToString() : "",
+                    Template = face.DetectedTemplate,
+                    Image = mainWindow.CONVERT.DrawingImageToByteArray(face.DetectedDrawingImage),
+                    FileLocationCoordinates = SelectedObjectFrame.FileLocationCoordinates ?? "",
+                    FileLocationDescription = SelectedObjectFrame.FileLocationDescription ?? "",
+                    IsRecognized = isRecognized ? "1" : "0",
+                    IsUnknown = isRecognized ? "0" : "1",
+                    UserCreatedGuid = mainWindow.ObjectUser.Guid,
+                    UserCreatedUsername = mainWindow.ObjectUser.Username,
+                    GuidProjectSet = mainWindow.SelectedProject != null ? mainWindow.SelectedProject.GuidProjectSet : "",
+                    ProjectName = mainWindow.SelectedProject != null ? mainWindow.SelectedProject.Name : ""
+                });
             }
         }
 

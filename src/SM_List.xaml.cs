@@ -38,8 +38,8 @@ namespace RaldeDex
 
             try
             {
-                ObjectSystemConfigurationEmail = mainWindow.webService.SystemConfiguration_SelectEmail();
-                ObjectSystemConfigurationSms = mainWindow.webService.SystemConfiguration_SelectSms();
+                ObjectSystemConfigurationEmail = mainWindow.dbLocal.dbSystemConfiguration.SelectEmail();
+                ObjectSystemConfigurationSms = mainWindow.dbLocal.dbSystemConfiguration.SelectSms();
 
                 // The service returns a wrapper object. When ConfigEmail holds an encrypted
                 // payload, the whole object is replaced by the decrypted JSON. Otherwise the
@@ -320,13 +320,15 @@ namespace RaldeDex
                 mainWindow.busy.IsIndeterminate = true;
             }));
 
+            // The values currently in the form are sent, as the test does; an incomplete form
+            // counts as no configuration.
+            RaldeDexWS_IIS.ObjectSystemConfiguration configForm = (txtEmailServerIp.Text == "" || txtEmailPort.Text == "" || txtEmailUsername.Text == "" || txtEmailPassword.Password == "" || txtEmailPopFrom.Text == "") ? null : new RaldeDexWS_IIS.ObjectSystemConfiguration() { ActiveEmail = "SMTP", EmailServerIpSmtp = txtEmailServerIp.Text, EmailPortSmtp = txtEmailPort.Text, EmailSslSmtp = chbEmailSsl.IsChecked.ToString(), EmailUsernameSmtp = txtEmailUsername.Text, EmailPasswordSmtp = txtEmailPassword.Password, EmailFromSmtp = txtEmailPopFrom.Text };
+
             Task.Run(() =>
             {
-                // The check reads the settings loaded in the constructor, not the values currently
-                // in the form.
-                if (ObjectSystemConfigurationEmail != null)
+                if (configForm != null)
                 {
-                    string result = mainWindow.webService.Server_PrepareConfigEmail(ObjectSystemConfigurationEmail);
+                    string result = mainWindow.webService.Server_PrepareConfigEmail(configForm);
 
                     // GetList reads and writes controls, so it has to run through the dispatcher
                     // rather than on the worker thread.
@@ -485,8 +487,8 @@ namespace RaldeDex
                 configServer.ConfigEmail = JsonConvert.SerializeObject(configServer);
                 configServer.ConfigEmail = mainWindow.CONVERT.Encrypt(configServer.ConfigEmail);
 
-                // The save goes to the local database, not through the web service that the
-                // constructor reads from.
+                // Saved where the constructor reads it from: the local database or the server,
+                // after the connection.
                 string result = mainWindow.dbLocal.dbSystemConfiguration.UpdateEmail(configServer);
 
                 if (result == "OK")

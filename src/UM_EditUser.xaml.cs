@@ -71,7 +71,7 @@ namespace RaldeDex
             MessageBoxResult result = MessageBox.Show("Are you sure you want to delete user?", "Delete confirmation", MessageBoxButton.YesNo);
             if (result == MessageBoxResult.Yes)
             {
-                string returnMessage = mainWindow.webService.User_Delete(SelectedObjectUser);
+                string returnMessage = mainWindow.dbLocal.dbUser.Delete(SelectedObjectUser);
                 if (returnMessage == "OK")
                 {
                     IsSaved = true;
@@ -112,7 +112,7 @@ namespace RaldeDex
             }
             else
             {
-                string returnMessage = mainWindow.webService.User_Update(new RaldeDexWS_IIS.ObjectUser()
+                string returnMessage = mainWindow.dbLocal.dbUser.Update(new RaldeDexWS_IIS.ObjectUser()
                 {
                     Guid = SelectedObjectUser.Guid,
                     Name = txt_name.Text,

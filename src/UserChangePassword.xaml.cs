@@ -44,6 +44,9 @@ namespace RaldeDex
             {
                 this.mainWindow.ObjectUser.Password = this.mainWindow.CONVERT.Encrypt(this.txtNewPassword.Password);
                 this.mainWindow.dbLocal.dbUser.UpdatePassword(this.mainWindow.ObjectUser);
+                // Stored encrypted, but kept plain in memory, where the old-password check and the
+                // Studio sign-in compare it with typed text.
+                this.mainWindow.ObjectUser.Password = this.txtNewPassword.Password;
                 this.returnMsg = "OK";
                 this.Close();
             }

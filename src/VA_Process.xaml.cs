@@ -331,6 +331,7 @@ namespace RaldeDex
                                 // because the preview and the grid later use only these bytes.
                                 Frame.FrameByteMedia = new Converter().DrawingImageToByteArray(playingImg.ToBitmap());
                                 Frame.Guid = Guid.NewGuid().ToString();
+                                Frame = new FunctionEnroll(mainWindow).ProcessImage(Frame, false, 0, 0, 0);
 
                                 mainWindow.FAI.FeedFrame(Frame);
 

@@ -34,13 +34,11 @@ namespace RaldeDex
                 // folder is what gets archived.
                 string tempFolder = "LocalDatabase/Temp/" + new FunctionExport().PrepareFileName(selectedObjectFrame.FileName);
                 string fileNameZip = new FunctionExport().PrepareFileName(selectedObjectFrame.FileName) + ".7z";
-                // The ".7z" suffix is appended a second time here, so the file on disk ends in
-                // ".7z.7z" while the messages name a single suffix.
-                string filePathExport = folderBrowserDialog.SelectedPath + @"//" + fileNameZip + ".7z";
+                string filePathExport = folderBrowserDialog.SelectedPath + "\\" + fileNameZip;
                 ////Overwrite confirmation
                 if (File.Exists(filePathExport))
                 {
-                    MessageBoxResult mResult = System.Windows.MessageBox.Show("The destination already has a file named \"" + fileNameZip + ".7z\". Do you want to replace the file?", "Overwrite confirmation", System.Windows.MessageBoxButton.YesNo);
+                    MessageBoxResult mResult = System.Windows.MessageBox.Show("The destination already has a file named \"" + fileNameZip + "\". Do you want to replace the file?", "Overwrite confirmation", System.Windows.MessageBoxButton.YesNo);
                     if (mResult == MessageBoxResult.No)
                     {
                         System.Windows.MessageBox.Show("Zip export aborted.", "Info");

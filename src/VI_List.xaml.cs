@@ -277,7 +277,8 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Images and videos open a details dialog; streams have no details action here.
+        /// Images and videos open a details dialog; a stream opens its digital focus, which stays
+        /// open beside the playing stream until closed or StopMode ends live mode.
         /// </summary>
         private void lvFiles_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
@@ -305,7 +306,13 @@ namespace RaldeDex
             }
             else if (selectedFile.FileType == "3")
             {
-
+                // The stream view crops with the margins of its own frame, bounded by the size it
+                // last opened at, so the dialog edits that frame.
+                if (!DictionaryStream.ContainsKey(selectedFile.Guid)) return;
+                ObjectFrame streamFrame = DictionaryStream[selectedFile.Guid].SelectedObjectFrame;
+                if (dialog != null) dialog.Close();
+                dialog = new FocusDigital(streamFrame, streamFrame.FrameWidth, streamFrame.FrameHeight);
+                dialog.Show();
             }
         }
         

@@ -581,7 +581,7 @@ namespace RaldeDex
             }
             else
             {
-                _search.GuidTargetItem = SelectedObjectFrame.Guid;
+                _search.GuidTargetItem = SelectedObjectFrame.GuidTargetItem;
                 _search.GuidTargetProfile = SelectedObjectFrame.GuidTargetProfile;
                 _search.GuidTargetSetName = "";
                 _search.Total = 1;

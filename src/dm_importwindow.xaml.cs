@@ -483,10 +483,7 @@ namespace RaldeDex
                                                  if (c.R != 0 || c.G != 0 || c.B != 0)
                                                  {
                                                      objectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(images[z]);
-                                                     // In Target mode, Word pictures are enrolled with
-                                                     // EnrollImage, while PDF pictures above use
-                                                     // EnrollTargetImage.
-                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollImage(output: objectFrame);
+                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame);
 
                                                      objectFrame.FrameDrawingImage.Dispose();
                                                      objectFrame.FrameDrawingImageThumbnail.Dispose();

@@ -102,10 +102,13 @@ namespace RaldeDex
                         };
 
                         // A reply of "NOK" means the server could not prepare the video. Otherwise
-                        // it is "frames;fps", split below into VideoTotalFrames and VideoFps.
+                        // it is "frames;fps", split below into VideoTotalFrames and VideoFps, and
+                        // the capture is opened on the prepared FilePathMedia as in the local case.
                         String retVal = mainWindow.webService.Video_Prepare(mainWindow.ObjectUser, objFrame);
                         if (retVal != "NOK")
                         {
+                            Capture = new VideoCapture(SelectedObjectFrame.FilePathMedia, VideoCapture.API.Any);
+                            Capture.SetCaptureProperty(Emgu.CV.CvEnum.CapProp.Buffersize, 1);
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 busy.IsBusy = false;

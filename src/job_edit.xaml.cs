@@ -367,8 +367,7 @@ namespace RaldeDex
             SelectedObjectJob.GroupCharacters = txt_groupCount.Text;
             SelectedObjectJob.RunProcessedTotal = 0;
             SelectedObjectJob.RunOffset = txt_offset.Text; // Offset
-            // RunLimit is always stored empty, whatever txt_limit shows.
-            SelectedObjectJob.RunLimit = ""; // Limit
+            SelectedObjectJob.RunLimit = txt_limit.Text; // Limit
             // No label is set for "Daily at", so a rb_6 job is saved with an empty
             // RunRepeatTypeLabel.
             SelectedObjectJob.RunRepeatTypeLabel = rb_1.IsChecked.Value ? rb_1.Content.ToString() : rb_2.IsChecked.Value ? rb_2.Content.ToString() : rb_3.IsChecked.Value ? rb_3.Content.ToString() : "";

@@ -8,6 +8,21 @@ namespace RaldeDex.RaldeDexWS_IIS {
     public partial class ObjectOsintSentiment {
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string DateCreated { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string DateModified { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Guid { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
         public string Name { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string UserCreated { get; set; }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string UserModified { get; set; }
     }
 }

@@ -10,6 +10,194 @@ namespace RaldeDex.RaldeDexWS_IIS
     // SOAP faults come back as SoapException and transport failures as WebException.
     public partial class Service1
     {
+        #region DataManagement
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagement_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectDataSet[] DataManagement_Select([XmlElement(IsNullable = true)] ObjectUser _user)
+        {
+            object[] results = Invoke("DataManagement_Select", new object[] { _user });
+            return (ObjectDataSet[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagement_SelectSimple", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectDataSet[] DataManagement_SelectSimple([XmlElement(IsNullable = true)] ObjectUser _user)
+        {
+            object[] results = Invoke("DataManagement_SelectSimple", new object[] { _user });
+            return (ObjectDataSet[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagement_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagement_Insert([XmlElement(IsNullable = true)] ObjectDataSet _item)
+        {
+            object[] results = Invoke("DataManagement_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagement_Update", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagement_Update([XmlElement(IsNullable = true)] ObjectDataSet _item)
+        {
+            object[] results = Invoke("DataManagement_Update", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagement_Delete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagement_Delete([XmlElement(IsNullable = true)] ObjectDataSet _item)
+        {
+            object[] results = Invoke("DataManagement_Delete", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagement_Empty", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagement_Empty([XmlElement(IsNullable = true)] ObjectDataSet _item)
+        {
+            object[] results = Invoke("DataManagement_Empty", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region DataManagementItem
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectFrame[] DataManagementItem_Select([XmlElement(IsNullable = true)] string _listGuidDataSet, [XmlElement(IsNullable = true)] string _searchType, [XmlElement(IsNullable = true)] string _orderBy, [XmlElement(IsNullable = true)] string _orderDirection, [XmlElement(IsNullable = true)] string _limit, int _page)
+        {
+            object[] results = Invoke("DataManagementItem_Select", new object[] { _listGuidDataSet, _searchType, _orderBy, _orderDirection, _limit, _page });
+            return (ObjectFrame[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_SelectCount", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public int DataManagementItem_SelectCount([XmlElement(IsNullable = true)] string _listGuidDataSet, [XmlElement(IsNullable = true)] string _searchType)
+        {
+            object[] results = Invoke("DataManagementItem_SelectCount", new object[] { _listGuidDataSet, _searchType });
+            return (int)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_SelectDetails", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectFrame DataManagementItem_SelectDetails([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_SelectDetails", new object[] { _item });
+            return (ObjectFrame)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_GetRows", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectDataItem[] DataManagementItem_GetRows([XmlElement(IsNullable = true)] string _listGuidDataSet, [XmlElement(IsNullable = true)] string _listGuidDataItem, [XmlElement(IsNullable = true)] string _limit, int _page)
+        {
+            object[] results = Invoke("DataManagementItem_GetRows", new object[] { _listGuidDataSet, _listGuidDataItem, _limit, _page });
+            return (ObjectDataItem[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItem_Insert([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_Update", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItem_Update([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_Update", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_UpdateThumbnail", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItem_UpdateThumbnail([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_UpdateThumbnail", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_UpdateMedia", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItem_UpdateMedia([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_UpdateMedia", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_Delete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItem_Delete([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_Delete", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_SelectForAutoEnrollment", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectFrame[] DataManagementItem_SelectForAutoEnrollment([XmlElement(IsNullable = true)] string _guidDataSet, [XmlElement(IsNullable = true)] string _limit)
+        {
+            object[] results = Invoke("DataManagementItem_SelectForAutoEnrollment", new object[] { _guidDataSet, _limit });
+            return (ObjectFrame[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_SelectForReset", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectFrame[] DataManagementItem_SelectForReset([XmlElement(IsNullable = true)] string _guidDataSet, [XmlElement(IsNullable = true)] string _limit)
+        {
+            object[] results = Invoke("DataManagementItem_SelectForReset", new object[] { _guidDataSet, _limit });
+            return (ObjectFrame[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_SelectForRevalidation", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectFrame[] DataManagementItem_SelectForRevalidation([XmlElement(IsNullable = true)] string _guidDataSet, [XmlElement(IsNullable = true)] string _searchType, [XmlElement(IsNullable = true)] string _limit)
+        {
+            object[] results = Invoke("DataManagementItem_SelectForRevalidation", new object[] { _guidDataSet, _searchType, _limit });
+            return (ObjectFrame[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_UpdateFaceDetected", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItem_UpdateFaceDetected([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_UpdateFaceDetected", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItem_UpdateIsProcessed", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItem_UpdateIsProcessed([XmlElement(IsNullable = true)] ObjectFrame _item)
+        {
+            object[] results = Invoke("DataManagementItem_UpdateIsProcessed", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region DataManagementItemConfig
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItemConfig_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectDataItemConfig DataManagementItemConfig_Select([XmlElement(IsNullable = true)] ObjectDataItem _item)
+        {
+            object[] results = Invoke("DataManagementItemConfig_Select", new object[] { _item });
+            return (ObjectDataItemConfig)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItemConfig_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string DataManagementItemConfig_Insert([XmlElement(IsNullable = true)] ObjectDataItemConfig _item)
+        {
+            object[] results = Invoke("DataManagementItemConfig_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
         #region DataManagementItemTemplate
         [SoapDocumentMethod("http://tempuri.org/IService1/DataManagementItemTemplate_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         [return: XmlArray(IsNullable = true)]
@@ -79,6 +267,16 @@ namespace RaldeDex.RaldeDexWS_IIS
         {
             object[] results = Invoke("FR_ProcessImage", new object[] { _listTargetSet, _item });
             return (ObjectDocument)results[0];
+        }
+        #endregion
+
+        #region Job
+        [SoapDocumentMethod("http://tempuri.org/IService1/Job_InsertAutoEnroll", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Job_InsertAutoEnroll([XmlElement(IsNullable = true)] ObjectTargetProfile _profile, [XmlElement(IsNullable = true)] ObjectFrame _frame, [XmlElement(IsNullable = true)] ObjectTargetTemplate _template)
+        {
+            object[] results = Invoke("Job_InsertAutoEnroll", new object[] { _profile, _frame, _template });
+            return (string)results[0];
         }
         #endregion
 
@@ -182,6 +380,72 @@ namespace RaldeDex.RaldeDexWS_IIS
             return (string)results[0];
         }
 
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLanguageSelect", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectOsintLanguage[] Osint_ParamLanguageSelect()
+        {
+            object[] results = Invoke("Osint_ParamLanguageSelect", new object[0]);
+            return (ObjectOsintLanguage[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLanguageInsert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamLanguageInsert([XmlElement(IsNullable = true)] ObjectOsintLanguage _item)
+        {
+            object[] results = Invoke("Osint_ParamLanguageInsert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLanguageUpdate", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamLanguageUpdate([XmlElement(IsNullable = true)] ObjectOsintLanguage _item)
+        {
+            object[] results = Invoke("Osint_ParamLanguageUpdate", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLanguageDelete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamLanguageDelete([XmlElement(IsNullable = true)] ObjectOsintLanguage _item)
+        {
+            object[] results = Invoke("Osint_ParamLanguageDelete", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLetterSelect", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectOsintLetter[] Osint_ParamLetterSelect()
+        {
+            object[] results = Invoke("Osint_ParamLetterSelect", new object[0]);
+            return (ObjectOsintLetter[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLetterInsert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamLetterInsert([XmlElement(IsNullable = true)] ObjectOsintLetter _item)
+        {
+            object[] results = Invoke("Osint_ParamLetterInsert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLetterUpdate", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamLetterUpdate([XmlElement(IsNullable = true)] ObjectOsintLetter _item)
+        {
+            object[] results = Invoke("Osint_ParamLetterUpdate", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLetterDelete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamLetterDelete([XmlElement(IsNullable = true)] ObjectOsintLetter _item)
+        {
+            object[] results = Invoke("Osint_ParamLetterDelete", new object[] { _item });
+            return (string)results[0];
+        }
+
         [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamLocationSelect", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         [return: XmlArray(IsNullable = true)]
         [return: XmlArrayItem(Namespace = ContractNamespace)]
@@ -255,6 +519,30 @@ namespace RaldeDex.RaldeDexWS_IIS
         {
             object[] results = Invoke("Osint_ParamSentimentSelect", new object[0]);
             return (ObjectOsintSentiment[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamSentimentInsert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamSentimentInsert([XmlElement(IsNullable = true)] ObjectOsintSentiment _item)
+        {
+            object[] results = Invoke("Osint_ParamSentimentInsert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamSentimentUpdate", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamSentimentUpdate([XmlElement(IsNullable = true)] ObjectOsintSentiment _item)
+        {
+            object[] results = Invoke("Osint_ParamSentimentUpdate", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamSentimentDelete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamSentimentDelete([XmlElement(IsNullable = true)] ObjectOsintSentiment _item)
+        {
+            object[] results = Invoke("Osint_ParamSentimentDelete", new object[] { _item });
+            return (string)results[0];
         }
 
         [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamSourceSelect", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
@@ -415,6 +703,22 @@ namespace RaldeDex.RaldeDexWS_IIS
             return (string)results[0];
         }
 
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamTagRuleUpdate", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamTagRuleUpdate([XmlElement(IsNullable = true)] ObjectOsintTagRule _item)
+        {
+            object[] results = Invoke("Osint_ParamTagRuleUpdate", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamTagRuleDelete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamTagRuleDelete([XmlElement(IsNullable = true)] ObjectOsintTagRule _item)
+        {
+            object[] results = Invoke("Osint_ParamTagRuleDelete", new object[] { _item });
+            return (string)results[0];
+        }
+
         [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamTagTypeSelect", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         [return: XmlArray(IsNullable = true)]
         [return: XmlArrayItem(Namespace = ContractNamespace)]
@@ -470,6 +774,39 @@ namespace RaldeDex.RaldeDexWS_IIS
         public string Osint_ParamTargetUpdate([XmlElement(IsNullable = true)] ObjectOsintTarget _item)
         {
             object[] results = Invoke("Osint_ParamTargetUpdate", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamTrainingSelect", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectOsintTraining[] Osint_ParamTrainingSelect()
+        {
+            object[] results = Invoke("Osint_ParamTrainingSelect", new object[0]);
+            return (ObjectOsintTraining[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamTrainingInsert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamTrainingInsert([XmlElement(IsNullable = true)] ObjectOsintTraining _item)
+        {
+            object[] results = Invoke("Osint_ParamTrainingInsert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamTrainingUpdate", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamTrainingUpdate([XmlElement(IsNullable = true)] ObjectOsintTraining _item)
+        {
+            object[] results = Invoke("Osint_ParamTrainingUpdate", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ParamTrainingDelete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Osint_ParamTrainingDelete([XmlElement(IsNullable = true)] ObjectOsintTraining _item)
+        {
+            object[] results = Invoke("Osint_ParamTrainingDelete", new object[] { _item });
             return (string)results[0];
         }
         #endregion
@@ -566,6 +903,32 @@ namespace RaldeDex.RaldeDexWS_IIS
             return (ObjectOsintProfile)results[0];
         }
 
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ProfileSelectForDetails", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectOsintProfileItem Osint_ProfileSelectForDetails([XmlElement(IsNullable = true)] ObjectOsintProfileItem _item)
+        {
+            object[] results = Invoke("Osint_ProfileSelectForDetails", new object[] { _item });
+            return (ObjectOsintProfileItem)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ProfileSelectGallery", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectOsintProfileItem[] Osint_ProfileSelectGallery([XmlElement(IsNullable = true)] ObjectOsintProfileItem _item)
+        {
+            object[] results = Invoke("Osint_ProfileSelectGallery", new object[] { _item });
+            return (ObjectOsintProfileItem[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ProfileSelectPhone", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectOsintProfileItem[] Osint_ProfileSelectPhone([XmlElement(IsNullable = true)] ObjectOsintProfileItem _item)
+        {
+            object[] results = Invoke("Osint_ProfileSelectPhone", new object[] { _item });
+            return (ObjectOsintProfileItem[])results[0];
+        }
+
         [SoapDocumentMethod("http://tempuri.org/IService1/Osint_ProfileUpdateFR", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public void Osint_ProfileUpdateFR([XmlElement(IsNullable = true)] ObjectOsintProfileItem _item)
         {
@@ -584,6 +947,49 @@ namespace RaldeDex.RaldeDexWS_IIS
         }
         #endregion
 
+        #region ProjectManagement
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagement_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectProjectSet[] ProjectManagement_Select([XmlElement(IsNullable = true)] ObjectUser _user)
+        {
+            object[] results = Invoke("ProjectManagement_Select", new object[] { _user });
+            return (ObjectProjectSet[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagement_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagement_Insert([XmlElement(IsNullable = true)] ObjectProjectSet _item)
+        {
+            object[] results = Invoke("ProjectManagement_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagement_Update", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagement_Update([XmlElement(IsNullable = true)] ObjectProjectSet _item)
+        {
+            object[] results = Invoke("ProjectManagement_Update", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagement_Delete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagement_Delete([XmlElement(IsNullable = true)] ObjectProjectSet _item)
+        {
+            object[] results = Invoke("ProjectManagement_Delete", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagement_OpenProject", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagement_OpenProject([XmlElement(IsNullable = true)] ObjectUser _user, [XmlElement(IsNullable = true)] ObjectProjectSet _item)
+        {
+            object[] results = Invoke("ProjectManagement_OpenProject", new object[] { _user, _item });
+            return (string)results[0];
+        }
+        #endregion
+
         #region ProjectManagementActivity
         [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementActivity_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         [return: XmlArray(IsNullable = true)]
@@ -599,6 +1005,66 @@ namespace RaldeDex.RaldeDexWS_IIS
         public string ProjectManagementActivity_Insert([XmlElement(IsNullable = true)] ObjectProjectActivity _item)
         {
             object[] results = Invoke("ProjectManagementActivity_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementActivity_Update", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagementActivity_Update([XmlElement(IsNullable = true)] ObjectProjectActivity _item)
+        {
+            object[] results = Invoke("ProjectManagementActivity_Update", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementActivity_Delete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagementActivity_Delete([XmlElement(IsNullable = true)] ObjectProjectActivity _item)
+        {
+            object[] results = Invoke("ProjectManagementActivity_Delete", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region ProjectManagementItem
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementItem_SelectDataManagement", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectDataSet[] ProjectManagementItem_SelectDataManagement([XmlElement(IsNullable = true)] ObjectProjectSet _item)
+        {
+            object[] results = Invoke("ProjectManagementItem_SelectDataManagement", new object[] { _item });
+            return (ObjectDataSet[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementItem_SelectTargetManagement", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectTargetSet[] ProjectManagementItem_SelectTargetManagement([XmlElement(IsNullable = true)] ObjectProjectSet _item)
+        {
+            object[] results = Invoke("ProjectManagementItem_SelectTargetManagement", new object[] { _item });
+            return (ObjectTargetSet[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementItem_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagementItem_Insert([XmlElement(IsNullable = true)] string _guidProjectSet, [XmlElement(IsNullable = true)] string _guidDataSet, [XmlElement(IsNullable = true)] string _guidTargetSet)
+        {
+            object[] results = Invoke("ProjectManagementItem_Insert", new object[] { _guidProjectSet, _guidDataSet, _guidTargetSet });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementItem_DeleteDataManagement", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagementItem_DeleteDataManagement([XmlElement(IsNullable = true)] string _guidProjectSet, [XmlElement(IsNullable = true)] string _guidDataSet)
+        {
+            object[] results = Invoke("ProjectManagementItem_DeleteDataManagement", new object[] { _guidProjectSet, _guidDataSet });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/ProjectManagementItem_DeleteTargetManagement", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string ProjectManagementItem_DeleteTargetManagement([XmlElement(IsNullable = true)] string _guidProjectSet, [XmlElement(IsNullable = true)] string _guidTargetSet)
+        {
+            object[] results = Invoke("ProjectManagementItem_DeleteTargetManagement", new object[] { _guidProjectSet, _guidTargetSet });
             return (string)results[0];
         }
         #endregion
@@ -717,6 +1183,23 @@ namespace RaldeDex.RaldeDexWS_IIS
         public string Shared_InsertTargetByUser([XmlElement(IsNullable = true)] ObjectShared _item, [XmlArray(IsNullable = true)][XmlArrayItem(Namespace = ContractNamespace)] ObjectShared[] _list)
         {
             object[] results = Invoke("Shared_InsertTargetByUser", new object[] { _item, _list });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Shared_SelectProjectByUser", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectShared[] Shared_SelectProjectByUser([XmlElement(IsNullable = true)] ObjectShared _item)
+        {
+            object[] results = Invoke("Shared_SelectProjectByUser", new object[] { _item });
+            return (ObjectShared[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/Shared_InsertProjectByUser", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string Shared_InsertProjectByUser([XmlElement(IsNullable = true)] ObjectShared _item, [XmlArray(IsNullable = true)][XmlArrayItem(Namespace = ContractNamespace)] ObjectShared[] _list)
+        {
+            object[] results = Invoke("Shared_InsertProjectByUser", new object[] { _item, _list });
             return (string)results[0];
         }
 
@@ -841,6 +1324,217 @@ namespace RaldeDex.RaldeDexWS_IIS
             object[] results = Invoke("SystemConfiguration_InsertLicense", new object[] { _license });
             return (string)results[0];
         }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/SystemConfiguration_UpdateEmail", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string SystemConfiguration_UpdateEmail([XmlElement(IsNullable = true)] ObjectSystemConfiguration _item)
+        {
+            object[] results = Invoke("SystemConfiguration_UpdateEmail", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region TargetManagement
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagement_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectTargetSet[] TargetManagement_Select([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagement_Select", new object[] { _sql });
+            return (ObjectTargetSet[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagement_SelectSimple", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectTargetSet[] TargetManagement_SelectSimple([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagement_SelectSimple", new object[] { _sql });
+            return (ObjectTargetSet[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagement_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagement_Insert([XmlElement(IsNullable = true)] ObjectTargetSet _item)
+        {
+            object[] results = Invoke("TargetManagement_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagement_Update", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagement_Update([XmlElement(IsNullable = true)] ObjectTargetSet _item)
+        {
+            object[] results = Invoke("TargetManagement_Update", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagement_Delete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagement_Delete([XmlElement(IsNullable = true)] ObjectTargetSet _item)
+        {
+            object[] results = Invoke("TargetManagement_Delete", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagement_UpdateSetup", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagement_UpdateSetup([XmlElement(IsNullable = true)] ObjectTargetSet _item)
+        {
+            object[] results = Invoke("TargetManagement_UpdateSetup", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region TargetManagementAlert
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementAlert_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectTargetSetAlert TargetManagementAlert_Select([XmlElement(IsNullable = true)] ObjectTargetSet _item)
+        {
+            object[] results = Invoke("TargetManagementAlert_Select", new object[] { _item });
+            return (ObjectTargetSetAlert)results[0];
+        }
+        #endregion
+
+        #region TargetManagementItem
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementItem_GetRows", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectTargetItem[] TargetManagementItem_GetRows([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementItem_GetRows", new object[] { _sql });
+            return (ObjectTargetItem[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementItem_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectFrame[] TargetManagementItem_Select([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementItem_Select", new object[] { _sql });
+            return (ObjectFrame[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementItem_SelectDetails", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectFrame TargetManagementItem_SelectDetails([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementItem_SelectDetails", new object[] { _sql });
+            return (ObjectFrame)results[0];
+        }
+        #endregion
+
+        #region TargetManagementProfile
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfile_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectList[] TargetManagementProfile_Select([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementProfile_Select", new object[] { _sql });
+            return (ObjectList[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfile_SelectDetails", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectList TargetManagementProfile_SelectDetails([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementProfile_SelectDetails", new object[] { _sql });
+            return (ObjectList)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfile_SelectByFileSecondaryId", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfile_SelectByFileSecondaryId([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementProfile_SelectByFileSecondaryId", new object[] { _sql });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfile_SelectForCommit", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectTargetProfile[] TargetManagementProfile_SelectForCommit([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementProfile_SelectForCommit", new object[] { _sql });
+            return (ObjectTargetProfile[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfile_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfile_Insert([XmlElement(IsNullable = true)] ObjectTargetProfile _item)
+        {
+            object[] results = Invoke("TargetManagementProfile_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfile_Update", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfile_Update([XmlElement(IsNullable = true)] ObjectTargetProfile _item)
+        {
+            object[] results = Invoke("TargetManagementProfile_Update", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfile_Delete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfile_Delete([XmlElement(IsNullable = true)] ObjectTargetProfile _item)
+        {
+            object[] results = Invoke("TargetManagementProfile_Delete", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region TargetManagementProfileAlert
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfileAlert_GetRows", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectTargetProfileAlert TargetManagementProfileAlert_GetRows([XmlElement(IsNullable = true)] ObjectTargetProfile _item)
+        {
+            object[] results = Invoke("TargetManagementProfileAlert_GetRows", new object[] { _item });
+            return (ObjectTargetProfileAlert)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfileAlert_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfileAlert_Insert([XmlElement(IsNullable = true)] ObjectTargetProfileAlert _item)
+        {
+            object[] results = Invoke("TargetManagementProfileAlert_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region TargetManagementProfileDetails
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfileDetails_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectTargetProfileDetail[] TargetManagementProfileDetails_Select([XmlElement(IsNullable = true)] string _sql)
+        {
+            object[] results = Invoke("TargetManagementProfileDetails_Select", new object[] { _sql });
+            return (ObjectTargetProfileDetail[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfileDetails_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfileDetails_Insert([XmlElement(IsNullable = true)] ObjectTargetProfileDetail _item)
+        {
+            object[] results = Invoke("TargetManagementProfileDetails_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfileDetails_Update", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfileDetails_Update([XmlElement(IsNullable = true)] ObjectTargetProfileDetail _item)
+        {
+            object[] results = Invoke("TargetManagementProfileDetails_Update", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/TargetManagementProfileDetails_Delete", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string TargetManagementProfileDetails_Delete([XmlElement(IsNullable = true)] ObjectTargetProfileDetail _item)
+        {
+            object[] results = Invoke("TargetManagementProfileDetails_Delete", new object[] { _item });
+            return (string)results[0];
+        }
         #endregion
 
         #region User
@@ -859,9 +1553,51 @@ namespace RaldeDex.RaldeDexWS_IIS
             object[] results = Invoke("User_Delete", new object[] { _item });
             return (string)results[0];
         }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/User_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectUser[] User_Select()
+        {
+            object[] results = Invoke("User_Select", new object[0]);
+            return (ObjectUser[])results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/User_SignIn", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public ObjectUser User_SignIn([XmlElement(IsNullable = true)] string _username, [XmlElement(IsNullable = true)] string _password)
+        {
+            object[] results = Invoke("User_SignIn", new object[] { _username, _password });
+            return (ObjectUser)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/User_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string User_Insert([XmlElement(IsNullable = true)] ObjectUser _item)
+        {
+            object[] results = Invoke("User_Insert", new object[] { _item });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/User_UpdatePassword", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string User_UpdatePassword([XmlElement(IsNullable = true)] ObjectUser _item)
+        {
+            object[] results = Invoke("User_UpdatePassword", new object[] { _item });
+            return (string)results[0];
+        }
         #endregion
 
         #region UserGroup
+        [SoapDocumentMethod("http://tempuri.org/IService1/UserGroup_Select", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlArray(IsNullable = true)]
+        [return: XmlArrayItem(Namespace = ContractNamespace)]
+        public ObjectUserGroup[] UserGroup_Select()
+        {
+            object[] results = Invoke("UserGroup_Select", new object[0]);
+            return (ObjectUserGroup[])results[0];
+        }
+
         [SoapDocumentMethod("http://tempuri.org/IService1/UserGroup_Insert", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         [return: XmlElement(IsNullable = true)]
         public string UserGroup_Insert([XmlElement(IsNullable = true)] ObjectUserGroup _item)
@@ -900,6 +1636,32 @@ namespace RaldeDex.RaldeDexWS_IIS
         public string UserGroup_InsertUser([XmlElement(IsNullable = true)] ObjectUser _user, [XmlArray(IsNullable = true)][XmlArrayItem(Namespace = ContractNamespace)] ObjectUserGroupUser[] _list)
         {
             object[] results = Invoke("UserGroup_InsertUser", new object[] { _user, _list });
+            return (string)results[0];
+        }
+        #endregion
+
+        #region UserTemp
+        [SoapDocumentMethod("http://tempuri.org/IService1/UserTemp_CreateTargetTemp", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string UserTemp_CreateTargetTemp([XmlElement(IsNullable = true)] ObjectUser _user)
+        {
+            object[] results = Invoke("UserTemp_CreateTargetTemp", new object[] { _user });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/UserTemp_DropTargetTemp", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string UserTemp_DropTargetTemp([XmlElement(IsNullable = true)] ObjectUser _user)
+        {
+            object[] results = Invoke("UserTemp_DropTargetTemp", new object[] { _user });
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/IService1/UserTemp_InsertTargetTemp", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement(IsNullable = true)]
+        public string UserTemp_InsertTargetTemp([XmlElement(IsNullable = true)] ObjectUser _user, [XmlElement(IsNullable = true)] ObjectTargetTemplate _item)
+        {
+            object[] results = Invoke("UserTemp_InsertTargetTemp", new object[] { _user, _item });
             return (string)results[0];
         }
         #endregion

@@ -1,7 +1,8 @@
 // Stand-in for the Luxand FaceSDK .NET wrapper (FSDK, namespace Luxand): a face detection and
 // recognition engine that no served package provides. CImage wraps the image it is given and
-// detection finds no face; MatchFaces compares the two templates it is handed byte by byte; the
-// attribute detector has nothing to run and reports failure.
+// detection finds no face; a template is the face region's grey levels; MatchFaces compares the
+// two templates it is handed byte by byte; the attribute detector has nothing to run and reports
+// failure.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -36,6 +37,12 @@ namespace Luxand
 
         /// <summary>Accepted and not used: there is no detector to configure.</summary>
         public static int SetFaceDetectionParameters(bool handleArbitraryRotations, bool determineFaceRotationAngle, int internalResizeWidth)
+        {
+            return FSDKE_OK;
+        }
+
+        /// <summary>Accepted and not used: there is no detection model to switch.</summary>
+        public static int SetParameter(string parameterName, string parameterValue)
         {
             return FSDKE_OK;
         }
@@ -114,6 +121,30 @@ namespace Luxand
             public TPoint[] DetectFacialFeaturesInRegion(ref TFacePosition facePosition)
             {
                 return new TPoint[0];
+            }
+
+            /// <summary>
+            /// There is no recogniser: the template is the grey levels of the face's square
+            /// (side w around xc, yc) at 32 x 32, the rest of TemplateSize zero, so MatchFaces
+            /// compares the faces' pixels.
+            /// </summary>
+            public byte[] GetFaceTemplateInRegion(ref TFacePosition facePosition)
+            {
+                byte[] template = new byte[TemplateSize];
+                Rectangle region = Rectangle.Intersect(new Rectangle(facePosition.xc - facePosition.w / 2, facePosition.yc - facePosition.w / 2, facePosition.w, facePosition.w), new Rectangle(0, 0, image.Width, image.Height));
+                if (region.Width <= 0 || region.Height <= 0) return template;
+                using (Bitmap face = new Bitmap(32, 32))
+                {
+                    using (Graphics graphics = Graphics.FromImage(face))
+                        graphics.DrawImage(image, new Rectangle(0, 0, 32, 32), region, GraphicsUnit.Pixel);
+                    for (int y = 0; y < 32; y++)
+                        for (int x = 0; x < 32; x++)
+                        {
+                            Color color = face.GetPixel(x, y);
+                            template[y * 32 + x] = (byte)((color.R * 299 + color.G * 587 + color.B * 114) / 1000);
+                        }
+                }
+                return template;
             }
 
             public void Dispose()

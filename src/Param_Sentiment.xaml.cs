@@ -1,0 +1,90 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using RaldeDex.RaldeDexWS_IIS;
+using Telerik.Windows.Controls;
+
+namespace RaldeDex
+{
+    /// <summary>
+    /// Interaction logic for Param_Sentiment.xaml
+    /// </summary>
+    public partial class Param_Sentiment : Page
+    {
+        MainWindow mainWindow;
+
+        ObjectOsintSentiment[] List;
+        ObjectOsintSentiment SelectedObject;
+
+        public Param_Sentiment()
+        {
+            mainWindow = (MainWindow)Application.Current.MainWindow;
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Loads the sentiments on a worker thread; the controls are set back on the dispatcher. If the
+        /// service call throws, the busy indicator stays on.
+        /// </summary>
+        public void Show()
+        {
+            busy.IsIndeterminate = true;
+            busy.BusyContent = "Fetching sentiments. Please stand by...";
+            busy.IsBusy = true;
+
+            Task.Run(() =>
+            {
+                List = mainWindow.webServiceOsint.Osint_ParamSentimentSelect();
+
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    lblHeader.Content = "Sentiment (" + List.Length.ToString("N0") + ")";
+                    radGridView.ItemsSource = List;
+                    busy.IsBusy = false;
+                });
+            });
+        }
+
+        private void Edit()
+        {
+            // A double-click with no row selected does nothing.
+            if (SelectedObject == null) return;
+            Param_Sentiment_Edit popUp = new Param_Sentiment_Edit(SelectedObject);
+            // Closing without a DialogResult gives false, so every close reloads the list.
+            if (popUp.ShowDialog() == false)
+            {
+                Show();
+            }
+        }
+
+        private void radGridView_SelectionChanged(object sender, SelectionChangeEventArgs e)
+        {
+            SelectedObject = radGridView.SelectedItem as ObjectOsintSentiment;
+        }
+
+        private void radGridView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            Edit();
+        }
+
+        private void radGridView_CurrentCellChanged(object sender, GridViewCurrentCellChangedEventArgs e)
+        {
+            // Clearing the border brush hides the outline drawn around the current cell.
+            if (radGridView.CurrentCell != null)
+            {
+                radGridView.CurrentCell.CurrentBorderBrush = null;
+            }
+        }
+
+        private void Button_Click_New(object sender, RoutedEventArgs e)
+        {
+            Param_Sentiment_New popUp = new Param_Sentiment_New();
+            if (popUp.ShowDialog() == false)
+            {
+                Show();
+            }
+        }
+    }
+}

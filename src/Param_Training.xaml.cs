@@ -1,0 +1,90 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using RaldeDex.RaldeDexWS_IIS;
+using Telerik.Windows.Controls;
+
+namespace RaldeDex
+{
+    /// <summary>
+    /// Interaction logic for Param_Training.xaml
+    /// </summary>
+    public partial class Param_Training : Page
+    {
+        MainWindow mainWindow;
+
+        ObjectOsintTraining[] List;
+        ObjectOsintTraining SelectedObject;
+
+        public Param_Training()
+        {
+            mainWindow = (MainWindow)Application.Current.MainWindow;
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Loads the training entries on a worker thread; the controls are set back on the
+        /// dispatcher. If the service call throws, the busy indicator stays on.
+        /// </summary>
+        public void Show()
+        {
+            busy.IsIndeterminate = true;
+            busy.BusyContent = "Fetching training entries. Please stand by...";
+            busy.IsBusy = true;
+
+            Task.Run(() =>
+            {
+                List = mainWindow.webServiceOsint.Osint_ParamTrainingSelect();
+
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    lblHeader.Content = "Training (" + List.Length.ToString("N0") + ")";
+                    radGridView.ItemsSource = List;
+                    busy.IsBusy = false;
+                });
+            });
+        }
+
+        private void Edit()
+        {
+            // A double-click with no row selected does nothing.
+            if (SelectedObject == null) return;
+            Param_Training_Edit popUp = new Param_Training_Edit(SelectedObject);
+            // Closing without a DialogResult gives false, so every close reloads the list.
+            if (popUp.ShowDialog() == false)
+            {
+                Show();
+            }
+        }
+
+        private void radGridView_SelectionChanged(object sender, SelectionChangeEventArgs e)
+        {
+            SelectedObject = radGridView.SelectedItem as ObjectOsintTraining;
+        }
+
+        private void radGridView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            Edit();
+        }
+
+        private void radGridView_CurrentCellChanged(object sender, GridViewCurrentCellChangedEventArgs e)
+        {
+            // Clearing the border brush hides the outline drawn around the current cell.
+            if (radGridView.CurrentCell != null)
+            {
+                radGridView.CurrentCell.CurrentBorderBrush = null;
+            }
+        }
+
+        private void Button_Click_New(object sender, RoutedEventArgs e)
+        {
+            Param_Training_New popUp = new Param_Training_New();
+            if (popUp.ShowDialog() == false)
+            {
+                Show();
+            }
+        }
+    }
+}
