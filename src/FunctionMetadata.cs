@@ -69,8 +69,8 @@ namespace RaldeDex
                         {
                             // Expects a description like `51° 30' 26.4"`, which splits into
                             // degrees, minutes and seconds. Other formats throw and abort all
-                            // remaining tags. Parsing follows the current culture. The hemisphere
-                            // reference is not read, so south and west come out positive.
+                            // remaining tags. Parsing follows the current culture. South and west
+                            // come as negative degrees.
                             string excoord_processed = tag.Description.Replace("°", "").Replace("'", "").Replace("\"", "");
                             string[] arrcoord = excoord_processed.Split(' ');
                             latitude = ConvertDegreeAngleToDouble(double.Parse(arrcoord[0]), double.Parse(arrcoord[1]), double.Parse(arrcoord[2]));
@@ -93,7 +93,7 @@ namespace RaldeDex
                         {
                             _objectFrame.FileExifCameraModel = tag.Description;
                         }
-                        else if (tag.Name == "Serial")
+                        else if (tag.Name == "Body Serial Number")
                         {
                             _objectFrame.FileExifCameraSerial = tag.Description;
                         }
@@ -195,7 +195,7 @@ namespace RaldeDex
                         {
                             _item.FileExifCameraModel = tag.Description;
                         }
-                        else if (tag.Name == "Serial")
+                        else if (tag.Name == "Body Serial Number")
                         {
                             _item.FileExifCameraSerial = tag.Description;
                         }
@@ -290,11 +290,11 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Example: 51, 30, 26.4 gives 51 + 0.5 + 0.00733 = 51.50733.
+        /// Example: 51, 30, 26.4 gives 51 + 0.5 + 0.00733 = 51.50733; -51, 30, 26.4 gives -51.50733.
         /// </summary>
         public double ConvertDegreeAngleToDouble(double degrees, double minutes, double seconds)
         {
-            return degrees + (minutes / 60) + (seconds / 3600);
+            return degrees < 0 ? degrees - (minutes / 60) - (seconds / 3600) : degrees + (minutes / 60) + (seconds / 3600);
         }
     }
 }
