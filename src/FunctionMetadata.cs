@@ -103,9 +103,9 @@ namespace RaldeDex
                 // A coordinate exactly at 0 on either axis counts as "no location".
                 if (latitude != 0 && longitude != 0)
                 {
-                    // Decimal points become commas, giving "lat;lon" in the format expected by
-                    // whatever reads this field.
-                    _objectFrame.FileExifLocationCoordinates = latitude.ToString().Replace(".", ",") + ";" + longitude.ToString().Replace(".", ",");
+                    // "lat;lon" in the current culture, as DM_Details writes a map click and as
+                    // every reader of this field parses it.
+                    _objectFrame.FileExifLocationCoordinates = latitude.ToString() + ";" + longitude.ToString();
                     _objectFrame.IsExifLocationFound = "1";
                 }
                 else
@@ -204,7 +204,7 @@ namespace RaldeDex
 
                 if(latitude != 0 && longitude != 0)
                 {
-                    _item.FileExifLocationCoordinates = latitude.ToString().Replace(".", ",") + ";" + longitude.ToString().Replace(".", ",");
+                    _item.FileExifLocationCoordinates = latitude.ToString() + ";" + longitude.ToString();
                     _item.Is_exif_location_found = "1";
                 }
                 else

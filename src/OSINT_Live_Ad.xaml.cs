@@ -110,11 +110,7 @@ namespace RaldeDex
                 List<MapItem> places = new List<MapItem>();
                 foreach (var item in SelectedObject.ListLocation)
                 {
-                    // Coordinates arrive as strings with a '.' decimal point. They are rewritten
-                    // to ',' and parsed with the current culture, which matches only cultures that
-                    // use a comma decimal separator. Under a '.' culture, "45.81" becomes "45,81"
-                    // and is read as 4581.
-                    places.Add(new MapItem(item.Name, "", new Telerik.Windows.Controls.Map.Location(double.Parse(item.Latitude.Replace(".", ",")), double.Parse(item.Longitude.Replace(".", ","))), 1, new Telerik.Windows.Controls.Map.ZoomRange(1.0, 20.0), null, "", ""));
+                    places.Add(new MapItem(item.Name, "", new Telerik.Windows.Controls.Map.Location(double.Parse(item.Latitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), double.Parse(item.Longitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture)), 1, new Telerik.Windows.Controls.Map.ZoomRange(1.0, 20.0), null, "", ""));
                 }
                 visualizationLayer.ItemsSource = places;
 

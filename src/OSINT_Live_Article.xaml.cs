@@ -111,9 +111,7 @@ namespace RaldeDex
                 List<MapItem> places = new List<MapItem>();
                 foreach (var item in SelectedObject.ListLocation)
                 {
-                    // Uses the same comma-decimal parsing as the ad view, so it depends on the
-                    // same culture.
-                    places.Add(new MapItem(item.Name, "", new Telerik.Windows.Controls.Map.Location(double.Parse(item.Latitude.Replace(".", ",")), double.Parse(item.Longitude.Replace(".", ","))), 1, new Telerik.Windows.Controls.Map.ZoomRange(1.0, 20.0), null, "", ""));
+                    places.Add(new MapItem(item.Name, "", new Telerik.Windows.Controls.Map.Location(double.Parse(item.Latitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), double.Parse(item.Longitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture)), 1, new Telerik.Windows.Controls.Map.ZoomRange(1.0, 20.0), null, "", ""));
                 }
                 visualizationLayer.ItemsSource = places;
 

@@ -134,12 +134,11 @@ namespace RaldeDex
 
             listMap = new List<MapItem>();
 
-            // The Replace turns "." into "," before double.Parse, which uses the current culture.
-            // This expects a culture whose decimal separator is a comma, so "45.81" becomes
-            // "45,81" and parses as 45.81.
+            // As in OSINT_Live, a comma decimal mark becomes a point and is parsed with
+            // InvariantCulture, so "45,81" and "45.81" both give 45.81 whatever the culture.
             foreach (var item in _ObOsintProfileList.List)
                 foreach (var _location in item.ListLocation)
-                    listMap.Add(new MapItem(_location.Name, item.Key, new Location(double.Parse(_location.Latitude.Replace(".", ",")), double.Parse(_location.Longitude.Replace(".", ","))), 1, new ZoomRange(1, 20), null, "", ""));
+                    listMap.Add(new MapItem(_location.Name, item.Key, new Location(double.Parse(_location.Latitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), double.Parse(_location.Longitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture)), 1, new ZoomRange(1, 20), null, "", ""));
 
             visualizationLayer.ItemsSource = listMap;
             // The map is reset to a fixed center and zoom on every load.
