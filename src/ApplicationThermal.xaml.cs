@@ -477,10 +477,11 @@ namespace RaldeDex
 
         private void Start()
         {
-            // get current camera
+            // get current camera (SearchType "3": cameras and IP streams only)
             DataManagementSearch dataSearch = new DataManagementSearch();
             dataSearch.Page = -1;
             dataSearch.Limit = "1";
+            dataSearch.SearchType = "3";
             Dictionary<string, string> ListGuidDataSet = mainWindow.dbLocal.dbProjectManagementItem.SelectDataManagement(SelectedProject);
             foreach (KeyValuePair<string, string> tempItem in ListGuidDataSet)
             {

@@ -204,7 +204,11 @@ namespace RaldeDex
                         objectFrame.GuidTargetProfile = selectedListViewItem.ObjectFrame1.GuidTargetProfile;
                         objectFrame.GuidTargetSet = selectedListViewItem.ObjectFrame1.GuidTargetSet;
                         objectFrame.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(selectedListViewItem.ObjectFace1.DetectedDrawingImage);
-                        objectFrame.ListFaces.Add(selectedListViewItem.ObjectFace1);
+                        // A recognised face holds the guid of the template it matched; the new
+                        // template gets one of its own from Insert.
+                        ObjectFace objectFace = selectedListViewItem.ObjectFace1.Clone();
+                        objectFace.RecognizedGuidTargetTemplate = null;
+                        objectFrame.ListFaces.Add(objectFace);
 
                         mainWindow.dbLocal.dbTargetManagementItemTemplate.Insert(objectFrame);
                     }
@@ -234,7 +238,10 @@ namespace RaldeDex
                         else
                         {
                             objectFrame.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(objectFace.DetectedDrawingImage);
-                            objectFrame.ListFaces.Add(objectFace);
+                            // As above: the new template gets a guid of its own.
+                            ObjectFace newFace = objectFace.Clone();
+                            newFace.RecognizedGuidTargetTemplate = null;
+                            objectFrame.ListFaces.Add(newFace);
 
                             mainWindow.dbLocal.dbTargetManagementItemTemplate.Insert(objectFrame);
                         }

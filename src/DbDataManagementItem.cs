@@ -119,8 +119,9 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// As Select, for analysis: images also carry their media and settings. Limit "-1" (all)
-        /// is read 50 files a page, since each image brings its media along.
+        /// As Select, for analysis: images also carry their media, settings and the faces stored
+        /// for them at enrolment (templates with their positions). Limit "-1" (all) is read 50
+        /// files a page, since each image brings its media along.
         /// </summary>
         public List<ObjectFrame> SelectForAnalysis(DataManagementSearch _search)
         {
@@ -132,6 +133,7 @@ namespace RaldeDex
                 {
                     frame.FrameByteMedia = Media(frame);
                     frame.ObjectDataItemConfig = mainWindow.dbLocal.dbDataManagementItemConfig.Select(new RaldeDexWS_IIS.ObjectDataItem() { GuidDataItem = frame.Guid, GuidDataSet = frame.GuidParent });
+                    frame.ListFaces = mainWindow.dbLocal.dbDataManagementItemTemplate.SelectForAnalysis(frame.Guid);
                 }
             }
             catch (Exception ex)
@@ -283,7 +285,7 @@ namespace RaldeDex
         // set that the search names in GuidTargetSet.
 
         /// <summary>
-        /// Up to Limit files of SearchType not yet processed, with media, oldest first.
+        /// Up to Limit files of SearchType not yet processed, with media and settings, oldest first.
         /// </summary>
         public List<ObjectFrame> SelectForRevalidation(DataManagementSearch _search)
         {
@@ -422,6 +424,7 @@ namespace RaldeDex
                 if (_isRevalidation)
                 {
                     foreach (ObjectFrame frame in list.Where(frame => frame.FileType == "1" && frame.FrameByteMedia == null)) frame.FrameByteMedia = Media(frame);
+                    foreach (ObjectFrame frame in list.Where(frame => frame.ObjectDataItemConfig == null)) frame.ObjectDataItemConfig = mainWindow.dbLocal.dbDataManagementItemConfig.Select(new RaldeDexWS_IIS.ObjectDataItem() { GuidDataItem = frame.Guid, GuidDataSet = frame.GuidParent });
                 }
             }
             catch (Exception ex)

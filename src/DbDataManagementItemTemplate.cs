@@ -95,6 +95,7 @@ namespace RaldeDex
                             DetectedTemplate = (byte[])sqlite_datareader["template"],
                             DetectedPosition = fp,
                             DetectedByte = (byte[])sqlite_datareader["image"],
+                            DetectedDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage((byte[])sqlite_datareader["image"]),
                             Guid=sqlite_datareader["guid_data_template"].ToString()
                         });
                     }
@@ -286,6 +287,8 @@ namespace RaldeDex
 
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
                 {
+                    SQLiteCommand cmd = new SQLiteCommand(query, mainWindow.dbLocal.sqliteConnection);
+                    cmd.ExecuteNonQuery();
                 }
                 else
                 {

@@ -122,7 +122,8 @@ namespace RaldeDex
                 frame.FileNameFull = frame.FileName + frame.FileExtension;
                 frame.FileDateCreatedLabel = DbLocal.DateLabel(frame.FileDateCreated);
                 frame.FileDateImportedLabel = DbLocal.DateLabel(frame.FileDateImported);
-                frame.FrameDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage(frame.FrameByteMedia);
+                // A video's media is no picture; it shows its thumbnail.
+                frame.FrameDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage(frame.FileType == "2" ? frame.FrameByteThumbnail : frame.FrameByteMedia);
                 frame.FrameBitmapSource = mainWindow.CONVERT.DrawingImageToBitmapSource(frame.FrameDrawingImage);
             }
             catch (Exception ex)

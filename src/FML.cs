@@ -220,14 +220,15 @@ namespace RaldeDex
 
         /// <summary>
         /// Makes the face its name's live entry: the detected face in FrameBitmapSource, the
-        /// target's stored image (or the face again) in FrameDrawingImage.
+        /// target's stored image (or the face again) in FrameDrawingImage. As with the trained
+        /// frames, only a target's entry has a Guid (its profile).
         /// </summary>
         private void SetLive(ObjectFace _objectFace, double _now)
         {
             bool isRecognized = _objectFace.RecognizedGuidTargetProfile != null;
             (isRecognized ? DictionaryLiveRecognized : DictionaryLiveUnknown)[_objectFace.RecognizedName] = new ObjectFrame()
             {
-                Guid = _objectFace.Guid,
+                Guid = _objectFace.RecognizedGuidTargetProfile,
                 Name = _objectFace.RecognizedName,
                 GuidTargetProfile = _objectFace.RecognizedGuidTargetProfile,
                 GuidTargetSet = _objectFace.RecognizedGuidTargetSet,

@@ -78,8 +78,9 @@ namespace RaldeDex
             DataManagementSearch DataManagementSearch = new DataManagementSearch();
             DataManagementSearch.Page = -1; //all data
             // Limit "1" with ascending file_name order makes the chosen camera the first entry by
-            // file name.
+            // file name; SearchType "3" keeps to the cameras and IP streams.
             DataManagementSearch.Limit = "1";
+            DataManagementSearch.SearchType = "3";
 
             Dictionary<string, string> ListGuidDataSet_Local = mainWindow.dbLocal.dbProjectManagementItem.SelectDataManagement(SelectedProject);
             foreach (KeyValuePair<string, string> item in ListGuidDataSet_Local)

@@ -63,14 +63,16 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Takes the first data entry without filtering by project. An empty result makes list2[0]
-        /// throw ArgumentOutOfRangeException, and nothing here catches it.
+        /// Takes the first camera or IP stream entry (SearchType "3") without filtering by
+        /// project. An empty result makes list2[0] throw ArgumentOutOfRangeException, and nothing
+        /// here catches it.
         /// </summary>
         public void Start()
         {
             DataManagementSearch DataManagementSearch = new DataManagementSearch();
             DataManagementSearch.Page = -1; //all data
             DataManagementSearch.Limit = "1";
+            DataManagementSearch.SearchType = "3";
             ObservableCollection<ObjectFrame> list2 = mainWindow.dbLocal.dbDataManagementItem.Select(DataManagementSearch);
 
             SelectedObjectFrame = list2[0];

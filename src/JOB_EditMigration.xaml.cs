@@ -37,6 +37,7 @@ namespace RaldeDex {
 			txt_portTo.Text = SelectedObjectJob.DestinationPort;
 			txt_usernameTo.Text = SelectedObjectJob.DestinationUsername;
 			txt_passwordTo.Password = SelectedObjectJob.DestinationPassword;
+			txt_limit.Text = SelectedObjectJob.RunLimit;
 
 			txt_startFrom.Text = SelectedObjectJob.GroupCharacters;
 			// Any SourceVersion other than "v1", including empty, keeps the XAML default index 0,

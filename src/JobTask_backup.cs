@@ -874,9 +874,8 @@ namespace RaldeDex
 
                                         mainWindow.dbLocal.dbDataManagementItem.UpdateFaceDetected(frame);
 
-                                        // This deletes the file at FilePathMedia whether it was a
-                                        // temp copy or the path the frame already held.
-                                        File.Delete(frame.FilePathMedia);
+                                        // Only the temp copy is deleted; a stored video stays.
+                                        if (frame.FileSourceType == "Server") File.Delete(frame.FilePathMedia);
                                     }
 
                                     SelectedObjectJob.RunElapsed = CalculateStreamElapsed((int)stopwatch.Elapsed.TotalSeconds);

@@ -146,8 +146,8 @@ namespace RaldeDex
             { "d10", "Video database" }
         };
         /// <summary>
-        /// Job destination types in JOB_Edit's list order: index 1 picks a media set, index 2 a
-        /// target set. d4 is left out of JOB_Edit's list.
+        /// Job destination types in JOB_Edit's list order: index 1 picks a media set, indexes 2
+        /// and 3 a target set. d4 is left out of JOB_Edit's list.
         /// </summary>
         public Dictionary<string, string> dictionaryDestinationType = new Dictionary<string, string>
         {
@@ -836,13 +836,17 @@ namespace RaldeDex
 
         /// <summary>
         /// The lock asks for the signed-in user's credentials (Login's Studio mode checks them
-        /// against ObjectUser, for both licence types); closing it ends the program.
+        /// against ObjectUser, for both licence types); closing it ends the program. When the exit
+        /// is declined (a process is running), the lock comes back.
         /// </summary>
         private void Lock()
         {
             Login login = new Login("Studio", ObjectUser.Username, "");
             login.ShowDialog();
-            if (login.returnMsg != "OK") Close();
+            if (login.returnMsg == "OK") return;
+
+            Close();
+            if (IsVisible) Lock();
         }
 
         /// <summary>

@@ -157,6 +157,8 @@ namespace RaldeDex
                     {
                         if (!Capture.IsOpened)
                         {
+                            // Counted as well, so PlayAll's wait ends when a stream fails.
+                            SelectedParent.streamOpened++;
                             System.Windows.MessageBox.Show(DeviceType + " \"" + SelectedObjectFrame.FileName + "\" cannot be opened!", "Error");
                             mainWindow.busy.IsBusy = false;
                             StatusPlay = "Stop";
@@ -177,6 +179,7 @@ namespace RaldeDex
                 }
                 catch (Exception ex)
                 {
+                    SelectedParent.streamOpened++;
                     System.Windows.MessageBox.Show(DeviceType + " \"" + SelectedObjectFrame.FileName + ": " + ex.Message);
                 }
             }));

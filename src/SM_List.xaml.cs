@@ -143,7 +143,7 @@ namespace RaldeDex
                                 Param1 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString(),
                                 Param2 = "Target: " + result[1]
                             };
-                            radGridView.Items.Add(objectRequestLog);
+                            Application.Current.Dispatcher.Invoke((Action)(() => radGridView.Items.Add(objectRequestLog)));
                         }
                     }
                     else

@@ -48,9 +48,10 @@ namespace RaldeDex
             if (template == null)
                 return;
 
-            // Age "-1" and genders other than "1" and "2" are the engine's "not estimated".
+            // Age "-1" and genders other than "Male" and "Female" (as the enrolment stores them)
+            // are the engine's "not estimated".
             lbl_age.Content = (template.TargetAge == "-1" || template.TargetAge == "") ? "n/a" : template.TargetAge;
-            lbl_gender.Content = template.TargetGender == "1" ? "Male" : template.TargetGender == "2" ? "Female" : "n/a";
+            lbl_gender.Content = template.TargetGender == "Male" || template.TargetGender == "Female" ? template.TargetGender : "n/a";
 
             // DateCreated holds seconds since 1970-01-01.
             double seconds;

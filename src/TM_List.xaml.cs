@@ -37,6 +37,9 @@ namespace RaldeDex
             this.pagger.PageIndexChanged += new EventHandler<Telerik.Windows.Controls.PageIndexChangedEventArgs>(pagger_PageIndexChanged);
             this.paggerFaces.PageIndexChanged += new EventHandler<Telerik.Windows.Controls.PageIndexChangedEventArgs>(paggerFaces_PageIndexChanged);
             this.paggerFiles.PageIndexChanged += new EventHandler<Telerik.Windows.Controls.PageIndexChangedEventArgs>(paggerFiles_PageIndexChanged);
+            // Search reads the "-----" first item of both target lists, so they are filled before
+            // the first search.
+            this.PopulateSearchTarget();
         }
 
         public void GetList()

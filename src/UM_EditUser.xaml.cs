@@ -28,7 +28,8 @@ namespace RaldeDex
             cbItem.Content = "-----";
             cbItem.Tag = "";
             cbType.Items.Add(cbItem);
-            var u = mainWindow.webService.UserType_Select();
+            // User types live on the server only; a local user has none.
+            var u = mainWindow.selectedObjectSysConnection.Type == "Local" ? new RaldeDexWS_IIS.ObjectUserType[0] : mainWindow.webService.UserType_Select();
             foreach (var ut in u)
             {
                 cbItem = new ComboBoxItem();
@@ -102,7 +103,7 @@ namespace RaldeDex
             {
                 MessageBox.Show("Password confirmation is not valid.", "Error");
             }
-            else if (cbType.SelectedIndex == 0)
+            else if (cbType.SelectedIndex == 0 && mainWindow.selectedObjectSysConnection.Type != "Local")
             {
                 MessageBox.Show("User type is not selected.", "Error");
             }

@@ -77,7 +77,7 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// No control in this dialog's markup is wired to this handler.
+        /// Wired to the grid: Enter saves.
         /// </summary>
         private void txt_name_KeyDown(object sender, KeyEventArgs e)
         {

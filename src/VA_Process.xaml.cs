@@ -496,6 +496,7 @@ namespace RaldeDex
                     ProcessStatus = "Stop";
                     mainWindow.Effect = null;
                 }
+                else e.Cancel = true;
             }
             else
             {

@@ -515,7 +515,7 @@ namespace RaldeDex
                 objFrame.FileName = SelectedObjectFrame.FileName;
                 objFrame.FileExtension = ".jpg";
                 objFrame.FileDateImported = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
-                objFrame.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(SelectedObjectFrame.FrameMatImage.ToBitmap());
+                objFrame.FrameByteMedia = SelectedObjectFrame.FrameByteMedia;
                 listDataItem.Add(objFrame);
             }
 

@@ -515,8 +515,9 @@ namespace RaldeDex
                 tempOF.FileName = SelectedObjectFrame.FileName;
                 tempOF.FileExtension = ".jpg";
                 tempOF.FileDateImported = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
-                // Items that are not images are built from the Mat of the last annotated frame.
-                tempOF.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(SelectedObjectFrame.FrameMatImage.ToBitmap());
+                // Items that are not images are built from the stored bytes of the selected frame
+                // (its Mat is disposed once the annotation is drawn).
+                tempOF.FrameByteMedia = SelectedObjectFrame.FrameByteMedia;
                 ListAdHocImages.Add(tempOF);
             }
             DM_ExportCopy dialog = new DM_ExportCopy(copyDMS, ListAdHocImages);

@@ -73,6 +73,7 @@ namespace RaldeDex {
                 // far.
                 this.FML = new FML();
                 this.FML.mainWindow = mainWindow;
+                this.FML.Type = "Video";
                 this.FML.SelectedObjectFrame = SelectedObjectFrame;
                 // While playing, the move to frame 0 goes through the loop's jump request.
                 // Otherwise the slider is set directly, which seeks.

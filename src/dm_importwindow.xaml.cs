@@ -314,7 +314,9 @@ namespace RaldeDex
                              // Raw bytes are dropped before the frame is listed, whichever branch
                              // ran.
                              objectFrame.FrameByteMedia = null;
-                             ListAll.Add(objectFrame);
+                             // The grids are bound to the lists, so the lists change on the UI
+                             // thread only.
+                             Application.Current.Dispatcher.Invoke(() => ListAll.Add(objectFrame));
                          }
                          else if (_mode == "Target")
                          {
@@ -363,7 +365,7 @@ namespace RaldeDex
                                  // ProcessTargetVideo runs, and the grid is rebound at once so the
                                  // row shows while the longer processing continues. The check at
                                  // line 493 keeps this item from being added a second time.
-                                 ListAll.Add(objectFrame);
+                                 Application.Current.Dispatcher.Invoke(() => ListAll.Add(objectFrame));
 
                                  Application.Current.Dispatcher.Invoke(new Action(() =>
                                  {
@@ -505,7 +507,7 @@ namespace RaldeDex
                              // Video targets were already added at line 357, so only non-video
                              // items are added here.
                              if (objectFrame.FileType != "2")
-                                 ListAll.Add(objectFrame);
+                                 Application.Current.Dispatcher.Invoke(() => ListAll.Add(objectFrame));
 
                              // Forces a collection after each target file to release the large
                              // buffers from enrolment before the next file is read.
@@ -525,8 +527,11 @@ namespace RaldeDex
 
                          // A failed file goes into both lists, so the progress count still reaches
                          // the total.
-                         ListAll.Add(objectFrame);
-                         ListNotImported.Add(objectFrame);
+                         Application.Current.Dispatcher.Invoke(() =>
+                         {
+                             ListAll.Add(objectFrame);
+                             ListNotImported.Add(objectFrame);
+                         });
                      }
 
                      // All control updates are marshalled to the UI thread. The loop itself runs

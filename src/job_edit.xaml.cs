@@ -144,8 +144,8 @@ namespace RaldeDex
         private void cbType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             panel_2.Visibility = Visibility.Collapsed;
-            // Destination type indexes 1 and 2 load data sets and target sets respectively; any
-            // other index hides the destination set row.
+            // Destination type index 1 loads data sets, indexes 2 and 3 (profiles, images) target
+            // sets; index 0 hides the destination set row.
             if (cbDestinationType.SelectedIndex == 1)
             {
                 panel_2.Visibility = Visibility.Visible;
@@ -161,7 +161,7 @@ namespace RaldeDex
                     cbDestination.Items.Add(cbi);
                 }
             }
-            if (cbDestinationType.SelectedIndex == 2)
+            if (cbDestinationType.SelectedIndex >= 2)
             {
                 panel_2.Visibility = Visibility.Visible;
                 List<ObjectTargetSet> l = mainWindow.dbLocal.dbTargetManagement.SelectSimple();

@@ -439,6 +439,7 @@ namespace RaldeDex {
                 }
 
                 SelectedObjectFrame = mainWindow.FDR.DrawAnnotation(SelectedObjectFrame);
+                previewImage.Source = SelectedObjectFrame.FrameBitmapSource;
 
                 listRecognized.FML = FML;
                 listRecognized.ShowItems();
