@@ -45,6 +45,10 @@ namespace RaldeDex
                 ShowFaces();
             }
 
+            // Faces handed on by "Import to buffer" (DF_Target, VA_Recognized, VA_Unknown) wait
+            // in mainWindow.bufferObjectFrame until a target takes them.
+            groupBuffer.Visibility = mainWindow.bufferObjectFrame == null ? Visibility.Collapsed : Visibility.Visible;
+
             PreviewKeyDown += new KeyEventHandler(HandleEsc);
         }
 
@@ -271,6 +275,38 @@ namespace RaldeDex
                 IsSaved = true;
                 ShowFaces();
             }
+        }
+
+        /// <summary>
+        /// Stores the buffered faces as this target's faces, each under a new template id, and
+        /// empties the buffer.
+        /// </summary>
+        private void RadRibbonButton_Click_ImportBuffer(object sender, RoutedEventArgs e)
+        {
+            ObjectFrame buffer = mainWindow.bufferObjectFrame.Clone();
+            buffer.GuidTargetProfile = selectedItem.GuidTargetProfile;
+            buffer.GuidTargetSet = selectedItem.GuidTargetSet;
+            buffer.UserCreatedGuid = mainWindow.ObjectUser.Guid;
+            buffer.UserCreatedUsername = mainWindow.ObjectUser.Username;
+            buffer.ListFaces = new List<ObjectFace>();
+            foreach (ObjectFace face in mainWindow.bufferObjectFrame.ListFaces)
+            {
+                ObjectFace newFace = face.Clone();
+                newFace.RecognizedGuidTargetTemplate = null;
+                buffer.ListFaces.Add(newFace);
+            }
+
+            if (!mainWindow.dbLocal.dbTargetManagementItemTemplate.Insert(buffer))
+            {
+                MessageBox.Show("Faces cannot be imported.", "Error");
+                return;
+            }
+
+            mainWindow.bufferObjectFrame = null;
+            mainWindow.BufferRequestedFromWindow = "";
+            groupBuffer.Visibility = Visibility.Collapsed;
+            IsSaved = true;
+            ShowFaces();
         }
 
         private void RadRibbonButton_Click_Back(object sender, RoutedEventArgs e)
