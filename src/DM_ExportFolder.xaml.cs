@@ -12,14 +12,26 @@ namespace RaldeDex
     {
         private MainWindow mainWindow;
         private DataManagementSearch dataManagementSearch;
+        private string folderName;
+        private Action<MainWindow, DataManagementSearch, string, Action> writeItems;
 
         /// <summary>
         /// The search names the stored media items to write (ListGuidDataItem or ListGuidDataSet)
         /// and their Total. A non-empty GuidDataSetName becomes a subfolder of the chosen folder.
         /// </summary>
-        public DM_ExportFolder(DataManagementSearch _dataManagementSearch)
+        public DM_ExportFolder(DataManagementSearch _dataManagementSearch) : this(_dataManagementSearch, _dataManagementSearch.GuidDataSetName, SaveDataItems)
+        {
+        }
+
+        /// <summary>
+        /// PM_ExportFolder and TM_ExportFolder show this window with their subfolder name and the
+        /// routine that writes their items.
+        /// </summary>
+        protected DM_ExportFolder(DataManagementSearch _dataManagementSearch, string _folderName, Action<MainWindow, DataManagementSearch, string, Action> _writeItems)
         {
             dataManagementSearch = _dataManagementSearch;
+            folderName = _folderName;
+            writeItems = _writeItems;
             mainWindow = (MainWindow)Application.Current.MainWindow;
             mainWindow.Effect = new BlurEffect();
             InitializeComponent();
@@ -38,8 +50,8 @@ namespace RaldeDex
                 return;
 
             string pathExport = folderBrowserDialog.SelectedPath + "\\";
-            if (dataManagementSearch.GuidDataSetName != "")
-                pathExport = pathExport + new FunctionExport().PrepareFileName(dataManagementSearch.GuidDataSetName) + "\\";
+            if (!string.IsNullOrEmpty(folderName))
+                pathExport = pathExport + new FunctionExport().PrepareFileName(folderName) + "\\";
 
             int countFile = 0;
             mainWindow.IsProcessRunning = true;
@@ -51,12 +63,12 @@ namespace RaldeDex
             {
                 try
                 {
-                    SaveDataItems(mainWindow, dataManagementSearch, pathExport, () =>
+                    writeItems(mainWindow, dataManagementSearch, pathExport, () =>
                     {
                         countFile++;
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
-                            busy.BusyContent = "Exported " + countFile.ToString() + "/" + dataManagementSearch.Total.ToString() + " file(s)...\nDouble click to stop process.";
+                            busy.BusyContent = "Exported " + countFile.ToString() + "/" + dataManagementSearch.Total.ToString() + "...\nDouble click to stop process.";
                             busy.ProgressValue = 100 * countFile / dataManagementSearch.Total;
                         }));
                     });
@@ -72,7 +84,7 @@ namespace RaldeDex
                     mainWindow.IsProcessRunning = false;
                     busy.IsBusy = false;
                     busy.BusyContent = "";
-                    MessageBox.Show("Exported " + countFile.ToString() + "/" + dataManagementSearch.Total.ToString() + " file(s) to " + pathExport, "Info");
+                    MessageBox.Show("Exported " + countFile.ToString() + "/" + dataManagementSearch.Total.ToString() + " to " + pathExport, "Info");
                     Close();
                 }));
             });

@@ -10,14 +10,26 @@ namespace RaldeDex
     {
         private MainWindow mainWindow;
         private DataManagementSearch dataManagementSearch;
+        private string archiveName;
+        private Action<MainWindow, DataManagementSearch, string, Action> writeItems;
 
         /// <summary>
         /// The search names the stored media items to pack and their Total; GuidDataSetName names
         /// the archive.
         /// </summary>
-        public DM_ExportZip(DataManagementSearch _dataManagementSearch)
+        public DM_ExportZip(DataManagementSearch _dataManagementSearch) : this(_dataManagementSearch, _dataManagementSearch.GuidDataSetName, DM_ExportFolder.SaveDataItems)
+        {
+        }
+
+        /// <summary>
+        /// PM_ExportZip and TM_ExportZip show this window with their archive name and the routine
+        /// that writes their items into the temp folder.
+        /// </summary>
+        protected DM_ExportZip(DataManagementSearch _dataManagementSearch, string _archiveName, Action<MainWindow, DataManagementSearch, string, Action> _writeItems)
         {
             dataManagementSearch = _dataManagementSearch;
+            archiveName = _archiveName;
+            writeItems = _writeItems;
             mainWindow = (MainWindow)Application.Current.MainWindow;
             mainWindow.Effect = new BlurEffect();
             InitializeComponent();
@@ -34,7 +46,7 @@ namespace RaldeDex
             if (folderBrowserDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return;
 
-            string name = new FunctionExport().PrepareFileName(dataManagementSearch.GuidDataSetName);
+            string name = new FunctionExport().PrepareFileName(archiveName);
             string tempFolder = "LocalDatabase/Temp/" + name;
             string fileNameZip = name + ".7z";
             string filePathExport = folderBrowserDialog.SelectedPath + "\\" + fileNameZip;
@@ -60,12 +72,12 @@ namespace RaldeDex
             {
                 try
                 {
-                    DM_ExportFolder.SaveDataItems(mainWindow, dataManagementSearch, tempFolder + "/", () =>
+                    writeItems(mainWindow, dataManagementSearch, tempFolder + "/", () =>
                     {
                         countFile++;
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
-                            busy.BusyContent = "Copied " + countFile.ToString() + "/" + dataManagementSearch.Total.ToString() + " file(s)...\nDouble click to stop process.";
+                            busy.BusyContent = "Copied " + countFile.ToString() + "/" + dataManagementSearch.Total.ToString() + "...\nDouble click to stop process.";
                             busy.ProgressValue = 100 * countFile / dataManagementSearch.Total;
                         }));
                     });

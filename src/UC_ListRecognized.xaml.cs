@@ -36,34 +36,52 @@ namespace RaldeDex
         /// </summary>
         public void ShowItems()
         {
+            ShowPage(NewItems());
+        }
+
+        /// <summary>
+        /// UC_ListUnknown and UC_ListLive override this to read their own dictionaries of FML.
+        /// </summary>
+        protected virtual List<ListViewItem> NewItems()
+        {
+            return NewItems(FML.DictionaryRecognizedFaces, true);
+        }
+
+        /// <summary>
+        /// One tile per name of _faces showing its latest face; an unknown tile ("Detected") has
+        /// no probability or target.
+        /// </summary>
+        protected List<ListViewItem> NewItems(Dictionary<string, List<ObjectFace>> _faces, bool _recognized)
+        {
             List<ListViewItem> list = new List<ListViewItem>();
-            foreach (KeyValuePair<string, List<ObjectFace>> item in FML.DictionaryRecognizedFaces.ToList())
+            foreach (KeyValuePair<string, List<ObjectFace>> item in _faces.ToList())
             {
                 if (item.Value.Count == 0) continue;
                 ObjectFace face = item.Value[item.Value.Count - 1];
                 // The trained frame carries the name, profile and all faces the tile menu works on
                 // (merge, add as target); without one a frame is built from the faces.
                 ObjectFrame frame = FML.DictionaryTrainedFrames.ContainsKey(item.Key) ? FML.DictionaryTrainedFrames[item.Key] :
-                    new ObjectFrame { Name = item.Key, GuidTargetProfile = face.RecognizedGuidTargetProfile, GuidTargetSet = face.RecognizedGuidTargetSet, ListFaces = item.Value };
+                    new ObjectFrame { Name = item.Key, GuidTargetProfile = _recognized ? face.RecognizedGuidTargetProfile : null, GuidTargetSet = _recognized ? face.RecognizedGuidTargetSet : null, ListFaces = item.Value };
                 list.Add(new ListViewItem
                 {
                     Guid = item.Key,
-                    Type = "Recognized",
+                    Type = _recognized ? "Recognized" : "Detected",
                     Title1 = item.Key,
                     Name1 = item.Key,
                     Age1 = face.RecognizedAge,
                     Gender1 = face.RecognizedGender,
-                    Probability1 = face.RecognizedSimilarity.ToString() + "%",
-                    TargetSetName = face.RecognizedTargetSetName,
-                    TargetPriority = face.RecognizedPriority,
-                    TargetType = face.RecognizedType,
+                    // "-1" marks a tile without a probability, so only its plain title shows.
+                    Probability1 = _recognized ? face.RecognizedSimilarity.ToString() + "%" : "-1",
+                    TargetSetName = _recognized ? face.RecognizedTargetSetName : null,
+                    TargetPriority = _recognized ? face.RecognizedPriority : null,
+                    TargetType = _recognized ? face.RecognizedType : null,
                     DetectedFace1 = face.DetectedDrawingImage != null ? mainWindow.CONVERT.DrawingImageToBitmapSource(face.DetectedDrawingImage) : frame.FrameBitmapSource,
                     ObjectFace1 = face,
                     ObjectFrame1 = frame,
                     Train_FML = FML
                 });
             }
-            ShowPage(list);
+            return list;
         }
 
         /// <summary>
@@ -86,10 +104,18 @@ namespace RaldeDex
                 item.TileColor1 = item.BorderColor1;
                 ListViewItem shown = ListViewItems.FirstOrDefault(x => x.Guid == item.Guid);
                 if (shown == null) ListViewItems.Add(item);
-                else if (shown.ObjectFace1 != item.ObjectFace1 || shown.BorderColor1 != item.BorderColor1) ListViewItems[ListViewItems.IndexOf(shown)] = item;
+                else if (IsChanged(shown, item) || shown.BorderColor1 != item.BorderColor1) ListViewItems[ListViewItems.IndexOf(shown)] = item;
             }
             SetGrid(ListViewItems.Count);
             if (lvFiles.ItemsSource != ListViewItems) lvFiles.ItemsSource = ListViewItems;
+        }
+
+        /// <summary>
+        /// A tile is replaced when it shows another face; UC_ListLive compares frames.
+        /// </summary>
+        protected virtual bool IsChanged(ListViewItem _shown, ListViewItem _item)
+        {
+            return _shown.ObjectFace1 != _item.ObjectFace1;
         }
 
         private void SetGrid(int _count)
