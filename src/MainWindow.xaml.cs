@@ -259,7 +259,7 @@ namespace RaldeDex
             LoadSystemConfiguration();
             SetRights();
 
-            vi_list = new VI_List();
+            // LoadProject builds vi_list for the open project.
             LoadProject();
 
             gridMain.IsEnabled = true;
