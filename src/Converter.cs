@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Emgu.CV;
-using Emgu.CV.Structure;
 
 namespace RaldeDex
 {
@@ -181,11 +180,9 @@ namespace RaldeDex
         public Mat ByteToMat(byte[] _bytes)
         {
             if (_bytes == null) return null;
-            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(new MemoryStream(_bytes)))
-            {
-                // Cloned so that the Mat owns its pixels apart from the Image it came from.
-                return bitmap.ToImage<Bgr, byte>().Mat.Clone();
-            }
+            Mat mat = new Mat();
+            CvInvoke.Imdecode(_bytes, Emgu.CV.CvEnum.ImreadModes.Color, mat);
+            return mat;
         }
 
         public ImageSource MatToBitmapSource(Mat _mat)

@@ -29,6 +29,13 @@ namespace RaldeDex
         public double Latitude = 0;
         public double Longitude = 0;
         public ObjectFrame SelectedObjectFrame = new ObjectFrame();
+        /// <summary>
+        /// The import options that DM_ImportWindow hands to FunctionEnroll.EnrollImage: age and
+        /// gender 0/1, expected faces 0 = all or 1..n, rotation check 0/1. Each is its box's index.
+        /// </summary>
+        public int ParamCalculateAgeGender = 0;
+        public int ParamExpectedFaces = 0;
+        public int ParamRotationCheck = 0;
 
         public DM_ImportDetails()
         {
@@ -51,6 +58,16 @@ namespace RaldeDex
                 cbSourceType.Items.Add(itemType);
             }
 
+            confExpectedFaces.Items.Add("All");
+            for (int faces = 1; faces <= 10; faces++)
+                confExpectedFaces.Items.Add(faces.ToString());
+            foreach (ComboBox box in new ComboBox[] { confCalculateAgeGender, confRotationCheck })
+            {
+                box.Items.Add("No");
+                box.Items.Add("Yes");
+            }
+            confExpectedFaces.SelectedIndex = confCalculateAgeGender.SelectedIndex = confRotationCheck.SelectedIndex = 0;
+
             Telerik.Windows.Controls.Map.Location center = new Telerik.Windows.Controls.Map.Location();
             center.Latitude = 0;
             center.Longitude = 0;
@@ -65,6 +82,9 @@ namespace RaldeDex
         private void RadRibbonButton_Click_Save(object sender, RoutedEventArgs e)
         {
             IsSaved = true;
+            ParamCalculateAgeGender = confCalculateAgeGender.SelectedIndex;
+            ParamExpectedFaces = confExpectedFaces.SelectedIndex;
+            ParamRotationCheck = confRotationCheck.SelectedIndex;
             SelectedObjectFrame.FileAuthor = txt_fileAuthor.Text;
             SelectedObjectFrame.FileAuthorUsername = txt_fileAuthorUsername.Text;
             SelectedObjectFrame.FileSourceType = (cbSourceType.SelectedItem as ComboBoxItem).Name;

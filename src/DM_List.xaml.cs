@@ -121,7 +121,7 @@ namespace RaldeDex
                 objectFrame.UserCreatedGuid = mainWindow.ObjectUser.Guid;
                 objectFrame.UserCreatedUsername = mainWindow.ObjectUser.Username;
 
-                DM_ImportWindow window = new DM_ImportWindow(objectFrame, openFileDialog.FileNames, _mode);
+                DM_ImportWindow window = new DM_ImportWindow(objectFrame, openFileDialog.FileNames, _mode, details.ParamCalculateAgeGender, details.ParamExpectedFaces, details.ParamRotationCheck);
                 window.ShowDialog();
                 Show();
             }

@@ -57,7 +57,10 @@ namespace RaldeDex
                             DateCreated = sqlite_datareader["date_created"].ToString(),
                             DateCreatedLabel = dt.ToLongDateString() + " " + dt.ToLongTimeString(),
                             Age=sqlite_datareader["age"].ToString(),
-                            Gender= sqlite_datareader["gender"].ToString()
+                            Gender= sqlite_datareader["gender"].ToString(),
+                            xc = sqlite_datareader["xc"].ToString(),
+                            yc = sqlite_datareader["yc"].ToString(),
+                            w = sqlite_datareader["w"].ToString()
                         });
                     }
                 }

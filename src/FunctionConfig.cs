@@ -127,6 +127,10 @@ namespace RaldeDex
             config.RecordThresholdSpecified = true;
             config.RecordMaxActionTypeSpecified = true;
             config.RecordSplitValueSpecified = true;
+            config.FocusUpSpecified = true;
+            config.FocusDownSpecified = true;
+            config.FocusLeftSpecified = true;
+            config.FocusRightSpecified = true;
 
             return config;
         }

@@ -81,7 +81,8 @@ namespace RaldeDex
         public void GetList()
         {
             // The pager needs the total count, not the page count, to work out how many pages
-            // there are.
+            // there are; it is counted afresh, as files may have been added since.
+            mainWindow.CountProjectDataItem();
             pagger.ItemCount = mainWindow.totalProjectManagementDataItem;
 
             tabFiles.Header = "Documents (" + mainWindow.totalProjectManagementDataItem.ToString("N0") + ")";
@@ -300,7 +301,6 @@ namespace RaldeDex
                 if (frame.RefreshRequired)
                 {
                     selectedFile = null;
-                    mainWindow.CountProjectDataItem();                  
                     GetList();
                 }
             }
@@ -310,6 +310,7 @@ namespace RaldeDex
                 // last opened at, so the dialog edits that frame.
                 if (!DictionaryStream.ContainsKey(selectedFile.Guid)) return;
                 ObjectFrame streamFrame = DictionaryStream[selectedFile.Guid].SelectedObjectFrame;
+                selectedFile = streamFrame;
                 if (dialog != null) dialog.Close();
                 dialog = new FocusDigital(streamFrame, streamFrame.FrameWidth, streamFrame.FrameHeight);
                 dialog.Show();

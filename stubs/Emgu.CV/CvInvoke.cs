@@ -1,5 +1,6 @@
 // Stand-in for Emgu CV's CvInvoke (Emgu CV 4.x is not served here): the image operations the
 // program calls, done on the Mat's managed pixels. Source and destination may be the same Mat.
+// Imdecode decodes only the formats System.Drawing reads (not WebP, which OpenCV also reads).
 using System;
 using System.Drawing;
 using Emgu.CV.CvEnum;
@@ -8,6 +9,20 @@ namespace Emgu.CV
 {
     public static class CvInvoke
     {
+        /// <summary>
+        /// Decodes encoded image bytes into dst as three BGR channels; like imdecode, bytes that
+        /// cannot be decoded leave dst empty rather than throw.
+        /// </summary>
+        public static void Imdecode(byte[] buf, ImreadModes loadType, Mat dst)
+        {
+            try
+            {
+                using (Bitmap bitmap = new Bitmap(new System.IO.MemoryStream(buf)))
+                    dst.Assign(Mat.FromBitmap(bitmap));
+            }
+            catch (ArgumentException) { dst.Assign(new Mat()); }
+        }
+
         /// <summary>Mirrors src left to right (the only flip the program asks for).</summary>
         public static void Flip(Mat src, Mat dst, FlipType flipType)
         {

@@ -39,6 +39,8 @@ namespace RaldeDex.Tests
         public void DefaultConfigKeepsEveryValueItSetsWhenSentToTheService()
         {
             ObjectDataItemConfig config = new FunctionConfig().Initialize();
+            // The digital focus margins are set later, by FocusDigital, and must survive as well.
+            config.FocusUp = config.FocusDown = config.FocusLeft = config.FocusRight = 50;
             XmlSerializer serializer = new XmlSerializer(typeof(ObjectDataItemConfig));
             StringWriter xml = new StringWriter();
             serializer.Serialize(xml, config);
