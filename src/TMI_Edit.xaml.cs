@@ -171,7 +171,7 @@ namespace RaldeDex
                 Name = txt_name.Text,
                 Surname = txt_surname.Text,
                 Gender = (cbGender.SelectedItem as ComboBoxItem).Tag.ToString(),
-                Age = txt_age.Text,
+                Age = txt_age.Text == "" ? "-1" : txt_age.Text,
                 Description = txt_description.Text,
                 Type = (cbType.SelectedItem as ComboBoxItem)?.Tag.ToString() ?? selectedProfile.Type,
                 Priority = (cbPriority.SelectedItem as ComboBoxItem)?.Tag.ToString() ?? selectedProfile.Priority,

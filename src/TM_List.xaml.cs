@@ -55,7 +55,11 @@ namespace RaldeDex
 
                 Application.Current.Dispatcher.Invoke(() =>
                 {
+                    // Replacing the items drops the selection, and SelectionChanged then clears
+                    // SelectedTargetSet, so the set is kept here and restored from this local.
+                    ObjectTargetSet selectedTargetSet = this.SelectedTargetSet;
                     this.radGridViewTargetSets.ItemsSource = this.ListTargetSet;
+                    this.SelectedTargetSet = selectedTargetSet;
                     // The selection is restored by guid, because the reloaded list holds new
                     // objects. If the guid is not found, SelectedTargetSet keeps the old object
                     // and its items are still shown.
@@ -375,6 +379,9 @@ namespace RaldeDex
 
         private void Search()
         {
+            if (this.SelectedTargetSet == null)
+                return;
+
             //By Attributes
             if (
                 (this.dpFileImportedFrom.SelectedDate != null ||
@@ -638,7 +645,9 @@ namespace RaldeDex
                 {
                     this.lblTargetSetEntries.Content = "Targets (" + this.ListTargetProfile.Count.ToString("N0") + ")";
                     this.lblFilterResults.Text = this.ListTargetProfile.Count.ToString("N0");
+                    ObjectList selectedTargetProfile = this.SelectedTargetProfile;
                     this.radGridViewTargets.ItemsSource = this.ListTargetProfile;
+                    this.SelectedTargetProfile = selectedTargetProfile;
                     // The selection is restored by guid, because each load produces new objects.
                     if (this.SelectedTargetProfile != null)
                     {
@@ -894,8 +903,9 @@ namespace RaldeDex
 
         private void Button_Click_StartSimilarity(object sender, RoutedEventArgs e)
         {
-            // The whole-number percent from the numeric box is passed through a string parse.
-            TM_Similarity s = new TM_Similarity(this.SelectedTargetSet, int.Parse(this.nsThresholdSimilarity.Value.ToString()));
+            // The whole-number percent from the numeric box is the least similarity; TM_Similarity
+            // takes the distance from 100 it allows, so 95 is passed as 5.
+            TM_Similarity s = new TM_Similarity(this.SelectedTargetSet, 100 - int.Parse(this.nsThresholdSimilarity.Value.ToString()));
             s.ShowDialog();
         }
 
