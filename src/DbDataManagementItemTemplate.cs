@@ -105,7 +105,21 @@ namespace RaldeDex
                 }
                 else
                 {
-                    
+                    foreach (RaldeDexWS_IIS.ObjectDataTemplate row in mainWindow.webService.DataManagementItemTemplate_Select(query))
+                    {
+                        FSDK.TFacePosition fp = new FSDK.TFacePosition();
+                        fp.xc = int.Parse(row.xc);
+                        fp.yc = int.Parse(row.yc);
+                        fp.w = int.Parse(row.w);
+
+                        list.Add(new ObjectFace() {
+                            DetectedTemplate = row.Template,
+                            DetectedPosition = fp,
+                            DetectedByte = row.Image,
+                            DetectedDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage(row.Image),
+                            Guid = row.GuidDataTemplate
+                        });
+                    }
                 }
             }
             catch (Exception)

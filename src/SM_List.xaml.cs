@@ -172,6 +172,7 @@ namespace RaldeDex
                 }
 
                 //check media and import
+                bool mediaFailed = false;
                 try //check media and import
                 {
                     // The status reply holds three ';'-separated integers: total id, highest
@@ -211,12 +212,21 @@ namespace RaldeDex
                         }
                         else
                         {
-                            RaldeDexWS_IIS.ObjectRequestLog objectRequestLog = new RaldeDexWS_IIS.ObjectRequestLog()
+                            // A refused page ends the load, which then counts as failed.
+                            Application.Current.Dispatcher.Invoke((Action)(() =>
                             {
-                                Param1 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString(),
-                                Param2 = "Media web service: " + result[1]
-                            };
-                            radGridView.Items.Add(objectRequestLog);
+                                lblMediaSet.Background = new Converter().HexToMediaBrush("#FFBABE");
+                                lblMediaSet.Content = "Error:" + result[1];
+
+                                RaldeDexWS_IIS.ObjectRequestLog objectRequestLog = new RaldeDexWS_IIS.ObjectRequestLog()
+                                {
+                                    Param1 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString(),
+                                    Param2 = "Media web service: " + result[1]
+                                };
+                                radGridView.Items.Add(objectRequestLog);
+                            }));
+                            mediaFailed = true;
+                            break;
                         }
 
 
@@ -225,6 +235,7 @@ namespace RaldeDex
                 catch (Exception eds5)
                 {
                     //download error
+                    mediaFailed = true;
                     Application.Current.Dispatcher.Invoke((Action)(() =>
                     {
                         lblMediaSet.Background = new Converter().HexToMediaBrush("#FFBABE");
@@ -239,12 +250,15 @@ namespace RaldeDex
                     }));
                 }
 
-                // This runs whether or not the media step failed, so the media label always ends
-                // green, showing the last known template count.
+                // The media label turns green with the last known template count only when the
+                // media step did not fail; a failed load keeps its red error.
                 Application.Current.Dispatcher.Invoke((Action)(() =>
                 {
-                    lblMediaSet.Background = new Converter().HexToMediaBrush("#BDFF8E");
-                    lblMediaSet.Content = "Loaded: " + media_template_count.ToString("N0");
+                    if (!mediaFailed)
+                    {
+                        lblMediaSet.Background = new Converter().HexToMediaBrush("#BDFF8E");
+                        lblMediaSet.Content = "Loaded: " + media_template_count.ToString("N0");
+                    }
                     lblMediaSetUpated.Content = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
                 }));
 

@@ -290,8 +290,9 @@ namespace RaldeDex
 
                         file.FileDuration = captureFrames.ToString();
                         // The current video is always the last entry in the list. The progress
-                        // updates replace that last entry to refresh its Frames column.
-                        listItemsGridVideos.Add(file);
+                        // updates replace that last entry to refresh its Frames column. The list is
+                        // bound to the grid, so it is changed on the UI thread.
+                        Dispatcher.Invoke(() => listItemsGridVideos.Add(file));
 
                         for (int i = 0; i < captureFrames; i = i + waithKey)
                         {
@@ -560,7 +561,8 @@ namespace RaldeDex
             if (ProcessStatus != "Process")
             {
                 ObjectFrame Frame = radGridViewVideos.SelectedItem as ObjectFrame;
-                imgPreview.Source = mainWindow.CONVERT.ByteToBitmapSource(Frame.FrameByteMedia);
+                if (Frame == null) return;
+                imgPreview.Source = mainWindow.CONVERT.ByteToBitmapSource(Frame.FrameByteThumbnail);
             }
         }
         #endregion
