@@ -44,7 +44,7 @@ namespace RaldeDex
             output = ProcessImage(output, true, _paramCalculateAgeGender, _paramExpectedFaces, _paramRotationCheck);
 
             DescribeImage(output);
-            output.IsProcessed = "True";
+            output.IsProcessed = "False";
             mainWindow.dbLocal.dbDataManagementItem.Insert(output);
             output.ProcessStatus = "Imported";
             return output;

@@ -71,7 +71,10 @@ namespace RaldeDex {
 			// RunRepeatType "0".."3" maps to rb_1, rb_2, rb_3 and rb_6; the handlers are attached
 			// first so checking a button here also sets panel visibility.
 			if (SelectedObjectJob.RunRepeatType == "0") rb_1.IsChecked = true;
-			else if (SelectedObjectJob.RunRepeatType == "1") rb_2.IsChecked = true;
+			else if (SelectedObjectJob.RunRepeatType == "1") {
+				nsRepeatValue.Value = (double)SelectedObjectJob.RunRepeatValue;
+				rb_2.IsChecked = true;
+			}
 			else if (SelectedObjectJob.RunRepeatType == "2") {
 				nsRepeatValue.Value = (double)SelectedObjectJob.RunRepeatValue;
 				rb_3.IsChecked = true;

@@ -73,7 +73,11 @@ namespace RaldeDex
             rb_6.Checked += new RoutedEventHandler(RadioButton_Checked);
 
             if (SelectedObjectJob.RunRepeatType == "0") rb_1.IsChecked = true;
-            else if (SelectedObjectJob.RunRepeatType == "1") rb_2.IsChecked = true;
+            else if (SelectedObjectJob.RunRepeatType == "1")
+            {
+                nsRepeatValue.Value = SelectedObjectJob.RunRepeatValue;
+                rb_2.IsChecked = true;
+            }
             else if (SelectedObjectJob.RunRepeatType == "2")
             {
                 // RunRepeatValue is set before rb_3 is checked, so the number box already holds

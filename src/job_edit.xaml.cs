@@ -93,7 +93,11 @@ namespace RaldeDex
             txt_offset.Text = SelectedObjectJob.RunOffset;
 
             if (SelectedObjectJob.RunRepeatType == "0") rb_1.IsChecked = true;
-            else if (SelectedObjectJob.RunRepeatType == "1") rb_2.IsChecked = true;
+            else if (SelectedObjectJob.RunRepeatType == "1")
+            {
+                nsRepeatValue.Value = SelectedObjectJob.RunRepeatValue;
+                rb_2.IsChecked = true;
+            }
             else if (SelectedObjectJob.RunRepeatType == "2")
             {
                 nsRepeatValue.Value = SelectedObjectJob.RunRepeatValue;
