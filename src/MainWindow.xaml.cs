@@ -268,57 +268,28 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// A Studio licence works on the local database with its user; a Client licence on the
+        /// A Studio licence works on the local database and its users; a Client licence on the
         /// server at the licence's address, signing in through the service.
         /// </summary>
         private bool SignIn()
         {
-            if (objectLicense.Type == "Client") return SignInClient();
-            return SignInStudio();
-        }
-
-        private bool SignInStudio()
-        {
-            Connect(listObjectSysConnection[0]);
-
-            try
+            if (objectLicense.Type == "Client")
             {
-                List<RaldeDexWS_IIS.ObjectUser> users = dbLocal.dbUser.Select();
-                if (users == null || users.Count == 0)
-                {
-                    MessageBox.Show("There is no user in the local database.", "Error");
-                    return false;
-                }
-
-                // The administrator ("0-0-0-0-0") owns a Studio installation when present.
-                RaldeDexWS_IIS.ObjectUser user = users.Find(u => u.Guid == "0-0-0-0-0") ?? users[0];
-                user.Password = CONVERT.Decrypt(user.Password);
-                ObjectUser = user;
+                serverUrl = objectLicense.ClientURL;
+                ObjectSysConnection server = new ObjectSysConnection() { Name = "Server", Type = "Postgresql" };
+                listObjectSysConnection.Insert(0, server);
+                Connect(server);
             }
-            catch (Exception ex)
+            else
             {
-                MessageBox.Show(ex.Message, "Error");
-                return false;
+                Connect(listObjectSysConnection[0]);
             }
-
-            // Login checks the typed credentials against ObjectUser itself.
-            Login login = new Login("Studio", ObjectUser.Username, "");
-            login.ShowDialog();
-            return login.returnMsg == "OK";
-        }
-
-        private bool SignInClient()
-        {
-            serverUrl = objectLicense.ClientURL;
-            ObjectSysConnection server = new ObjectSysConnection() { Name = "Server", Type = "Postgresql" };
-            listObjectSysConnection.Insert(0, server);
-            Connect(server);
 
             string username = "";
             while (true)
             {
-                // In Client mode Login only checks that both fields are filled; the server
-                // decides.
+                // In Client mode Login only checks that both fields are filled; dbUser.SignIn
+                // checks them against the connection's users.
                 Login login = new Login("Client", username, "");
                 login.ShowDialog();
                 if (login.returnMsg != "OK") return false;
@@ -369,7 +340,9 @@ namespace RaldeDex
             SetTab(tabTargetManagement, objectLicense.ModuleTargetManagement && (isLocal || IsRight(userType?.Is_target)));
             SetTab(tabProjectManagement, objectLicense.ModuleProjectManagement && (isLocal || IsRight(userType?.Is_project)));
             SetTab(tabVisualIntelligence, objectLicense.ModuleVisualIntelligence && (isLocal || IsRight(userType?.Is_visual_intelligence)));
-            SetTab(tabVisualAnalysis, objectLicense.ModuleVisualAnalysis && (isLocal || IsRight(userType?.Is_visual_analysis)));
+            // User types hold no visual-analysis right of their own (UM_NewUserType and
+            // UM_EditUserType store "False"), so the licence decides.
+            SetTab(tabVisualAnalysis, objectLicense.ModuleVisualAnalysis);
             SetTab(tabSurveillanceIntelligence, objectLicense.ModuleSurveillanceIntelligence);
             SetTab(tabGateMode, objectLicense.ModuleGateMode);
             SetTab(tabUserManagement, isLocal || IsRight(userType?.Is_user));

@@ -104,6 +104,9 @@ namespace RaldeDex {
                 string msg = dbPM.Update(obj);
                 if (msg == "OK") {
                     IsSaved = true;
+                    // The open project's name and order are read from the main window's copy.
+                    if (mainWindow.SelectedProject != null && obj.GuidProjectSet == mainWindow.SelectedProject.GuidProjectSet)
+                        mainWindow.LoadProject();
 
                     Close();
 

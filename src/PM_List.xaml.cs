@@ -100,8 +100,13 @@ namespace RaldeDex
                     lblTargetSets.Content = "Target Sets (" + listTargetManagement.Count + ")";
 
                     // Assigning the source raises DataLoaded, which restores the selection through
-                    // CheckSelected.
+                    // CheckSelected. Replacing the source also clears the grid's selection, and
+                    // SelectionChanged then clears SelectedProjectSet, so it is kept here and
+                    // restored from this local.
+                    ObjectProjectSet selectedProjectSet = SelectedProjectSet;
                     radGridViewProjects.ItemsSource = ListProjectSet;
+                    SelectedProjectSet = selectedProjectSet;
+                    CheckSelected();
                   
                     mainWindow.busy.IsBusy = false;
                 });
@@ -309,6 +314,7 @@ namespace RaldeDex
             {
                 mainWindow.dbLocal.dbProjectManagementItem.DeleteTargetManagement(objectProjectItem);
             }
+            ReloadOpenProject();
             ValidateList();
         }
 
@@ -336,7 +342,17 @@ namespace RaldeDex
             {
                 mainWindow.dbLocal.dbProjectManagementItem.DeleteDataManagement(objectProjectItem);
             }
+            ReloadOpenProject();
             ValidateList();
+        }
+
+        /// <summary>
+        /// The main window holds the open project's sets; a change to them is loaded there at once.
+        /// </summary>
+        private void ReloadOpenProject()
+        {
+            if (mainWindow.SelectedProject != null && SelectedProjectSet.GuidProjectSet == mainWindow.SelectedProject.GuidProjectSet)
+                mainWindow.LoadProject();
         }
 
         private void RadButton_Click(object sender, RoutedEventArgs e)

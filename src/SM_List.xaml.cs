@@ -263,7 +263,7 @@ namespace RaldeDex
                 }));
 
                 // This counts down from 10 to 0, giving 11 label updates about one second apart,
-                // and then the task ends. Nothing in this method starts another run.
+                // and then starts the next run, which loads what was added since.
                 int count = 10;
                 while (true)
                 {
@@ -275,6 +275,7 @@ namespace RaldeDex
 
                     if (count == 0)
                     {
+                        StartWebService();
                         break;
                     }
                     System.Threading.Thread.Sleep(1000);

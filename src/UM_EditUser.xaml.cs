@@ -135,6 +135,13 @@ namespace RaldeDex
                 });
                 if (returnMessage == "OK")
                 {
+                    // The signed-in user's name and password are checked from memory (lock,
+                    // password change), so an edit of one's own account is kept there too.
+                    if (SelectedObjectUser.Guid == mainWindow.ObjectUser.Guid)
+                    {
+                        mainWindow.ObjectUser.Username = txt_username.Text;
+                        mainWindow.ObjectUser.Password = txt_password.Password;
+                    }
                     IsSaved = true;
                     Close();
                 }

@@ -64,6 +64,7 @@ namespace RaldeDex
                     Username = txt_username.Text,
                     Password = mainWindow.CONVERT.Encrypt(txt_password.Password),
                     DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString(),
+                    Status = "Enabled",
                     AlertEmail = "False",
                     AlertSms = "False",
                     AlertApplication = "True",
