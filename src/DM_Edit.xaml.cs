@@ -99,8 +99,6 @@ namespace RaldeDex
                 // back through the Dispatcher because WPF controls are bound to the UI thread.
                 Task.Run(() =>
                 {
-                    // If Delete returns false the busy indicator and IsRunning are never reset, so
-                    // the window stays locked.
                     if (mainWindow.dbLocal.dbDataManagement.Delete(SelectedDataSet))
                     {
                         // SelectedDataSet is cleared so callers can tell the set no longer exists.
@@ -113,6 +111,15 @@ namespace RaldeDex
                             IsRunning = false;
                             busy.IsBusy = false;
                             this.Close();
+                        }));
+                    }
+                    else
+                    {
+                        System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                        {
+                            IsRunning = false;
+                            busy.IsBusy = false;
+                            MessageBox.Show("Media set could not be deleted.", "Error");
                         }));
                     }
                 });
@@ -141,6 +148,15 @@ namespace RaldeDex
                             IsRunning = false;
                             busy.IsBusy = false;
                             this.Close();
+                        }));
+                    }
+                    else
+                    {
+                        System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                        {
+                            IsRunning = false;
+                            busy.IsBusy = false;
+                            MessageBox.Show("Media set could not be emptied.", "Error");
                         }));
                     }
                 });

@@ -197,16 +197,16 @@ namespace RaldeDex
         /// <summary>
         /// Stores the image in FrameByteMedia as a new item of the target GuidTargetProfile (set
         /// GuidTargetSet) with its faces as the target's templates, age and gender estimated.
-        /// IsCheckRotate turns an image without faces; IsCheckQuality leaves out the faces that
-        /// FDR.ImageQuality rates unusable (5).
+        /// _paramExpectedFaces as in EnrollImage. IsCheckRotate turns an image without faces;
+        /// IsCheckQuality leaves out the faces that FDR.ImageQuality rates unusable (5).
         /// </summary>
-        public ObjectFrame EnrollTargetImage(ObjectFrame _objectFrame)
+        public ObjectFrame EnrollTargetImage(ObjectFrame _objectFrame, int _paramExpectedFaces = 0)
         {
             _objectFrame.GuidTargetItem = Guid.NewGuid().ToString();
             _objectFrame.FileType = "1";
             PrepareImage(_objectFrame);
 
-            _objectFrame = ProcessImage(_objectFrame, false, 1, 0, _objectFrame.IsCheckRotate ? 1 : 0);
+            _objectFrame = ProcessImage(_objectFrame, false, 1, _paramExpectedFaces, _objectFrame.IsCheckRotate ? 1 : 0);
             if (_objectFrame.IsCheckQuality)
             {
                 _objectFrame.ListFaces = _objectFrame.ListFaces.Where(face => Math.Abs(mainWindow.FDR.ImageQuality(face.DetectedDrawingImage)) < 5).ToList();

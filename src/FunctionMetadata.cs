@@ -67,19 +67,13 @@ namespace RaldeDex
                         _objectFrame.FileExif = _objectFrame.FileExif + directory.Name + " : " + tag.Name + "=" + tag.Description + "\n";
                         if (tag.Name == "GPS Latitude")
                         {
-                            // Expects a description like `51° 30' 26.4"`, which splits into
-                            // degrees, minutes and seconds. Other formats throw and abort all
-                            // remaining tags. Parsing follows the current culture. South and west
-                            // come as negative degrees.
-                            string excoord_processed = tag.Description.Replace("°", "").Replace("'", "").Replace("\"", "");
-                            string[] arrcoord = excoord_processed.Split(' ');
-                            latitude = ConvertDegreeAngleToDouble(double.Parse(arrcoord[0]), double.Parse(arrcoord[1]), double.Parse(arrcoord[2]));
+                            // Read from the GPS directory, whose value is already signed by the
+                            // N/S and E/W refs. The tag description drops the sign below 1°.
+                            latitude = (directory as GpsDirectory)?.GetGeoLocation()?.Latitude ?? 0;
                         }
                         else if (tag.Name == "GPS Longitude")
                         {
-                            string excoord_processed = tag.Description.Replace("°", "").Replace("'", "").Replace("\"", "");
-                            string[] arrcoord = excoord_processed.Split(' ');
-                            longitude = ConvertDegreeAngleToDouble(double.Parse(arrcoord[0]), double.Parse(arrcoord[1]), double.Parse(arrcoord[2]));
+                            longitude = (directory as GpsDirectory)?.GetGeoLocation()?.Longitude ?? 0;
                         }
                         else if (tag.Name == "Make")
                         {
@@ -173,15 +167,11 @@ namespace RaldeDex
                         _item.FileExif = _item.FileExif + directory.Name + " : " + tag.Name + "=" + tag.Description + "\n";
                         if (tag.Name == "GPS Latitude")
                         {
-                            string excoord_processed = tag.Description.Replace("°", "").Replace("'", "").Replace("\"", "");
-                            string[] arrcoord = excoord_processed.Split(' ');
-                            latitude = ConvertDegreeAngleToDouble(double.Parse(arrcoord[0]), double.Parse(arrcoord[1]), double.Parse(arrcoord[2]));
+                            latitude = (directory as GpsDirectory)?.GetGeoLocation()?.Latitude ?? 0;
                         }
                         else if (tag.Name == "GPS Longitude")
                         {
-                            string excoord_processed = tag.Description.Replace("°", "").Replace("'", "").Replace("\"", "");
-                            string[] arrcoord = excoord_processed.Split(' ');
-                            longitude = ConvertDegreeAngleToDouble(double.Parse(arrcoord[0]), double.Parse(arrcoord[1]), double.Parse(arrcoord[2]));
+                            longitude = (directory as GpsDirectory)?.GetGeoLocation()?.Longitude ?? 0;
                         }
                         else if (tag.Name == "Make")
                         {

@@ -109,6 +109,7 @@ namespace RaldeDex
             // The details window is keyed only by the item's GuidDataItem and is opened as a
             // "DataItem" record.
             DM_Details window = new DM_Details(new ObjectFrame { Guid = SelectedObject.GuidDataItem }, "DataItem");
+            if (window.IsReady)
                 window.ShowDialog();
         }
 

@@ -470,7 +470,8 @@ namespace RaldeDex
 					// Only the Guid is passed to the details dialog. It opens modally, and Handled
 					// stops the click from reaching the map.
 					DM_Details DetailsDialog = new DM_Details(new ObjectFrame { Guid = file.Guid }, "DataItem");
-					DetailsDialog.ShowDialog();
+					if (DetailsDialog.IsReady)
+						DetailsDialog.ShowDialog();
 				}
 			}
 			e.Handled = true;

@@ -137,7 +137,8 @@ namespace RaldeDex
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e)
         {
             DM_Details dm = new DM_Details(SelectedObjectFrame, "DataItem");
-            dm.ShowDialog();
+            if (dm.IsReady)
+                dm.ShowDialog();
         }
 
         private void pagger_PageIndexChanged(object sender, PageIndexChangedEventArgs e)

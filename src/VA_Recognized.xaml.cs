@@ -275,7 +275,8 @@ namespace RaldeDex
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e)
         {
             DM_Details dm = new DM_Details(SelectedObjectFrame, "DataItem");
-            dm.ShowDialog();
+            if (dm.IsReady)
+                dm.ShowDialog();
         }
 
         private void radGridViewProjects_CurrentCellChanged(object sender, GridViewCurrentCellChangedEventArgs e)

@@ -275,7 +275,8 @@ namespace RaldeDex
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e)
         {
             DM_Details dialog = new DM_Details(SelectedObjectFrame, "DataItem");
-            dialog.ShowDialog();
+            if (dialog.IsReady)
+                dialog.ShowDialog();
         }
 
 

@@ -78,6 +78,7 @@ namespace RaldeDex {
             IsReproduced = true;
             if(Capture==null) {
                 if(!IsLiveMode) SelectedParent.LiveMode();
+                IsLiveMode = true;
                 OpenStream();
             }
         }
@@ -390,7 +391,7 @@ namespace RaldeDex {
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e) {
             DM_Details wndng = new DM_Details(SelectedObjectFrame, "DataItem");
             wndng.IsReproducable = false;
-            wndng.ShowDialog();
+            if(wndng.IsReady) wndng.ShowDialog();
             if(wndng.RefreshRequired) SelectedParent.GetList();
         }
 

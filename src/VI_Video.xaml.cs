@@ -597,7 +597,7 @@ namespace RaldeDex {
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e) {
             DM_Details wndng = new DM_Details(SelectedObjectFrame, "DataItem");
             wndng.IsReproducable = false;
-            wndng.ShowDialog();
+            if(wndng.IsReady) wndng.ShowDialog();
             if(wndng.RefreshRequired) SelectedParent.GetList();
         }
 

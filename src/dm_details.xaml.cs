@@ -86,8 +86,7 @@ namespace RaldeDex
             }
 
             // Each ComboBoxItem's Name holds the dictionary key, and Save reads it back from
-            // there. If no key matches FileSourceType, nothing is selected and Save's cast of
-            // SelectedItem meets null.
+            // there. If no key matches FileSourceType, nothing is selected and Save stores "t0".
             foreach (KeyValuePair<string, string> item in mainWindow.dictionarySourceType)
             {
                 ComboBoxItem cbi = new ComboBoxItem();
@@ -255,7 +254,7 @@ namespace RaldeDex
                 SelectedObjectFrame.FileSourceName = txt_fileSourceName.Text;
                 SelectedObjectFrame.FileSourceDomain = txt_fileSourceDomain.Text;
                 SelectedObjectFrame.FileSourceUrl = txt_fileSourceUrl.Text;
-                SelectedObjectFrame.FileSourceType = ((ComboBoxItem)cbSourceType.SelectedItem).Name;
+                SelectedObjectFrame.FileSourceType = (cbSourceType.SelectedItem as ComboBoxItem)?.Name ?? "t0";
                 SelectedObjectFrame.FileUrl = txt_fileUrl.Text;
                 SelectedObjectFrame.FileDescription = txt_fileDescription.Text;
 
@@ -596,7 +595,7 @@ namespace RaldeDex
                 }
                 else if (clickedElem.Name == "btnMMExportZip")
                 {
-                    _search.GuidTargetSetName = SelectedObjectFrame.Name;
+                    _search.GuidTargetSetName = SelectedObjectFrame.FileName;
                     TM_ExportZip TM_ExportZipWindow = new TM_ExportZip(_search);
                     if (TM_ExportZipWindow.ShowDialog() == false)
                     {

@@ -86,7 +86,7 @@ namespace RaldeDex
                                  // WebP bytes are decoded through Emgu and re-encoded with
                                  // System.Drawing before enrolment, so EnrollImage receives a
                                  // format it can read.
-                                 if (objectFrame.FileExtension == ".webp")
+                                 if (objectFrame.FileExtension.ToLower() == ".webp")
                                  {
                                      var mat = new Converter().ByteToMat(objectFrame.FrameByteMedia);
                                      objectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(mat.ToBitmap());
@@ -169,7 +169,7 @@ namespace RaldeDex
                                  objectFrame.FileNameFull = objectFrame.FileName + objectFrame.FileExtension;
                                  objectFrame.FileDateImported = ((int)(System.DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
 
-                                 if (objectFrame.FileExtension == ".pdf")
+                                 if (objectFrame.FileExtension.ToLower() == ".pdf")
                                  {
                                      var images = new List<Image>();
                                      PdfDocument pdf = new PdfDocument();
@@ -220,7 +220,7 @@ namespace RaldeDex
                                                      // picture from the same document is enrolled on one
                                                      // frame object in turn, and each call overwrites
                                                      // FrameByteMedia.
-                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollImage(output: objectFrame);
+                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollImage(output: objectFrame, _paramCalculateAgeGender: _paramCalculateAgeGender, _paramExpectedFaces: _paramExpectedFaces, _paramRotationCheck: _paramRotationCheck);
 
                                                      // These three disposals run without null checks. If
                                                      // EnrollImage leaves any of them null, the catch
@@ -241,7 +241,7 @@ namespace RaldeDex
                                          }
                                      }
                                  }
-                                 else if (objectFrame.FileExtension == ".docx" || objectFrame.FileExtension == ".doc")
+                                 else if (objectFrame.FileExtension.ToLower() == ".docx" || objectFrame.FileExtension.ToLower() == ".doc")
                                  {
                                      var images = new List<Image>();
                                      Document doc = new Document(item);
@@ -294,7 +294,7 @@ namespace RaldeDex
                                                  if (c.R != 0 || c.G != 0 || c.B != 0)
                                                  {
                                                      objectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(images[z]);
-                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollImage(output: objectFrame);
+                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollImage(output: objectFrame, _paramCalculateAgeGender: _paramCalculateAgeGender, _paramExpectedFaces: _paramExpectedFaces, _paramRotationCheck: _paramRotationCheck);
 
                                                      objectFrame.FrameDrawingImage.Dispose();
                                                      objectFrame.FrameDrawingImageThumbnail.Dispose();
@@ -320,6 +320,7 @@ namespace RaldeDex
                          }
                          else if (_mode == "Target")
                          {
+                             objectFrame.IsCheckRotate = _paramRotationCheck == 1;
                              if (objectFrame.FileType == "1")
                              {
                                  objectFrame.FilePathMedia = item;
@@ -331,7 +332,7 @@ namespace RaldeDex
                                  objectFrame.FrameTimestamp = objectFrame.FileNameFull;
                                  objectFrame.FileDateImported = ((int)(System.DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
                                  objectFrame.FrameByteMedia = File.ReadAllBytes(item);
-                                 objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame);
+                                 objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame, _paramExpectedFaces);
                              }
                              else if (objectFrame.FileType == "2")
                              {
@@ -389,7 +390,7 @@ namespace RaldeDex
                                  objectFrame.FrameTimestamp = objectFrame.FileNameFull;
                                  objectFrame.FileDateImported = ((int)(System.DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
 
-                                 if (objectFrame.FileExtension == ".pdf")
+                                 if (objectFrame.FileExtension.ToLower() == ".pdf")
                                  {
                                      var images = new List<Image>();
                                      PdfDocument pdf = new PdfDocument();
@@ -423,7 +424,7 @@ namespace RaldeDex
                                                  if (c.R != 0 || c.G != 0 || c.B != 0)
                                                  {
                                                      objectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(images[z]);
-                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame);
+                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame, _paramExpectedFaces);
 
                                                      objectFrame.FrameDrawingImage.Dispose();
                                                      objectFrame.FrameDrawingImageThumbnail.Dispose();
@@ -438,7 +439,7 @@ namespace RaldeDex
                                          }
                                      }
                                  }
-                                 else if (objectFrame.FileExtension == ".docx" || objectFrame.FileExtension == ".doc")
+                                 else if (objectFrame.FileExtension.ToLower() == ".docx" || objectFrame.FileExtension.ToLower() == ".doc")
                                  {
                                      var images = new List<Image>();
                                      Document doc = new Document(item);
@@ -485,7 +486,7 @@ namespace RaldeDex
                                                  if (c.R != 0 || c.G != 0 || c.B != 0)
                                                  {
                                                      objectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(images[z]);
-                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame);
+                                                     objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame, _paramExpectedFaces);
 
                                                      objectFrame.FrameDrawingImage.Dispose();
                                                      objectFrame.FrameDrawingImageThumbnail.Dispose();

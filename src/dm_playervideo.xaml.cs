@@ -154,6 +154,7 @@ namespace RaldeDex
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             busy.IsBusy = false;
+                            StatusPlay = "Stop";
                         }));
                         return;
                     }
@@ -217,6 +218,7 @@ namespace RaldeDex
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             busy.IsBusy = false;
+                            StatusPlay = "Stop";
                         }));
                     }
                 });
@@ -265,7 +267,7 @@ namespace RaldeDex
                         // Waiting for the loop before disposing keeps QueryFrame from running on a
                         // disposed capture.
                         t.Wait();                        
-                        Capture.Dispose();
+                        Capture?.Dispose();
                         Capture = null;
                         t = null;
 
@@ -315,7 +317,7 @@ namespace RaldeDex
             // The slider is rewound before StatusPlay becomes "Play". Setting it fires
             // slider_ValueChanged, which seeks to frame 0, resets SelectedVideoFrame and sets
             // "Pause". Doing it later would stop the new loop on its first pass.
-            if (SelectedVideoFrame == VideoTotalFrames)
+            if (SelectedVideoFrame >= VideoTotalFrames)
             {
                 slider.Value = 0;
             }
@@ -355,7 +357,7 @@ namespace RaldeDex
                             return;
                         }
                         // END OF VIDEO
-                        if (SelectedVideoFrame == VideoTotalFrames)
+                        if (SelectedVideoFrame >= VideoTotalFrames)
                         {
                             this.Dispatcher.Invoke(new Action(() =>
                             {
@@ -408,10 +410,17 @@ namespace RaldeDex
 
         private void previewImage_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            // Clicking the picture toggles playback. "Stop" and "Pause" both resume through Play.
+            // Clicking the picture toggles playback. After Stop the capture is disposed, so it is reopened.
             if(StatusPlay == "Stop" || StatusPlay == "Pause")
             {
-                Play();
+                if (Capture == null)
+                {
+                    OpenStream();
+                }
+                else
+                {
+                    Play();
+                }
             }
             else if(StatusPlay == "Play")
             {

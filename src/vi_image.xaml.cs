@@ -430,10 +430,12 @@ namespace RaldeDex {
                 foreach (var _item in FML.DictionaryTrainedFrames) {
                     // Only the first face of each trained frame is used, and its centre is shifted
                     // from segment to whole-image coordinates; this edits the shared face object,
-                    // so running this twice shifts it twice.
+                    // so its offsets are cleared to shift it only once.
                     var _objectFace = _item.Value.ListFaces[0];
                     _objectFace.DetectedPosition.xc = _objectFace.DetectedPosition.xc + _objectFace.segmentXStart;
                     _objectFace.DetectedPosition.yc = _objectFace.DetectedPosition.yc + _objectFace.segmentYStart;
+                    _objectFace.segmentXStart = 0;
+                    _objectFace.segmentYStart = 0;
 
                     SelectedObjectFrame.ListFaces.Add(_objectFace);
                 }
@@ -467,7 +469,7 @@ namespace RaldeDex {
 
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e) {
             DM_Details modal = new DM_Details(SelectedObjectFrame, "DataItem");
-            modal.ShowDialog();
+            if (modal.IsReady) modal.ShowDialog();
 
             // The file list is reloaded only when the details dialog reports a change.
             if (modal.RefreshRequired) mainWindow.vi_list.GetList();

@@ -73,9 +73,10 @@ namespace RaldeDex.Tests
             Assert.Equal("123456789", item.FileExifCameraSerial);
             Assert.Equal("Ivana Horvat", item.FileExifAuthor);
             Assert.Equal("1559390400", item.FileDateCreated);
-            // Read back the way DM_Details and VA_Dashboard read it.
+            // Read back the way DM_Details and VA_Dashboard read it. The image is at S 0° 52' 12",
+            // where the sign comes from the reference alone.
             string[] location = item.FileExifLocationCoordinates.Split(';');
-            Assert.Equal(-33.87, double.Parse(location[0]), 2);
+            Assert.Equal(-0.87, double.Parse(location[0]), 2);
             Assert.Equal(151.21, double.Parse(location[1]), 2);
             Assert.Equal("1", item.Is_exif_location_found);
         }
