@@ -464,6 +464,7 @@ namespace RaldeDex
             {
 
                 MessageBox.Show(ex.Message,"Error");
+                mainWindow.busy.IsBusy = false;
             }
  
         }
@@ -499,6 +500,7 @@ namespace RaldeDex
             if (ListObjectFrame.Count == 0)
             {
                 MessageBox.Show("Camera not found", "Error");
+                mainWindow.busy.IsBusy = false;
                 return;
             }
             SelectedObjectFrame = ListObjectFrame[0];
@@ -590,6 +592,10 @@ namespace RaldeDex
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                        Application.Current.Dispatcher.Invoke(() =>
+                        {
+                            mainWindow.busy.IsBusy = false;
+                        });
                     }
                 });
             }

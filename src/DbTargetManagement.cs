@@ -194,6 +194,7 @@ namespace RaldeDex
                 mainWindow.dbLocal.dbSystemLog.Insert(new ObjectLog(_item.GuidTargetSet, ex.Message, "Error", "DbTargetManagement.cs", "Delete", mainWindow.selectedObjectSysConnection.Name));
                 return false;
             }
+            mainWindow.ProjectCheckStatus(null, null, _item.GuidTargetSet);
             return true;
         }
 

@@ -314,6 +314,7 @@ namespace RaldeDex
                 {
                     CheckResponse(mainWindow.webService.TargetManagementItem_UpdateProfileGuid(ToService(_item)));
                 }
+                mainWindow.ProjectCheckStatus(null, null, _item.GuidTargetSet);
             }
             catch (Exception ex)
             {

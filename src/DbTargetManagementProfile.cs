@@ -202,15 +202,21 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// The guid of the target whose secondary id (the key an import names it by) is _value;
-        /// "" when there is none.
+        /// The guid of the target whose secondary id (the key an import names it by) is
+        /// _item.FileSecondaryId, within set _item.GuidTargetSet when given; "" when there is none.
         /// </summary>
-        public string SelectByFileSecondaryId(string _value)
+        public string SelectByFileSecondaryId(ObjectList _item)
         {
             try
             {
-                Dictionary<string, object> values = new Dictionary<string, object>() { { "@file_secondary_id", _value } };
-                string query = "SELECT guid_target_profile FROM target_management_profile WHERE file_secondary_id = @file_secondary_id ORDER BY id LIMIT 1";
+                Dictionary<string, object> values = new Dictionary<string, object>() { { "@file_secondary_id", _item.FileSecondaryId } };
+                string filter = "";
+                if (!string.IsNullOrEmpty(_item.GuidTargetSet))
+                {
+                    filter = " AND guid_target_set = @guid_target_set";
+                    values["@guid_target_set"] = _item.GuidTargetSet;
+                }
+                string query = "SELECT guid_target_profile FROM target_management_profile WHERE file_secondary_id = @file_secondary_id" + filter + " ORDER BY id LIMIT 1";
 
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
                 {
@@ -226,7 +232,7 @@ namespace RaldeDex
             }
             catch (Exception ex)
             {
-                mainWindow.dbLocal.dbSystemLog.Insert(new ObjectLog(_value, ex.Message, "Error", "DbTargetManagementProfile.cs", "SelectByFileSecondaryId", mainWindow.selectedObjectSysConnection.Name));
+                mainWindow.dbLocal.dbSystemLog.Insert(new ObjectLog(_item.FileSecondaryId, ex.Message, "Error", "DbTargetManagementProfile.cs", "SelectByFileSecondaryId", mainWindow.selectedObjectSysConnection.Name));
                 return "";
             }
         }
@@ -325,6 +331,7 @@ namespace RaldeDex
             {
                 return ex.Message;
             }
+            mainWindow.ProjectCheckStatus(null, null, _item.GuidTargetSet);
             return "OK";
         }
 
@@ -364,6 +371,7 @@ namespace RaldeDex
                 mainWindow.dbLocal.dbSystemLog.Insert(new ObjectLog(_item.GuidTargetProfile, ex.Message, "Error", "DbTargetManagementProfile.cs", "Delete", mainWindow.selectedObjectSysConnection.Name));
                 return false;
             }
+            mainWindow.ProjectCheckStatus(null, null, _item.GuidTargetSet);
             return true;
         }
 

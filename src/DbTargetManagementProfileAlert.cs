@@ -92,6 +92,7 @@ namespace RaldeDex
                 mainWindow.dbLocal.dbSystemLog.Insert(new ObjectLog(_item.GuidTargetProfile, ex.Message, "Error", "DbTargetManagementProfileAlert.cs", "Insert", mainWindow.selectedObjectSysConnection.Name));
                 return false;
             }
+            mainWindow.ProjectCheckStatus(null, null, _item.GuidTargetSet);
             return true;
         }
     }

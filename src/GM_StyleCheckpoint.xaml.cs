@@ -413,8 +413,8 @@ namespace RaldeDex
             }
         }
         /// <summary>
-        /// A mouse click only sets the stop flag after confirmation; ProcessFrame performs the
-        /// actual shutdown on the next frame.
+        /// A mouse click sets the stop flag after confirmation; ProcessFrame performs the actual
+        /// shutdown on the next frame, or the window closes at once when no stream runs.
         /// </summary>
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -424,6 +424,8 @@ namespace RaldeDex
             if (result == MessageBoxResult.Yes)
             {
                 StatusPlay = "Stop";
+                // With no stream running no frame arrives to act on the flag, so close here.
+                if (t_stream == null) Close();
             }
         }
 
@@ -436,6 +438,8 @@ namespace RaldeDex
             if (result == MessageBoxResult.Yes)
             {
                 StatusPlay = "Stop";
+                // With no stream running no frame arrives to act on the flag, so close here.
+                if (t_stream == null) Close();
             }
         }
     }

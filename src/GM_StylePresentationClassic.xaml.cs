@@ -2,6 +2,7 @@ using Emgu.CV;
 using Emgu.CV.CvEnum;
 using Emgu.CV.Structure;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.IO;
@@ -63,9 +64,8 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Takes the first camera or IP stream entry (SearchType "3") without filtering by
-        /// project. An empty result makes list2[0] throw ArgumentOutOfRangeException, and nothing
-        /// here catches it.
+        /// Takes the first camera or IP stream entry (SearchType "3") of the project's data sets.
+        /// When none exists, only a message is shown and the window stays open with no stream.
         /// </summary>
         public void Start()
         {
@@ -73,7 +73,19 @@ namespace RaldeDex
             DataManagementSearch.Page = -1; //all data
             DataManagementSearch.Limit = "1";
             DataManagementSearch.SearchType = "3";
+
+            Dictionary<string, string> ListGuidDataSet_Local = mainWindow.dbLocal.dbProjectManagementItem.SelectDataManagement(new RaldeDexWS_IIS.ObjectProjectSet() { GuidProjectSet = SelectedProject.Guid });
+            foreach (KeyValuePair<string, string> item in ListGuidDataSet_Local)
+            {
+                DataManagementSearch.ListGuidDataSet.Add(item.Value);
+            }
+
             ObservableCollection<ObjectFrame> list2 = mainWindow.dbLocal.dbDataManagementItem.Select(DataManagementSearch);
+            if (list2.Count == 0)
+            {
+                MessageBox.Show("Camera not found", "Error");
+                return;
+            }
 
             SelectedObjectFrame = list2[0];
             SelectedObjectFrame = mainWindow.dbLocal.dbDataManagementItem.SelectDetails(SelectedObjectFrame);
@@ -349,7 +361,7 @@ namespace RaldeDex
 
         /// <summary>
         /// A click sets the stop flag after confirmation; the stream closes when ProcessFrame next
-        /// runs.
+        /// runs, or the window at once when no stream runs.
         /// </summary>
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -359,6 +371,8 @@ namespace RaldeDex
             if (result == MessageBoxResult.Yes)
             {
                 StatusPlay = "Stop";
+                // With no stream running no frame arrives to act on the flag, so close here.
+                if (t_stream == null) Close();
             }
         }
 
@@ -374,6 +388,8 @@ namespace RaldeDex
             if (result == MessageBoxResult.Yes)
             {
                 StatusPlay = "Stop";
+                // With no stream running no frame arrives to act on the flag, so close here.
+                if (t_stream == null) Close();
             }
         }
     }

@@ -187,7 +187,7 @@ namespace RaldeDex
                 {
                 spDailyAt.Visibility = System.Windows.Visibility.Collapsed;
                 // Hidden, not Collapsed, keeps the space reserved so the layout does not shift
-                // between Once and Minutes/Hours.
+                // between Once and the repeat choices.
                 nsRepeatValue.Visibility = System.Windows.Visibility.Hidden;
                 }
             else if ( rb_2.IsChecked.Value )

@@ -495,10 +495,9 @@ namespace RaldeDex
                             break;
                         }
 
-                        // A single page of RunLimit rows per run. The offset moves forward only
-                        // when ActionIncreaseSequentially is set. Otherwise each scheduled run
-                        // reads the same window again, which suits sources that delete rows after
-                        // import.
+                        // A single page of RunLimit rows per run. The offset moves forward when
+                        // ActionIncreaseSequentially is set or rows are kept; with "delete after"
+                        // the same window is read again, as its rows were deleted.
                         if (SelectedObjectJob.SourceType == "d7")
                         {
                             var cmd = new NpgsqlCommand(sql, dbPostgreSQLSource.pgSqlConnection);
@@ -574,8 +573,8 @@ namespace RaldeDex
                                 }
                             }
 
-                            // Increase sequentially
-                            if (SelectedObjectJob.ActionIncreaseSequentially)
+                            // Increase sequentially; kept rows must be skipped too
+                            if (SelectedObjectJob.ActionIncreaseSequentially || !SelectedObjectJob.ActionDeleteAfter)
                             {
                                 // Moves the window forward by one page, for example from 0 to 500
                                 // with a limit of 500.
@@ -670,7 +669,10 @@ namespace RaldeDex
                                         {
                                             SelectedObjectJob.RunNotProcessed = runNotProcessed += 1;
                                         }
-                                       
+
+                                        // The file is deleted only after it was read above.
+                                        File.SetAttributes(filePath, FileAttributes.Normal);
+                                        if (SelectedObjectJob.ActionDeleteAfter) File.Delete(filePath);
                                     });
                                     cnt = cnt + 1;
                                     tasks.Add(t);
@@ -687,12 +689,12 @@ namespace RaldeDex
                                 }
 
                                 // Clearing attributes first lets File.Delete remove read-only
-                                // files.
-                                File.SetAttributes(filePath, FileAttributes.Normal);
-                                // Deletion happens right after the task is queued, while a
-                                // target-item enroll may still be reading the file on another
-                                // thread.
-                                if (SelectedObjectJob.ActionDeleteAfter) File.Delete(filePath);
+                                // files. A target-item enroll deletes its file in its own task.
+                                if (SelectedObjectJob.DestinationType != "d3")
+                                {
+                                    File.SetAttributes(filePath, FileAttributes.Normal);
+                                    if (SelectedObjectJob.ActionDeleteAfter) File.Delete(filePath);
+                                }
 
                                 // Run job update delay
                                 if (runItemCount % 10 == 0)
@@ -710,6 +712,11 @@ namespace RaldeDex
                             // VIDEO LOOP
                             foreach (string filePath in videoFiles)
                             {
+                                if (ct.IsCancellationRequested)
+                                {
+                                    break;
+                                }
+
                                 ObjectFrame objectFrame = objectFrameImportDetails.Clone();
                                 objectFrame.FileType = "2";
                                 objectFrame.FilePathMedia = filePath;
@@ -1744,7 +1751,7 @@ namespace RaldeDex
                 ObjectList objectList = new ObjectList();
                 objectList.GuidTargetSet = SelectedObjectJob.DestinationGuid;
                 objectList.FileSecondaryId = profileName;
-                objectFrame.GuidTargetProfile = mainWindow.dbLocal.dbTargetManagementProfile.SelectByFileSecondaryId(objectList.FileSecondaryId);
+                objectFrame.GuidTargetProfile = mainWindow.dbLocal.dbTargetManagementProfile.SelectByFileSecondaryId(objectList);
 
                 if (objectFrame.GuidTargetProfile == "") return false;
 
@@ -2018,7 +2025,7 @@ namespace RaldeDex
                 }
                 else
                 {
-                    guidTargetProfile = mainWindow.dbLocal.dbTargetManagementProfile.SelectByFileSecondaryId(reader["file_secondary_id"].ToString());
+                    guidTargetProfile = mainWindow.dbLocal.dbTargetManagementProfile.SelectByFileSecondaryId(new ObjectList() { GuidTargetSet = SelectedObjectJob.DestinationGuid, FileSecondaryId = reader["file_secondary_id"].ToString() });
                 }
 
                 if (guidTargetProfile == "") return false;
@@ -2123,7 +2130,10 @@ namespace RaldeDex
                             Template = objectFace.DetectedTemplate,
                             Image = mainWindow.CONVERT.DrawingImageToByteArray(objectFace.DetectedDrawingImage),
                             Age = objectFace.RecognizedAge,
-                            Gender = objectFace.RecognizedGender
+                            Gender = objectFace.RecognizedGender,
+                            xc = objectFace.DetectedPosition.xc.ToString(),
+                            yc = objectFace.DetectedPosition.yc.ToString(),
+                            w = objectFace.DetectedPosition.w.ToString()
                         });
                     }
                 }

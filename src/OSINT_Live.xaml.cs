@@ -218,6 +218,7 @@ namespace RaldeDex
             
             foreach (var i in rez.List)
             {
+                if (i.ListLocation == null) continue;
                 foreach (var k in i.ListLocation)
                 {
                     // Coordinates arrive as strings and may use a comma as the decimal mark. The

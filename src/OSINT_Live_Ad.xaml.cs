@@ -52,8 +52,8 @@ namespace RaldeDex
 
             // Splits after '.', '!' or '?' followed by whitespace, keeping the punctuation on the
             // sentence. For example, "Sold. Call now!" becomes "Sold." and "Call now!". A null
-            // PostText makes Regex.Split throw.
-            var sentences = System.Text.RegularExpressions.Regex.Split(SelectedObject.PostText, @"(?<=[\.!\?])\s+");
+            // PostText is split as empty text.
+            var sentences = System.Text.RegularExpressions.Regex.Split(SelectedObject.PostText ?? "", @"(?<=[\.!\?])\s+");
             tabPictures.Header = "Pictures (" + SelectedObject.TotalImage + ")";
 
             // The trailing blank lines leave room below the last sentence when the text is

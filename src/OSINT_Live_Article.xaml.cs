@@ -55,7 +55,7 @@ namespace RaldeDex
 
             lblPostDateExtracted.Content = "Collected: " + SelectedObject.PostDateExtracted;
 
-            var sentences = System.Text.RegularExpressions.Regex.Split(SelectedObject.PostText, @"(?<=[\.!\?])\s+");
+            var sentences = System.Text.RegularExpressions.Regex.Split(SelectedObject.PostText ?? "", @"(?<=[\.!\?])\s+");
             tabComments.Header = "Comments (" + SelectedObject.TotalComments + ")";
             tabPictures.Header = "Pictures (" + SelectedObject.TotalImage + ")";
             

@@ -136,7 +136,7 @@ namespace RaldeDex
 
             // As in OSINT_Live, a comma decimal mark becomes a point and is parsed with
             // InvariantCulture, so "45,81" and "45.81" both give 45.81 whatever the culture.
-            foreach (var item in _ObOsintProfileList.List)
+            foreach (var item in _ObOsintProfileList.List.Where(p => p.ListLocation != null))
                 foreach (var _location in item.ListLocation)
                     listMap.Add(new MapItem(_location.Name, item.Key, new Location(double.Parse(_location.Latitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), double.Parse(_location.Longitude.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture)), 1, new ZoomRange(1, 20), null, "", ""));
 

@@ -53,10 +53,11 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// SelectedObject may be null if nothing has been selected before a double-click.
+        /// Does nothing when no row has been selected before a double-click.
         /// </summary>
         private void Edit()
         {
+            if (SelectedObject == null) return;
             Param_Country_Edit xWindow = new Param_Country_Edit(SelectedObject);
             // The list is refetched only when the dialog returns false. A true result leaves the
             // grid as it was.

@@ -55,6 +55,7 @@ namespace RaldeDex
         }
         void Edit()
         {
+            if (SelectedObject == null) return;
             Param_Location_Edit window = new Param_Location_Edit(SelectedObject);
             // The list is reloaded only when the dialog returns false. A true result or a null
             // result leaves the grid as it was.
@@ -66,7 +67,7 @@ namespace RaldeDex
         private void radGridViewUser_SelectionChanged(object sender, SelectionChangeEventArgs e)
         {
             // The value becomes null when the selection is cleared or the item is not a location.
-            // Edit receives whatever is held here.
+            // Edit does nothing while it is null.
             SelectedObject = radGridView.SelectedItem as RaldeDexWS_IIS.ObjectOsintLocation;
         }
 

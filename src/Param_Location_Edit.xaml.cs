@@ -125,6 +125,7 @@ namespace RaldeDex
         private void radGridView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             // Opens the rule most recently selected in the grid.
+            if (SelectedObjectRule == null) return;
             Param_LocationRule_Edit win = new Param_LocationRule_Edit(SelectedObjectRule);
             bool? res = win.ShowDialog();
 

@@ -59,6 +59,7 @@ namespace RaldeDex
       
         private void Edit()
         {
+            if (SelectedObject == null) return;
             Param_Source_Edit popUp = new Param_Source_Edit(SelectedObject);
             bool? popUpResult = popUp.ShowDialog();
             // A dialog closed with Close() and no DialogResult returns false, so the list is

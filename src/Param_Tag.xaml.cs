@@ -52,6 +52,7 @@ namespace RaldeDex
 
         void Edit()
         {
+            if (SelectedObject == null) return;
             Param_Tag_Edit win = new Param_Tag_Edit(SelectedObject);
             bool? res = win.ShowDialog();
 
@@ -65,7 +66,7 @@ namespace RaldeDex
 
         private void radGridView_SelectionChanged(object sender, Telerik.Windows.Controls.SelectionChangeEventArgs e)
         {
-            // Null when the selection is cleared. Edit passes this value on unchanged.
+            // Null when the selection is cleared; Edit then does nothing.
             SelectedObject = radGridView.SelectedItem as ObjectOsintTag;
         }
 

@@ -51,6 +51,7 @@ namespace RaldeDex
 
         void Edit()
         {
+            if (SelectedObject == null) return;
             Param_TagType_Edit win = new Param_TagType_Edit(SelectedObject);
             bool? res = win.ShowDialog();
 

@@ -67,10 +67,11 @@ namespace RaldeDex
                     else if (obj.IntervalRun == "14D") obj.IntervalRunLabel = "14 Days";
                     else if (obj.IntervalRun == "1M") obj.IntervalRunLabel = "1 Month";
 
-                    // The retention codes mirror the Tag values of the Retention box in the
-                    // new-target dialog, where "-1" means keep forever.
+                    // The retention codes mirror the Tag values of the Retention boxes in the
+                    // new- and edit-target dialogs, where "-1" means keep forever.
                     if (obj.Retention == "-1") obj.RetentionLabel = "Forever";
                     else if (obj.Retention == "1D") obj.RetentionLabel = "1 Day";
+                    else if (obj.Retention == "2D") obj.RetentionLabel = "2 Days";
                     else if (obj.Retention == "3D") obj.RetentionLabel = "3 Days";
                     else if (obj.Retention == "1W") obj.RetentionLabel = "1 Week";
                     else if (obj.Retention == "2W") obj.RetentionLabel = "2 Weeks";
@@ -97,6 +98,7 @@ namespace RaldeDex
         /// </summary>
         private void Edit()
         {
+            if (SelectedObject == null) return;
             Param_Target_Edit window = new Param_Target_Edit(SelectedObject);
             if (window.ShowDialog() == false)
             {

@@ -25,8 +25,8 @@ namespace RaldeDex
         private MainWindow mainWindow;
         private DataManagementSearch dataManagementSearch = new DataManagementSearch();
         /// <summary>
-        /// Keyed by item Guid. While it is not empty, streams have been started, and GetList
-        /// returns early so the live tiles are not replaced.
+        /// Keyed by item Guid. While the streams play, GetList returns early so the live tiles
+        /// are not replaced.
         /// </summary>
         public Dictionary<string, SI_Stream> dictionaryPlay = new Dictionary<string, SI_Stream>();
 
@@ -52,10 +52,12 @@ namespace RaldeDex
         {
             mainWindow.groupSIShowDetails.Visibility = Visibility.Hidden;
 
-            if(dictionaryPlay.Count > 0)
+            if(statusPlay)
             {
                 return;
             }
+            // Streams of a stopped run are dropped, so the reloaded tiles are not replaced by them.
+            dictionaryPlay = new Dictionary<string, SI_Stream>();
 
             if (mainWindow.totalProjectManagementDataItem > 0)
             {

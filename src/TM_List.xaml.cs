@@ -204,6 +204,7 @@ namespace RaldeDex
 
         private void radGridViewTargetSets_SelectionChanged(object sender, Telerik.Windows.Controls.SelectionChangeEventArgs e)
         {
+            string previousGuidTargetSet = this.SelectedTargetSet?.GuidTargetSet;
             this.SelectedTargetSet = this.radGridViewTargetSets.SelectedItem as ObjectTargetSet;
             if (this.radGridViewTargetSets.CurrentCell != null)
             {
@@ -214,7 +215,9 @@ namespace RaldeDex
 
             if (this.SelectedTargetSet != null)
             {
-                this.SelectedTargetProfile = null;
+                // A reload reselects the same set; its target is kept so it can be restored.
+                if (this.SelectedTargetSet.GuidTargetSet != previousGuidTargetSet)
+                    this.SelectedTargetProfile = null;
                 // The pager starts at the first page, with the item count taken from the set's
                 // Total.
                 this.pagger.PageIndex = 0;
@@ -618,6 +621,8 @@ namespace RaldeDex
             this.SelectedTargetTemplate = this.lvTargetManagementTemplate.SelectedItem as ObjectFrame;
             TMI_Details t = new TMI_Details(this.SelectedTargetTemplate);
             t.ShowDialog();
+            // The face is unselected so that clicking it again reopens the details.
+            this.lvTargetManagementTemplate.SelectedItem = null;
             if (t.RefreshRequired)
             {
                 this.TargetManagementItemShow();
@@ -907,6 +912,8 @@ namespace RaldeDex
             // takes the distance from 100 it allows, so 95 is passed as 5.
             TM_Similarity s = new TM_Similarity(this.SelectedTargetSet, 100 - int.Parse(this.nsThresholdSimilarity.Value.ToString()));
             s.ShowDialog();
+            // Merges in the dialog remove targets, so the list is reloaded.
+            this.GetList();
         }
 
         #endregion

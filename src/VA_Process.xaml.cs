@@ -157,11 +157,12 @@ namespace RaldeDex
 
                 while (true)
                 {
+                    if (ProcessStatus == "Stop") break;
                     var listItemDataItem = mainWindow.dbLocal.dbDataManagementItem.SelectForAnalysis(so);
 
                     if (listItemDataItem.Count == 0) break;
-                    // The page number advances before the batch is handled. The loop ends only
-                    // when a query returns an empty batch, and a stop request does not end it.
+                    // The page number advances before the batch is handled. The loop ends when a
+                    // query returns an empty batch or a stop has been requested.
                     so.Page = so.Page + 1;
 
                     foreach (var file in listItemDataItem)

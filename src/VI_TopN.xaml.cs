@@ -112,7 +112,7 @@ namespace RaldeDex
                         foreach (var item in Dict_Similarity.OrderByDescending(i => i.Value))
                         {
                             count += 1;
-                            if (count == 100)
+                            if (count > 100)
                             {
                                 break;
                             }
@@ -201,6 +201,11 @@ namespace RaldeDex
                 catch (Exception ex)
                 {
                     System.Windows.MessageBox.Show(ex.Message);
+                    System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        IsRunning = false;
+                        busy.IsBusy = false;
+                    }));
                 }
 
             });

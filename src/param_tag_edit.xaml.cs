@@ -168,6 +168,7 @@ namespace RaldeDex
         /// </summary>
         private void radGridView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            if (SelectedObjectRule == null) return;
             Param_TagRule_Edit frm_tag_edit_new = new Param_TagRule_Edit(SelectedObjectRule);
 
             if (frm_tag_edit_new.ShowDialog() == false)
