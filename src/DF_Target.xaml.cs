@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
@@ -149,8 +150,10 @@ namespace RaldeDex
             }
             else
             {
-                // The frame's Name must be a key in DictionaryTrainedFaces.
-                foreach (ObjectFace objectFace in selectedListViewItem.Train_FML.DictionaryTrainedFaces[selectedListViewItem.ObjectFrame1.Name])
+                // A name whose last face was removed (tile menu) is no longer a key and has no faces.
+                List<ObjectFace> trainedFaces;
+                selectedListViewItem.Train_FML.DictionaryTrainedFaces.TryGetValue(selectedListViewItem.ObjectFrame1.Name, out trainedFaces);
+                foreach (ObjectFace objectFace in trainedFaces ?? new List<ObjectFace>())
                 {
                     ListViewItem faceItem = new ListViewItem();
                     faceItem.DetectedFace1 = mainWindow.CONVERT.DrawingImageToBitmapSource(objectFace.DetectedDrawingImage);
@@ -219,7 +222,9 @@ namespace RaldeDex
                     // of one per face.
                     bool expiredEnroll = false;
 
-                    foreach (ObjectFace objectFace in selectedListViewItem.Train_FML.DictionaryTrainedFaces[selectedListViewItem.ObjectFrame1.Name])
+                    List<ObjectFace> trainedFaces;
+                    selectedListViewItem.Train_FML.DictionaryTrainedFaces.TryGetValue(selectedListViewItem.ObjectFrame1.Name, out trainedFaces);
+                    foreach (ObjectFace objectFace in trainedFaces ?? new List<ObjectFace>())
                     {
                         ObjectFrame objectFrame = new ObjectFrame();
                         objectFrame.Name = selectedListViewItem.ObjectFrame1.Name;

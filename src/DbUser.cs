@@ -165,9 +165,10 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Stores _item.Password, which the caller has encrypted, for the user _item.Guid.
+        /// Stores _item.Password, which the caller has encrypted, for the user _item.Guid; "OK",
+        /// else the error.
         /// </summary>
-        public void UpdatePassword(RaldeDexWS_IIS.ObjectUser _item)
+        public string UpdatePassword(RaldeDexWS_IIS.ObjectUser _item)
         {
             try
             {
@@ -177,7 +178,7 @@ namespace RaldeDex
                     {
                         command.Parameters.Add("@password", DbType.String).Value = _item.Password;
                         command.Parameters.Add("@guid", DbType.String).Value = _item.Guid;
-                        command.ExecuteNonQuery();
+                        if (command.ExecuteNonQuery() != 1) throw new InvalidOperationException("User not found.");
                     }
                 }
                 else
@@ -192,7 +193,9 @@ namespace RaldeDex
             catch (Exception ex)
             {
                 mainWindow.dbLocal.dbSystemLog.Insert(new ObjectLog(_item.Guid, ex.Message, "Error", "DbUser.cs", "UpdatePassword", mainWindow.selectedObjectSysConnection.Name));
+                return ex.Message;
             }
+            return "OK";
         }
 
         private bool IsUsernameTaken(RaldeDexWS_IIS.ObjectUser _item)

@@ -145,14 +145,12 @@ namespace RaldeDex
                         // Numbers without a leading '+' get one prepended, which assumes each
                         // entry already carries its country code. Example: "4479..." becomes
                         // "+4479...".
-                        string recipient = dest_phone;
+                        string recipient = dest_phone.Trim();
                         if (!recipient.StartsWith("+"))
                         {
                             recipient = "+" + recipient;
                         }
 
-                        // The whitespace check above runs before Trim, so " +44..." would become
-                        // "+ +44..." before trimming.
                         var message = MessageResource.Create(
                         new PhoneNumber(recipient.Trim()),
                         from: new PhoneNumber(_config.SmsSenderPhone),

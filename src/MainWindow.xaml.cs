@@ -370,7 +370,7 @@ namespace RaldeDex
         /// The e-mail and SMS settings are stored encrypted; as in SM_List, the decrypted JSON
         /// replaces the stored wrapper. FunctionComm reads both from one object.
         /// </summary>
-        private void LoadSystemConfiguration()
+        public void LoadSystemConfiguration()
         {
             try
             {
@@ -861,8 +861,12 @@ namespace RaldeDex
             tm_list = null;
             pm_list = null;
             um_list = null;
+            sm_list = null;
+            systemSelectedPage = null;
+            LoadSystemConfiguration();
             LoadProject();
-            ShowTab(radRibbonView.SelectedItem as RadRibbonTab);
+            // LoadProject already shows the Visual Intelligence page when its tab is open.
+            if (radRibbonView.SelectedItem != tabVisualIntelligence) ShowTab(radRibbonView.SelectedItem as RadRibbonTab);
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)

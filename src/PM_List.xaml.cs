@@ -105,7 +105,7 @@ namespace RaldeDex
                     // restored from this local.
                     ObjectProjectSet selectedProjectSet = SelectedProjectSet;
                     radGridViewProjects.ItemsSource = ListProjectSet;
-                    SelectedProjectSet = selectedProjectSet;
+                    if (selectedProjectSet != null) SelectedProjectSet = selectedProjectSet;
                     CheckSelected();
                   
                     mainWindow.busy.IsBusy = false;
@@ -127,6 +127,9 @@ namespace RaldeDex
                 {
                     if (ListProjectSet[i].GuidProjectSet == SelectedProjectSet.GuidProjectSet)
                     {
+                        // Set here too, as selecting the row already selected raises no
+                        // SelectionChanged.
+                        SelectedProjectSet = ListProjectSet[i];
                         radGridViewProjects.SelectedItem = ListProjectSet[i];
                         track = true;
                         break;
@@ -139,6 +142,7 @@ namespace RaldeDex
                 {
                     if (ListProjectSet[i].GuidProjectSet == mainWindow.SelectedProject.GuidProjectSet)
                     {
+                        SelectedProjectSet = ListProjectSet[i];
                         radGridViewProjects.SelectedItem = ListProjectSet[i];
                         track = true;
                         break;
@@ -202,6 +206,10 @@ namespace RaldeDex
                     {
                         mainWindow.btnPMShare.Visibility = Visibility.Hidden;
                     }
+                }
+                else
+                {
+                    mainWindow.groupProjectManagementShare.Visibility = Visibility.Hidden;
                 }
 
                 ValidateList();

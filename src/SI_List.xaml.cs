@@ -275,6 +275,10 @@ namespace RaldeDex
 
             mainWindow.radRibbonView.ApplicationName = mainWindowTitle;
 
+            // Only the close count is reset, before the streams stop, as a stream that never opened
+            // closes at once. The wait below compares it with the number of streams that opened in
+            // the last run.
+            streamClosed = 0;
             foreach (var item in dictionaryPlay)
             {
                 item.Value.Stop();
@@ -283,9 +287,6 @@ namespace RaldeDex
             mainWindow.busy.BusyContent = "Stopping stream(s)...";
             mainWindow.busy.IsBusy = true;
             mainWindow.busy.IsIndeterminate = false;
-            // Only the close count is reset. The wait below compares it with the number of streams
-            // that opened in the last run.
-            streamClosed = 0;
 
             Task.Run(() =>
             {

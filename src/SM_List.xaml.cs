@@ -56,9 +56,8 @@ namespace RaldeDex
                     txtEmailUsername.Text = ObjectSystemConfigurationEmail.EmailUsernameSmtp;
                     txtEmailPassword.Password = ObjectSystemConfigurationEmail.EmailPasswordSmtp;
                     txtEmailPopFrom.Text = ObjectSystemConfigurationEmail.EmailFromSmtp;
-                    // A missing or non-boolean value makes Boolean.Parse throw into the catch
-                    // below. The fields set above keep their values and only the message is shown.
-                    chbEmailSsl.IsChecked = Boolean.Parse(ObjectSystemConfigurationEmail.EmailSslSmtp);
+                    // Settings never saved have no SSL value; the box then stays unticked.
+                    chbEmailSsl.IsChecked = Boolean.TryParse(ObjectSystemConfigurationEmail.EmailSslSmtp, out bool emailSsl) && emailSsl;
                 }
 
                 if (ObjectSystemConfigurationSms != null)
@@ -263,7 +262,7 @@ namespace RaldeDex
                 }));
 
                 // This counts down from 10 to 0, giving 11 label updates about one second apart,
-                // and then starts the next run, which loads what was added since.
+                // and then offers the next run, which loads what was added since.
                 int count = 10;
                 while (true)
                 {
@@ -275,7 +274,7 @@ namespace RaldeDex
 
                     if (count == 0)
                     {
-                        StartWebService();
+                        Application.Current.Dispatcher.Invoke((Action)(() => btnReloadMedia.Visibility = Visibility.Visible));
                         break;
                     }
                     System.Threading.Thread.Sleep(1000);
@@ -508,6 +507,8 @@ namespace RaldeDex
 
                 if (result == "OK")
                 {
+                    // Alerts send with the main window's copy of the settings.
+                    mainWindow.LoadSystemConfiguration();
                     MessageBox.Show("Email configuration successfully saved.", "Info");
                 }
                 else

@@ -40,6 +40,8 @@ namespace RaldeDex
             // Search reads the "-----" first item of both target lists, so they are filled before
             // the first search.
             this.PopulateSearchTarget();
+            // A page starts with no filter, so the set actions a filter disables are enabled.
+            this.mainWindow.groupTargetManagement.IsEnabled = true;
         }
 
         public void GetList()
@@ -104,6 +106,7 @@ namespace RaldeDex
             {
                 this.SelectedTargetSet = new ObjectTargetSet();
                 this.SelectedTargetSet.GuidTargetSet = s.SavedGuid;
+                this.SelectedTargetProfile = null;
                 this.GetList();
             }
         }
@@ -656,15 +659,19 @@ namespace RaldeDex
                     // The selection is restored by guid, because each load produces new objects.
                     if (this.SelectedTargetProfile != null)
                     {
+                        // A target no longer listed (deleted, merged or filtered out) is dropped.
+                        ObjectList keptTargetProfile = this.SelectedTargetProfile;
+                        this.SelectedTargetProfile = null;
                         for (int i1 = 0; i1 < this.ListTargetProfile.Count; i1++)
                         {
-                            if (this.ListTargetProfile[i1].GuidTargetProfile == this.SelectedTargetProfile.GuidTargetProfile)
+                            if (this.ListTargetProfile[i1].GuidTargetProfile == keptTargetProfile.GuidTargetProfile)
                             {
                                 this.SelectedTargetProfile = this.ListTargetProfile[i1];
                                 this.radGridViewTargets.SelectedItem = this.ListTargetProfile[i1];
                                 break;
                             }
                         }
+                        if (this.SelectedTargetProfile == null) this.mainWindow.btnTargetManagementItemEdit.Visibility = Visibility.Collapsed;
                     }
                     else
                     {

@@ -196,6 +196,7 @@ namespace RaldeDex
                                 FileLocationCity = DataItem.FileLocationCity,
                                 FileLocationAddress = DataItem.FileLocationAddress,
                                 FileLocationPostalCode = DataItem.FileLocationPostalCode,
+                                FileLocationDescription = DataItem.FileLocationDescription,
                                 FileLocationCoordinates = DataItem.FileLocationCoordinates,
                                 IsFaceDetected = DataItem.IsFaceDetected,
                                 IsImage = DataItem.IsImage,

@@ -153,6 +153,8 @@ namespace RaldeDex
                         Dictionary<string, string> LisUID = new Dictionary<string, string>();
                         for (int i2 = 0; i2 < Listitem.Count; i2++)
                         {
+                            // Each item's templates are read from the source.
+                            mainWindow.Connect(originalConnection);
                             var item = Listitem[i2];
                             List<ObjectTargetTemplate> ListTemplate = mainWindow.dbLocal.dbTargetManagementItemTemplate.GetRows(null, null, item);
                             item.GuidTargetItem = Guid.NewGuid().ToString();

@@ -43,7 +43,14 @@ namespace RaldeDex
             else
             {
                 this.mainWindow.ObjectUser.Password = this.mainWindow.CONVERT.Encrypt(this.txtNewPassword.Password);
-                this.mainWindow.dbLocal.dbUser.UpdatePassword(this.mainWindow.ObjectUser);
+                string result = this.mainWindow.dbLocal.dbUser.UpdatePassword(this.mainWindow.ObjectUser);
+                if (result != "OK")
+                {
+                    // Not stored, so the old password stays the valid one.
+                    this.mainWindow.ObjectUser.Password = this.txtOldPassword.Password;
+                    new Log(result, 1, this.msg, this.msgBar);
+                    return;
+                }
                 // Stored encrypted, but kept plain in memory, where the old-password check and the
                 // Studio sign-in compare it with typed text.
                 this.mainWindow.ObjectUser.Password = this.txtNewPassword.Password;

@@ -171,6 +171,13 @@ namespace RaldeDex
                 SetGrid(listItems.Count);
 
                 lvFiles.ItemsSource = listItems;
+                // Nothing is left to show, so the view of the last file is cleared as well.
+                selectedFile = null;
+                HideSetup();
+                frameMain.NavigationService.RemoveBackEntry();
+                frameMain.Content = null;
+                mainWindow.groupVisualIntelligenceAdjustments.Visibility = Visibility.Collapsed;
+                mainWindow.groupVisualIntelligenceDeepAnalysis.Visibility = Visibility.Collapsed;
             }
         }
 
@@ -302,6 +309,15 @@ namespace RaldeDex
                 {
                     selectedFile = null;
                     GetList();
+                }
+                // Otherwise the open view's frame stays the selection that the ribbon edits.
+                else if (DictionaryImage.ContainsKey(selectedFile.Guid))
+                {
+                    selectedFile = DictionaryImage[selectedFile.Guid].SelectedObjectFrame;
+                }
+                else if (DictionaryVideo.ContainsKey(selectedFile.Guid))
+                {
+                    selectedFile = DictionaryVideo[selectedFile.Guid].SelectedObjectFrame;
                 }
             }
             else if (selectedFile.FileType == "3")
@@ -508,9 +524,13 @@ namespace RaldeDex
                         selectedFile = mainWindow.dbLocal.dbDataManagementItem.SelectDetails(selectedFile);
                         DictionaryVideo[selectedFile.Guid] = new VI_Video(selectedFile, this);
                         // The bitmap's size is carried into integer frame dimensions by converting
-                        // through its string form.
-                        selectedFile.FrameWidth = int.Parse(selectedFile.FrameBitmapSource.Width.ToString());
-                        selectedFile.FrameHeight = int.Parse(selectedFile.FrameBitmapSource.Height.ToString());
+                        // through its string form. A video whose frames could not be read has no
+                        // poster.
+                        if (selectedFile.FrameBitmapSource != null)
+                        {
+                            selectedFile.FrameWidth = int.Parse(selectedFile.FrameBitmapSource.Width.ToString());
+                            selectedFile.FrameHeight = int.Parse(selectedFile.FrameBitmapSource.Height.ToString());
+                        }
 
                         if (!selectedFile.ObjectDataItemConfig.IsDefined)
                         {

@@ -320,7 +320,6 @@ namespace RaldeDex
                          }
                          else if (_mode == "Target")
                          {
-                             objectFrame.IsCheckRotate = _paramRotationCheck == 1;
                              if (objectFrame.FileType == "1")
                              {
                                  objectFrame.FilePathMedia = item;
