@@ -108,6 +108,8 @@ namespace RaldeDex
                 return;
 
             DM_ImportDetails details = new DM_ImportDetails();
+            // Target images are checked for rotation unless the user turns it off.
+            if (_mode == "Target") details.confRotationCheck.SelectedIndex = 1;
             if (details.ShowDialog() == false && details.IsSaved)
             {
                 ObjectFrame objectFrame = details.SelectedObjectFrame.Clone();

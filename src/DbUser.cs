@@ -74,7 +74,8 @@ namespace RaldeDex
             catch (Exception ex)
             {
                 mainWindow.dbLocal.dbSystemLog.Insert(new ObjectLog(_username, ex.Message, "Error", "DbUser.cs", "SignIn", mainWindow.selectedObjectSysConnection.Name));
-                return null;
+                // Not a refusal: MainWindow shows the error itself.
+                throw;
             }
             if (user != null) user.Password = _password;
             return user;

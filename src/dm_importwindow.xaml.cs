@@ -320,6 +320,7 @@ namespace RaldeDex
                          }
                          else if (_mode == "Target")
                          {
+                             objectFrame.IsCheckRotate = _paramRotationCheck == 1;
                              if (objectFrame.FileType == "1")
                              {
                                  objectFrame.FilePathMedia = item;
