@@ -138,7 +138,10 @@ namespace RaldeDex
                 }
                 else
                 {
-                    return (mainWindow.webService.TargetManagementProfile_SelectSimple(DbQuery.Text(query, values)) ?? new RaldeDexWS_IIS.ObjectList[0]).Select(FromService).ToList();
+                    // The query names no set column, so the set is filled in as in the local branch.
+                    List<ObjectList> profiles = (mainWindow.webService.TargetManagementProfile_SelectSimple(DbQuery.Text(query, values)) ?? new RaldeDexWS_IIS.ObjectList[0]).Select(FromService).ToList();
+                    profiles.ForEach(profile => profile.GuidTargetSet = _item.GuidTargetSet);
+                    return profiles;
                 }
             }
             catch (Exception ex)

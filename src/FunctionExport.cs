@@ -48,7 +48,9 @@ namespace RaldeDex
         public string PrepareFileName(string _input)
         {
             // Turns, for example, "12:30.5" into "12_30_5". The dot in any extension is replaced
-            // as well.
+            // as well, and so is every character a file name cannot hold, such as "/" in a date.
+            foreach (char invalid in System.IO.Path.GetInvalidFileNameChars())
+                _input = _input.Replace(invalid, '_');
             return _input.Replace(":", "_").Replace(".", "_").Trim();
         }
     }

@@ -81,7 +81,7 @@ namespace RaldeDex {
 			} else if (SelectedObjectJob.RunRepeatType == "3") {
 				// Daily time is stored as an HHMM integer padded to four digits, e.g. 930 becomes
 				// "0930", giving hour 09 and minute 30 (index 6); minutes off the five-minute grid
-				// leave the minute box unselected.
+				// leave the minute box on its first item, "00".
 				string hourMinute = SelectedObjectJob.RunRepeatValue.ToString("0000");
 				string hour = hourMinute.Substring(0, 2);
 				string minute = hourMinute.Substring(2, 2);

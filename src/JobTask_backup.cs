@@ -42,6 +42,8 @@ namespace RaldeDex
         DbPostgreSQL dbPostgreSQLDestination;
         DbPostgreSQL dbPostgreSQLRaldeDex;
         ObjectFrame objectFrameImportDetails = new ObjectFrame();
+        /// <summary>The image options chosen in DM_ImportDetails for a folder import to a media set.</summary>
+        int paramCalculateAgeGender = 0, paramExpectedFaces = 0, paramRotationCheck = 0;
         Dictionary<string, string> DictionaryProfilesUniqueImage = new Dictionary<string, string>();
         /// <summary>
         /// Profiles holding five or more templates move from here into DictionaryProfilesTop. This
@@ -199,6 +201,9 @@ namespace RaldeDex
                 if (iDetails.ShowDialog() == false && iDetails.IsSaved)
                 {
                     objectFrameImportDetails = iDetails.SelectedObjectFrame.Clone();
+                    paramCalculateAgeGender = iDetails.ParamCalculateAgeGender;
+                    paramExpectedFaces = iDetails.ParamExpectedFaces;
+                    paramRotationCheck = iDetails.ParamRotationCheck;
                     objectFrameImportDetails.GuidParent = SelectedObjectJob.DestinationGuid;
                 }
                 else
@@ -1683,7 +1688,7 @@ namespace RaldeDex
                     objectFrame.FileDateImported = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
                     objectFrame.FrameByteMedia = File.ReadAllBytes(objectFrame.FilePathMedia);
 
-                    objectFrame = new FunctionEnroll(mainWindow).EnrollImage(objectFrame, 0, 0, 0);
+                    objectFrame = new FunctionEnroll(mainWindow).EnrollImage(objectFrame, paramCalculateAgeGender, paramExpectedFaces, paramRotationCheck);
                 }
                 else if (objectFrame.FileType == "2")
                 {

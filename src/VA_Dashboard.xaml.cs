@@ -126,7 +126,7 @@ namespace RaldeDex
 				});
 			}
 			//Map
-			this.visualizationLayerExif.Items.Clear();
+			this.visualizationLayerExif.ItemsSource = null;
 			ObservableCollection<MapItem> ed = new ObservableCollection<MapItem>();
 			foreach (KeyValuePair<string, string> kvp in mainWindow.FAI.DictionaryExifLocationCoordinates)
 			{
@@ -308,7 +308,7 @@ namespace RaldeDex
 
 		private void ShowMapLocation(Dictionary<string, string> _dictionary)
 		{
-			this.visualizationLayerLocation.Items.Clear();
+			this.visualizationLayerLocation.ItemsSource = null;
 			ObservableCollection<MapItem> el = new ObservableCollection<MapItem>();
 			foreach (KeyValuePair<string, string> kvp in _dictionary)
 			{

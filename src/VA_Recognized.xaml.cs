@@ -439,6 +439,8 @@ namespace RaldeDex
                 mainWindow.busy.IsBusy = true;
                 mainWindow.busy.IsIndeterminate = true;
                 mainWindow.busy.BusyContent = "Exporting...";
+                // Controls are read on the UI thread only.
+                string password = dialogPassword.txt_password.Password;
 
                 Task.Run(() =>
                 {
@@ -462,7 +464,7 @@ namespace RaldeDex
 
                     // The archive is written as "<target name>.7z" in the chosen folder and is
                     // protected with the entered password.
-                    new FunctionExport().ExportZip(tempFolder, dialog.SelectedPath + "\\" + selectedItem.Name.Trim() + ".7z", dialogPassword.txt_password.Password);
+                    new FunctionExport().ExportZip(tempFolder, dialog.SelectedPath + "\\" + selectedItem.Name.Trim() + ".7z", password);
 
                     this.Dispatcher.Invoke(() =>
                     {

@@ -333,10 +333,10 @@ namespace RaldeDex
             foreach (var temp_Face in mainWindow.FAI.DictionaryDetectedUnknownFaces[selectedItem.Name])
             {
                 copyDMS.Total++;
-                ObjectFrame tempOF = mainWindow.FAI.DictionaryFrames[temp_Face.Filename];
+                // A clone, so that the file fields set below do not alter the shared frame.
+                ObjectFrame tempOF = mainWindow.FAI.DictionaryFrames[temp_Face.Filename].Clone();
                 // Image frames are passed by Guid. Other frames, such as video frames, are sent as
-                // ad hoc JPEG items; their shared frame objects are changed in place and stamped
-                // with the current Unix time in seconds.
+                // ad hoc JPEG items stamped with the current Unix time in seconds.
                 if (tempOF.Type == "Image")
                     copyDMS.ListGuidDataItem.Add(tempOF.Guid);
                 else
@@ -439,6 +439,8 @@ namespace RaldeDex
                         mainWindow.busy.IsBusy = true;
                         mainWindow.busy.IsIndeterminate = true;
                         mainWindow.busy.BusyContent = "Exporting...";
+                        // Controls are read on the UI thread only.
+                        string password = dialogPassword.txt_password.Password;
 
                         System.Threading.Tasks.Task.Run(() =>
                         {
@@ -463,7 +465,7 @@ namespace RaldeDex
 
                             // The archive is written next to the group folder as "<name>.7z",
                             // protected by the password entered.
-                            new FunctionExport().ExportZip(tempFolder, dialog.SelectedPath + "\\" + selectedItem.Name.Trim() + ".7z", dialogPassword.txt_password.Password);
+                            new FunctionExport().ExportZip(tempFolder, dialog.SelectedPath + "\\" + selectedItem.Name.Trim() + ".7z", password);
 
                             Dispatcher.Invoke(() => {
                                 System.Windows.MessageBox.Show("Export successfully saved to " + dialog.SelectedPath + "\\" + selectedItem.Name.Trim() + ".7z", "Info");

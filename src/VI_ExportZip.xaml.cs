@@ -55,6 +55,8 @@ namespace RaldeDex
                 mainWindow.StopProcess = false;
                 busy.IsIndeterminate = false;
                 busy.IsBusy = true;
+                // Controls are read on the UI thread only.
+                string password = txt_password.Password;
 
                 System.Threading.Tasks.Task.Run(() =>
                 {
@@ -94,7 +96,7 @@ namespace RaldeDex
                         {
                             busy.BusyContent = "Saving " + tempFolder + ".7z in progress...\nDepending of the archive size this can take a while...";
                         }));
-                        new FunctionExport().ExportZip(tempFolder, filePathExport, txt_password.Password);
+                        new FunctionExport().ExportZip(tempFolder, filePathExport, password);
 
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {                            

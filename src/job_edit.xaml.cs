@@ -115,7 +115,7 @@ namespace RaldeDex
                 // order.
                 cbScheduleHour.SelectedIndex = int.Parse(time_1);
                 // Only multiples of five match a minute item; any other stored minute leaves
-                // cbScheduleMinute unselected.
+                // cbScheduleMinute on its first item, "00".
                 if (time_2 == "00") cbScheduleMinute.SelectedIndex = 0;
                 else if (time_2 == "05") cbScheduleMinute.SelectedIndex = 1;
                 else if (time_2 == "10") cbScheduleMinute.SelectedIndex = 2;

@@ -112,7 +112,7 @@ namespace RaldeDex.Tests
         public void ExportZipArchivesTheFrameFolderWithThePasswordAndDeletesIt()
         {
             bool existed = Directory.Exists("LocalDatabase");
-            string name = new FunctionExport().PrepareFileName("cam1 12:30.5 ");
+            string name = new FunctionExport().PrepareFileName("cam1 1/2/2024 12:30.5 ");
             string folder = "LocalDatabase/Temp/" + name;
             string archive = Path.GetTempFileName();
             try
@@ -126,7 +126,7 @@ namespace RaldeDex.Tests
                 using (ZipFile zip = new ZipFile(archive))
                 {
                     Assert.Equal(1, zip.Count);
-                    Assert.Equal("cam1 12_30_5/cam1 12_30_5.jpg", zip[0].Name);
+                    Assert.Equal("cam1 1_2_2024 12_30_5/cam1 1_2_2024 12_30_5.jpg", zip[0].Name);
                     Assert.True(zip[0].IsCrypted);
                 }
             }
