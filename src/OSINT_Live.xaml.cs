@@ -356,15 +356,13 @@ namespace RaldeDex
             {
                 try
                 {
-                    // The index is looked up in the grid's Items, not in ListOsintFilterItem.
-                    // These line up because the grid is always rebound to a copy of the list in
-                    // the same order. If filter is not found, IndexOf returns -1 and RemoveAt
-                    // throws; the empty catch then swallows it, so nothing is removed.
-                    ListOsintFilterItem.RemoveAt(radGridViewQuery1.Items.IndexOf(filter));
+                    // The grid holds a copy of the list with the same items, which a header click
+                    // may sort, so the item itself is removed.
+                    ListOsintFilterItem.Remove(filter);
                     // Rebound to a new copy so the grid sees the change, because List<T> raises no
                     // change notifications.
                     radGridViewQuery1.ItemsSource = new List<ObjectOsintFilterItem>(ListOsintFilterItem.ToArray());
-                    ShowTable();
+                    ShowTableFirstPage();
                 }
                 catch
                 {
@@ -445,6 +443,18 @@ namespace RaldeDex
         }
 
 
+        /// <summary>
+        /// A changed filter starts again on the first page; the pager's handler is detached so
+        /// that the reset does not load the table a second time.
+        /// </summary>
+        private void ShowTableFirstPage()
+        {
+            paggerTable.PageIndexChanged -= paggerTable_PageIndexChanged;
+            paggerTable.PageIndex = 0;
+            paggerTable.PageIndexChanged += paggerTable_PageIndexChanged;
+            ShowTable();
+        }
+
         void AddFilterItem(string _value,string _type)
         {
             ListOsintFilterItem.Add(new ObjectOsintFilterItem() { Value = _value, Type = _type});
@@ -452,7 +462,7 @@ namespace RaldeDex
             // The grid gets a fresh copy each time instead of the live list, so it refreshes.
             // Duplicate filter items are not checked for and get added as often as requested.
             radGridViewQuery1.ItemsSource = new List<ObjectOsintFilterItem>(ListOsintFilterItem.ToArray());
-            ShowTable();
+            ShowTableFirstPage();
         }
         private void Button_Click_ClearFilter(object sender, RoutedEventArgs e)
         {
@@ -461,7 +471,7 @@ namespace RaldeDex
             {
                 ListOsintFilterItem.Clear();
                 radGridViewQuery1.ItemsSource = new List<ObjectOsintFilterItem>(ListOsintFilterItem.ToArray());
-                ShowTable();
+                ShowTableFirstPage();
             }
         }
         private void Button_Click_Refresh(object sender, RoutedEventArgs e)

@@ -283,11 +283,10 @@ namespace RaldeDex
 
             MessageBoxResult result = MessageBox.Show("Are you sure you want to remove filter?", "Remove confirmation", MessageBoxButton.YesNo);
 
-            // The grid's ItemsSource is a copy of ListOsintFilterItem in the same order, so the
-            // grid index matches the list index. If the item isn't found, IndexOf returns -1,
-            // RemoveAt throws, and the empty catch leaves everything unchanged.
+            // The grid holds a copy of ListOsintFilterItem with the same items, which a header
+            // click may sort, so the item itself is removed.
             if (result == MessageBoxResult.Yes)
-                try { ListOsintFilterItem.RemoveAt(radGridViewQuery1.Items.IndexOf(x)); radGridViewQuery1.ItemsSource = new List<RaldeDexWS_IIS.ObjectOsintFilterItem>(ListOsintFilterItem.ToArray()); ShowTable(); } catch { }
+                try { ListOsintFilterItem.Remove(x); radGridViewQuery1.ItemsSource = new List<RaldeDexWS_IIS.ObjectOsintFilterItem>(ListOsintFilterItem.ToArray()); ShowTableFirstPage(); } catch { }
         }
 
         private void cbOrderBy_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -331,6 +330,18 @@ namespace RaldeDex
             catch { }
         }
 
+        /// <summary>
+        /// A changed filter starts again on the first page; the pager's handler is detached so
+        /// that the reset does not load the table a second time.
+        /// </summary>
+        private void ShowTableFirstPage()
+        {
+            paggerTable.PageIndexChanged -= paggerTable_PageIndexChanged;
+            paggerTable.PageIndex = 0;
+            paggerTable.PageIndexChanged += paggerTable_PageIndexChanged;
+            ShowTable();
+        }
+
         private void AddFilterItem(string _value, string _type)
         {
             ListOsintFilterItem.Add(new RaldeDexWS_IIS.ObjectOsintFilterItem() { Value = _value, Type = _type });
@@ -338,7 +349,7 @@ namespace RaldeDex
             // A fresh copy is assigned each time so the grid rebinds. Reassigning the same list
             // instance would not refresh the display.
             radGridViewQuery1.ItemsSource = new List<RaldeDexWS_IIS.ObjectOsintFilterItem>(ListOsintFilterItem.ToArray());
-            ShowTable();
+            ShowTableFirstPage();
         }
 
         private void Button_Click_ClearFilter(object sender, RoutedEventArgs e)
@@ -349,7 +360,7 @@ namespace RaldeDex
             {
                 ListOsintFilterItem.Clear();
                 radGridViewQuery1.ItemsSource = new List<RaldeDexWS_IIS.ObjectOsintFilterItem>(ListOsintFilterItem.ToArray());
-                ShowTable();
+                ShowTableFirstPage();
             }
         }
 

@@ -274,7 +274,11 @@ namespace RaldeDex
 
                     if (count == 0)
                     {
-                        Application.Current.Dispatcher.Invoke((Action)(() => btnReloadMedia.Visibility = Visibility.Visible));
+                        Application.Current.Dispatcher.Invoke((Action)(() =>
+                        {
+                            lblRunningStatus.Content = "Loaded";
+                            btnReloadMedia.Visibility = Visibility.Visible;
+                        }));
                         break;
                     }
                     System.Threading.Thread.Sleep(1000);

@@ -595,7 +595,7 @@ namespace RaldeDex
 
             this.SelectedTargetItem = this.lvTargetManagementItem.SelectedItem as ObjectFrame;
             DM_Details s = new DM_Details(this.SelectedTargetItem, "TargetItem");
-            s.ShowDialog();
+            if (s.IsReady) s.ShowDialog();
             if (s.RefreshRequired)
             {
                 this.TargetManagementItemShow();
@@ -609,7 +609,7 @@ namespace RaldeDex
 
             this.SelectedTargetItem = this.lvTargetManagementItem.SelectedItem as ObjectFrame;
             DM_Details s = new DM_Details(this.SelectedTargetItem, "TargetItem");
-            s.ShowDialog();
+            if (s.IsReady) s.ShowDialog();
             if (s.RefreshRequired)
             {
                 this.TargetManagementItemShow();

@@ -204,6 +204,9 @@ namespace RaldeDex
             string GuidTargetProfile = (radGridView.SelectedItem as ListViewItem).Guid;
             merge_1_guid_profile = GuidTargetProfile;
             merge_1_title = (radGridView.SelectedItem as ListViewItem).Title1;
+            // The right grid is rebuilt below, so its previous pick no longer applies.
+            merge_2_guid_profile = "";
+            merge_2_title = "";
             CheckMergeConditions();
 
             ObservableCollection<ListViewItem> DataSimilarity = new ObservableCollection<ListViewItem>();
@@ -271,6 +274,9 @@ namespace RaldeDex
                 // it. No matching is recomputed.
                 DictionaryProfiles.Remove(merge_1_guid_profile);
                 DictionaryProfileNames.Remove(merge_1_guid_profile);
+                // Both picks are cleared, as the grids are rebuilt.
+                merge_1_guid_profile = merge_2_guid_profile = "";
+                CheckMergeConditions();
                 ShowGrid();
             }
         }
@@ -285,6 +291,9 @@ namespace RaldeDex
                 MessageBox.Show("Merge completed.", "Info");
                 DictionaryProfiles.Remove(merge_2_guid_profile);
                 DictionaryProfileNames.Remove(merge_2_guid_profile);
+                // Both picks are cleared, as the grids are rebuilt.
+                merge_1_guid_profile = merge_2_guid_profile = "";
+                CheckMergeConditions();
                 ShowGrid();
             }
         }

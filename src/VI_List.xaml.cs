@@ -70,6 +70,12 @@ namespace RaldeDex
             // loaded.
             pagger.PageIndexChanged += new EventHandler<Telerik.Windows.Controls.PageIndexChangedEventArgs>(pagger_PageIndexChanged);
 
+            // An image of the page this one replaces may have been left in Edit mode, which
+            // disables these; a new page starts in View mode.
+            foreach (UIElement element in new UIElement[] { mainWindow.groupVisualIntelligenceSave, mainWindow.groupVisualIntelligenceThreshold, mainWindow.groupVisualIntelligenceQuality, mainWindow.groupVisualIntelligenceAnnotation, mainWindow.groupVisualIntelligenceRecognized, mainWindow.groupVisualIntelligenceUnknown, mainWindow.groupVisualIntelligenceDeepAnalysis, mainWindow.VisualIntelligenceAutolevel, mainWindow.VisualIntelligenceSharpen, mainWindow.VisualIntelligenceSoften, mainWindow.VisualIntelligenceGrayscale })
+                element.IsEnabled = true;
+            mainWindow.VisualIntelligenceImageEdit.ClearValue(Control.BackgroundProperty);
+
             HideSetup();
         }
 
@@ -307,6 +313,9 @@ namespace RaldeDex
                 // before reloading, so GetList clears the right-hand view.
                 if (frame.RefreshRequired)
                 {
+                    // The cached view is dropped, so that it is rebuilt with the saved details.
+                    DictionaryImage.Remove(selectedFile.Guid);
+                    DictionaryVideo.Remove(selectedFile.Guid);
                     selectedFile = null;
                     GetList();
                 }

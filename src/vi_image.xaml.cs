@@ -222,6 +222,7 @@ namespace RaldeDex {
                 mainWindow.VisualIntelligenceAutolevel.IsEnabled = false;
                 mainWindow.VisualIntelligenceSharpen.IsEnabled = false;
                 mainWindow.VisualIntelligenceSoften.IsEnabled = false;
+                mainWindow.VisualIntelligenceGrayscale.IsEnabled = false;
 
                 mainWindow.vi_list.tabContainer.IsEnabled = false;
                 btnDetails.IsEnabled = false;
@@ -248,6 +249,7 @@ namespace RaldeDex {
                 mainWindow.VisualIntelligenceAutolevel.IsEnabled = true;
                 mainWindow.VisualIntelligenceSharpen.IsEnabled = true;
                 mainWindow.VisualIntelligenceSoften.IsEnabled = true;
+                mainWindow.VisualIntelligenceGrayscale.IsEnabled = true;
 
                 mainWindow.vi_list.tabContainer.IsEnabled = true;
                 tabMain.IsEnabled = true;
@@ -329,10 +331,10 @@ namespace RaldeDex {
 
         public void ImageGrayscale() {
             try {
-                // After this the Mat has a single channel, so a second call, or a filter that
-                // expects BGR, can throw; the empty catch hides such a failure and leaves the
-                // frame unchanged.
+                // The grey is turned back into three channels, so that the filters, which expect
+                // BGR, and a second call still work.
                 CvInvoke.CvtColor(SelectedObjectFrame.FrameMatImage, SelectedObjectFrame.FrameMatImage, ColorConversion.Bgr2Gray, 0);
+                CvInvoke.CvtColor(SelectedObjectFrame.FrameMatImage, SelectedObjectFrame.FrameMatImage, ColorConversion.Gray2Bgr, 0);
 
                 previewImage.Source = new Converter().DrawingImageToBitmapSource(SelectedObjectFrame.FrameMatImage.ToBitmap());
                 SelectedObjectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(SelectedObjectFrame.FrameMatImage.ToBitmap());
@@ -353,7 +355,7 @@ namespace RaldeDex {
                 BitmapFrame bitmapFrame = BitmapFrame.Create(SelectedObjectFrame.FrameBitmapSource);
                 jpegBitmapDecoder.Frames.Add(bitmapFrame);
                 jpegBitmapDecoder.QualityLevel = 100;
-                string path = folderBrowserDialog.SelectedPath + "\\" + SelectedObjectFrame.FileName + ".jpg";
+                string path = folderBrowserDialog.SelectedPath + "\\" + new FunctionExport().PrepareFileName(SelectedObjectFrame.FileName) + ".jpg";
 
                 // An existing file is replaced only after confirmation; File.Create truncates it
                 // first.
@@ -472,7 +474,12 @@ namespace RaldeDex {
             if (modal.IsReady) modal.ShowDialog();
 
             // The file list is reloaded only when the details dialog reports a change.
-            if (modal.RefreshRequired) mainWindow.vi_list.GetList();
+            // The cached view is dropped, so that the reload shows the saved name and picture.
+            if (modal.RefreshRequired)
+            {
+                mainWindow.vi_list.DictionaryImage.Remove(SelectedObjectFrame.Guid);
+                mainWindow.vi_list.GetList();
+            }
         }
     }
 }

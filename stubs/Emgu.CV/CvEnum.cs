@@ -7,7 +7,7 @@ namespace Emgu.CV.CvEnum
     /// <summary>Horizontal mirrors the image left to right.</summary>
     public enum FlipType { Horizontal = 1 }
 
-    public enum ColorConversion { Bgr2Gray = 6 }
+    public enum ColorConversion { Bgr2Gray = 6, Gray2Bgr = 8 }
 
     public enum ColorMapType { Jet = 2 }
 

@@ -34,9 +34,18 @@ namespace Emgu.CV
             dst.Assign(new Mat(width, src.Height, channels, data));
         }
 
-        /// <summary>Bgr2Gray weighs B, G, R by 0.114, 0.587, 0.299; a source that is not BGR throws.</summary>
+        /// <summary>
+        /// Bgr2Gray weighs B, G, R by 0.114, 0.587, 0.299; Gray2Bgr copies the grey into all three.
+        /// A source with the wrong number of channels throws.
+        /// </summary>
         public static void CvtColor(Mat src, Mat dst, ColorConversion code, int dstCn = 0)
         {
+            if (code == ColorConversion.Gray2Bgr)
+            {
+                if (src.NumberOfChannels != 1) throw new ArgumentException("Gray2Bgr needs a one-channel image.", "src");
+                dst.Assign(new Mat(src.Width, src.Height, 3, ColorSpace.GrayToBgr(src.Data)));
+                return;
+            }
             if (src.NumberOfChannels != 3) throw new ArgumentException("Bgr2Gray needs a three-channel image.", "src");
             dst.Assign(new Mat(src.Width, src.Height, 1, ColorSpace.BgrToGray(src.Data)));
         }

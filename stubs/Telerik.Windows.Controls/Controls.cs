@@ -306,10 +306,11 @@ namespace Telerik.Windows.Controls
 
         public Color SelectedColor { get { return (Color)GetValue(SelectedColorProperty); } set { SetValue(SelectedColorProperty, value); } }
 
+        /// <summary>SelectedColor is set before the handlers run, so that they read the new colour.</summary>
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
-            base.OnSelectionChanged(e);
             if (SelectedValue is Color) SelectedColor = (Color)SelectedValue;
+            base.OnSelectionChanged(e);
         }
     }
 
