@@ -181,7 +181,8 @@ namespace RaldeDex
         {
             if (_bytes == null) return null;
             Mat mat = new Mat();
-            CvInvoke.Imdecode(_bytes, Emgu.CV.CvEnum.ImreadModes.Color, mat);
+            // The EXIF orientation is ignored, as System.Drawing, which finds the faces, ignores it.
+            CvInvoke.Imdecode(_bytes, Emgu.CV.CvEnum.ImreadModes.Color | Emgu.CV.CvEnum.ImreadModes.IgnoreOrientation, mat);
             return mat;
         }
 

@@ -424,7 +424,8 @@ namespace RaldeDex
                 if (_isRevalidation)
                 {
                     foreach (ObjectFrame frame in list.Where(frame => frame.FileType == "1" && frame.FrameByteMedia == null)) frame.FrameByteMedia = Media(frame);
-                    foreach (ObjectFrame frame in list.Where(frame => frame.ObjectDataItemConfig == null)) frame.ObjectDataItemConfig = mainWindow.dbLocal.dbDataManagementItemConfig.Select(new RaldeDexWS_IIS.ObjectDataItem() { GuidDataItem = frame.Guid, GuidDataSet = frame.GuidParent });
+                    // Each file is detected again with its own saved settings.
+                    foreach (ObjectFrame frame in list) frame.ObjectDataItemConfig = mainWindow.dbLocal.dbDataManagementItemConfig.Select(new RaldeDexWS_IIS.ObjectDataItem() { GuidDataItem = frame.Guid, GuidDataSet = frame.GuidParent });
                 }
             }
             catch (Exception ex)

@@ -201,6 +201,13 @@ namespace RaldeDex
                                 mainWindow.busy.IsBusy = false;
                                 StatusPlay = "Stop";
                             }
+                            else if (StatusPlay == "Stop")
+                            {
+                                // The window was closed while the device opened; it is released.
+                                mainWindow.busy.IsBusy = false;
+                                Capture.Dispose();
+                                Capture = null;
+                            }
                             else
                             {
                                 mainWindow.busy.IsBusy = false;

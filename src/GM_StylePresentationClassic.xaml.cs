@@ -64,7 +64,8 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Takes the first camera or IP stream entry (SearchType "3") of the project's data sets.
+        /// Takes the first camera or IP stream entry (SearchType "3") of the project's data sets
+        /// by file name.
         /// When none exists, only a message is shown and the window stays open with no stream.
         /// </summary>
         public void Start()
@@ -73,6 +74,8 @@ namespace RaldeDex
             DataManagementSearch.Page = -1; //all data
             DataManagementSearch.Limit = "1";
             DataManagementSearch.SearchType = "3";
+            DataManagementSearch.OrderBy = "file_name";
+            DataManagementSearch.OrderDirection = "ASC";
 
             Dictionary<string, string> ListGuidDataSet_Local = mainWindow.dbLocal.dbProjectManagementItem.SelectDataManagement(new RaldeDexWS_IIS.ObjectProjectSet() { GuidProjectSet = SelectedProject.Guid });
             foreach (KeyValuePair<string, string> item in ListGuidDataSet_Local)
@@ -170,6 +173,13 @@ namespace RaldeDex
                                 MessageBox.Show(DeviceType + " cannot be opened!", "Error");
                                 mainWindow.busy.IsBusy = false;
                                 StatusPlay = "Stop";
+                            }
+                            else if (StatusPlay == "Stop")
+                            {
+                                // The window was closed while the device opened; it is released.
+                                mainWindow.busy.IsBusy = false;
+                                Capture.Dispose();
+                                Capture = null;
                             }
                             else
                             {

@@ -1493,8 +1493,15 @@ namespace RaldeDex
                                             SelectedObjectJob.RunProcessed = SelectedObjectJob.RunProcessed + 1;
                                             SelectedObjectJob.RunProcessedTotal = SelectedObjectJob.RunProcessedTotal + 1;
 
-                                            mainWindow.webServiceOsint.Osint_PostUpdateFR(new ObjectOsintPostItem() { Key = row.FileSecondaryId, BFR = "1" });
-                                            mainWindow.webServiceOsint.Osint_ProfileUpdateFR(new ObjectOsintProfileItem() { Key = row.FileSecondaryId, BFR = "1" });
+                                            // As with Solr, a failed update does not hold the row back.
+                                            try
+                                            {
+                                                mainWindow.webServiceOsint.Osint_PostUpdateFR(new ObjectOsintPostItem() { Key = row.FileSecondaryId, BFR = "1" });
+                                                mainWindow.webServiceOsint.Osint_ProfileUpdateFR(new ObjectOsintProfileItem() { Key = row.FileSecondaryId, BFR = "1" });
+                                            }
+                                            catch (Exception)
+                                            {
+                                            }
                                             row.IsProcessed = "True";
                                             mainWindow.dbLocal.dbTargetManagementItem.UpdateIsProcessed(row);
                                         }
@@ -1558,7 +1565,15 @@ namespace RaldeDex
                                     mainWindow.dbLocal.dbDataManagementItem.UpdateIsProcessed(row);
                                 }
 
-                                solr.Commit();
+                                // An unreachable Solr fails here as in the updates above, so the job
+                                // still ends once every file is marked.
+                                try
+                                {
+                                    solr.Commit();
+                                }
+                                catch (Exception)
+                                {
+                                }
 
                                 SelectedObjectJob.IsActive = true;
                                 SelectedObjectJob.IsActiveStatus = "Running";
@@ -1616,6 +1631,10 @@ namespace RaldeDex
                             // Daily
                             else if (SelectedObjectJob.RunRepeatType == "3")
                             {
+                                SelectedObjectJob.RunLastRun = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+                                SelectedObjectJob.IsActiveStatus = "Waiting next run";
+                                SelectedObjectJob.IsActive = true;
+                                mainWindow.dbLocal.dbJobManagement.UpdateRun(SelectedObjectJob);
                                 // The daily value is HHMM. RunRepeatValue 730 is padded to "0730",
                                 // which means 07:30 today, or 07:30 tomorrow if that time has
                                 // already passed. This branch does not reset runOffsetCount.

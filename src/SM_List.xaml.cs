@@ -276,7 +276,7 @@ namespace RaldeDex
                     {
                         Application.Current.Dispatcher.Invoke((Action)(() =>
                         {
-                            lblRunningStatus.Content = "Loaded";
+                            lblRunningStatus.Content = "Next run: Load biometrics";
                             btnReloadMedia.Visibility = Visibility.Visible;
                         }));
                         break;

@@ -63,10 +63,11 @@ namespace RaldeDex
                         find = true;
                     }
                 }
-                if (!find) ListViewItems.Add(item);
+                // A new item goes to its place on the page, so the newest faces, which come first,
+                // stay when the page is cut to ten below.
+                if (!find) ListViewItems.Insert(Math.Min(currentItemIndex - start, ListViewItems.Count), item);
             }
-            // Keeps at most ten entries, matching the pager's PageSize of 10, after new items were
-            // appended behind existing ones.
+            // Keeps at most ten entries, matching the pager's PageSize of 10.
             for (int i = ListViewItems.Count - 1; i >= 10; i--)
             {
                 ListViewItems[i] = null;

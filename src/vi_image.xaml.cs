@@ -478,6 +478,7 @@ namespace RaldeDex {
             if (modal.RefreshRequired)
             {
                 mainWindow.vi_list.DictionaryImage.Remove(SelectedObjectFrame.Guid);
+                mainWindow.vi_list.selectedFile = null;
                 mainWindow.vi_list.GetList();
             }
         }

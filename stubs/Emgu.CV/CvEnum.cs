@@ -2,7 +2,8 @@
 // Only the members the program names; the numbers are OpenCV's.
 namespace Emgu.CV.CvEnum
 {
-    public enum ImreadModes { Color = 1 }
+    [System.Flags]
+    public enum ImreadModes { Color = 1, IgnoreOrientation = 128 }
 
     /// <summary>Horizontal mirrors the image left to right.</summary>
     public enum FlipType { Horizontal = 1 }
