@@ -103,6 +103,9 @@ namespace RaldeDex
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Multiselect = true;
+            // The media are stored by paths relative to the program's folder, which the dialog
+            // must not leave as the current directory.
+            openFileDialog.RestoreDirectory = true;
             openFileDialog.Filter = "Images|*.jpg;*.jpeg;*.png;*.bmp;*.webp|Videos|*.mp4;*.avi;*.mkv;*.mov;*.wmv|Documents|*.pdf;*.doc;*.docx";
             if (openFileDialog.ShowDialog() != true)
                 return;

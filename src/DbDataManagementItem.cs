@@ -670,6 +670,8 @@ namespace RaldeDex
             CopyProperties(_item, frame);
             if (_item.ObjectDataItemConfig != null) frame.ObjectDataItemConfig = _item.ObjectDataItemConfig;
             frame.FrameBitmapSource = mainWindow.CONVERT.ByteToBitmapSource(frame.FrameByteThumbnail);
+            frame.FileDateCreatedLabel = DbLocal.DateLabel(frame.FileDateCreated);
+            frame.FileDateImportedLabel = DbLocal.DateLabel(frame.FileDateImported);
             return frame;
         }
 

@@ -39,7 +39,9 @@ namespace RaldeDex
         public DbLocal(MainWindow _mainWindow)
         {
             // The program reads and writes media, surveillance snapshots and temporary files under
-            // these folders, by paths relative to its own folder.
+            // these folders, by paths relative to its own folder, which is made the current one
+            // whatever folder it was started from.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Directory.CreateDirectory("LocalDatabase/Media");
             Directory.CreateDirectory("LocalDatabase/Surveillance");
             Directory.CreateDirectory("LocalDatabase/Temp");

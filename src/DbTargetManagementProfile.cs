@@ -29,25 +29,26 @@ namespace RaldeDex
 
         /// <summary>
         /// The conditions of a search on the targets "P": name, surname and description contain
-        /// the text, created within the import dates (the "to" day included) and, for a search by
-        /// face, among the targets found into the user's temporary table (DbUserTemp).
+        /// the text in any case (as SQLite's LIKE does, also on the server), created within the
+        /// import dates (the "to" day included) and, for a search by face, among the targets found
+        /// into the user's temporary table (DbUserTemp).
         /// </summary>
         internal static string Filter(DataManagementSearch _search, Dictionary<string, object> _values)
         {
             string filter = "";
             if (_search.SearchName != "")
             {
-                filter += " AND P.name LIKE @search_name";
+                filter += " AND LOWER(P.name) LIKE LOWER(@search_name)";
                 _values["@search_name"] = "%" + _search.SearchName + "%";
             }
             if (_search.SearchSurname != "")
             {
-                filter += " AND P.surname LIKE @search_surname";
+                filter += " AND LOWER(P.surname) LIKE LOWER(@search_surname)";
                 _values["@search_surname"] = "%" + _search.SearchSurname + "%";
             }
             if (_search.SearchDescription != "")
             {
-                filter += " AND P.description LIKE @search_description";
+                filter += " AND LOWER(P.description) LIKE LOWER(@search_description)";
                 _values["@search_description"] = "%" + _search.SearchDescription + "%";
             }
             if (_search.SearchDateImportedFrom != "")

@@ -59,6 +59,8 @@ namespace RaldeDex
             mainWindow = (MainWindow)Application.Current.MainWindow;
 
             InitializeComponent();
+            // However the window closes, a device still opening is released when it opens.
+            Closing += (s, e) => StatusPlay = "Stop";
 
             this.WindowState = WindowState.Maximized;
             this.WindowStyle = WindowStyle.None;

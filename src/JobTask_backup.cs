@@ -1631,10 +1631,6 @@ namespace RaldeDex
                             // Daily
                             else if (SelectedObjectJob.RunRepeatType == "3")
                             {
-                                SelectedObjectJob.RunLastRun = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
-                                SelectedObjectJob.IsActiveStatus = "Waiting next run";
-                                SelectedObjectJob.IsActive = true;
-                                mainWindow.dbLocal.dbJobManagement.UpdateRun(SelectedObjectJob);
                                 // The daily value is HHMM. RunRepeatValue 730 is padded to "0730",
                                 // which means 07:30 today, or 07:30 tomorrow if that time has
                                 // already passed. This branch does not reset runOffsetCount.
@@ -1657,6 +1653,10 @@ namespace RaldeDex
                                     SelectedObjectJob.RunNextRun = NextRunTimeAfter.ToShortDateString() + " " + NextRunTimeAfter.ToShortTimeString();
                                     NextRun = NextRunTimeAfter;
                                 }
+                                SelectedObjectJob.RunLastRun = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+                                SelectedObjectJob.IsActiveStatus = "Waiting next run";
+                                SelectedObjectJob.IsActive = true;
+                                mainWindow.dbLocal.dbJobManagement.UpdateRun(SelectedObjectJob);
                             }
                         }
                         else

@@ -480,6 +480,7 @@ namespace RaldeDex
 
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Multiselect = false;
+            openFileDialog.RestoreDirectory = true;
             openFileDialog.Filter = "License files (*.iql;)|*.iql;";
             openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             if (openFileDialog.ShowDialog() != true) return;
@@ -523,6 +524,7 @@ namespace RaldeDex
         public void Export_Click_LicenseRequest(object sender, RoutedEventArgs e)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.RestoreDirectory = true;
             saveFileDialog.Filter = "License request (*.iqr)|*.iqr";
             saveFileDialog.FileName = "RaldeDex_" + Environment.MachineName + ".iqr";
             saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);

@@ -107,6 +107,7 @@ namespace RaldeDex
             OpenFileDialog open = new OpenFileDialog()
             {
                 Multiselect = false,
+                RestoreDirectory = true,
                 Title = "Select Image(s)",
                 Filter = "Image files (*.jpg;*.jpeg;*.png;*.bmp;)|*.jpg;*.jpeg;*.png;*.bmp;",
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop)

@@ -72,6 +72,7 @@ namespace RaldeDex
             SaveFileDialog dlg = new SaveFileDialog
             {
                 DefaultExt = ext,
+                RestoreDirectory = true,
                 Filter = String.Format("{1} files (*.{0})|*.{0}|All files (*.*)|*.*", ext, "Excel"),
                 FilterIndex = 1
             };
