@@ -58,6 +58,7 @@ namespace RaldeDex
         {
             bool isOwner = SelectedDataSet != null && SelectedDataSet.UserCreatedGuid == mainWindow.ObjectUser.Guid;
             btnImport.Visibility = SelectedDataSet != null ? Visibility.Visible : Visibility.Collapsed;
+            btnAddStream.Visibility = btnImport.Visibility;
             btnEdit.Visibility = isOwner ? Visibility.Visible : Visibility.Collapsed;
             btnShare.Visibility = isOwner && mainWindow.selectedObjectSysConnection.Type == "Postgresql" ? Visibility.Visible : Visibility.Collapsed;
         }
@@ -150,6 +151,45 @@ namespace RaldeDex
         private void Button_Click_Import(object sender, RoutedEventArgs e)
         {
             Import("Media", SelectedDataSet.GuidDataSet);
+        }
+
+        private void Button_Click_AddStream(object sender, RoutedEventArgs e)
+        {
+            AddStream();
+        }
+
+        /// <summary>
+        /// Adds a camera or IP stream (FileType "3") to the selected set, for the stream views,
+        /// surveillance, gate mode and thermal screening. DM_ImportDetails gives its details:
+        /// "Camera (DirectShow)" (t2) or "IP stream" (t11) as the source type, and the device
+        /// index or the URL as the file URL, which those views open. No media file is stored.
+        /// </summary>
+        private void AddStream()
+        {
+            DM_ImportDetails details = new DM_ImportDetails();
+            if (details.ShowDialog() == false && details.IsSaved)
+            {
+                ObjectFrame objectFrame = details.SelectedObjectFrame.Clone();
+                if ((objectFrame.FileSourceType != "t2" && objectFrame.FileSourceType != "t11") || objectFrame.FileUrl == "")
+                {
+                    MessageBox.Show("Please choose \"Camera (DirectShow)\" or \"IP stream\" as the source type and give the device index or URL as the file URL.", "Error");
+                    return;
+                }
+                objectFrame.Guid = System.Guid.NewGuid().ToString();
+                objectFrame.GuidParent = SelectedDataSet.GuidDataSet;
+                objectFrame.FileType = "3";
+                objectFrame.IsImage = "0";
+                objectFrame.IsVideo = "0";
+                objectFrame.IsStream = "1";
+                objectFrame.FileName = objectFrame.FileSourceName != "" ? objectFrame.FileSourceName : objectFrame.FileUrl;
+                objectFrame.FileExtension = "";
+                objectFrame.FileNameFull = objectFrame.FileName;
+                objectFrame.FileDateCreated = objectFrame.FileDateImported = ((int)(System.DateTime.Now - new System.DateTime(1970, 1, 1)).TotalSeconds).ToString();
+                objectFrame.UserCreatedGuid = mainWindow.ObjectUser.Guid;
+                objectFrame.UserCreatedUsername = mainWindow.ObjectUser.Username;
+                mainWindow.dbLocal.dbDataManagementItem.Insert(objectFrame);
+                Show();
+            }
         }
 
         private void Button_Click_ImportTarget(object sender, RoutedEventArgs e)

@@ -1931,7 +1931,7 @@ namespace RaldeDex
                     Name = profileFullName,
                     Surname = "",
                     Gender = "0",
-                    Age = "",
+                    Age = "-1",
                     Description = "",
                     DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString(),
                     Type = "t0",

@@ -360,6 +360,8 @@ namespace RaldeDex
             this.txt_name.Text = "";
             this.txt_surname.Text = "";
             this.txt_description.Text = "";
+            this.dpFileImportedFrom.SelectedDate = null;
+            this.dpFileImportedTo.SelectedDate = null;
 
             this.Search();
         }
@@ -369,6 +371,8 @@ namespace RaldeDex
             this.txt_name.Text = "";
             this.txt_surname.Text = "";
             this.txt_description.Text = "";
+            this.dpFileImportedFrom.SelectedDate = null;
+            this.dpFileImportedTo.SelectedDate = null;
 
             this.cbTargetSet.SelectedIndex = 0;
             this.cbTarget.SelectedIndex = 0;

@@ -288,6 +288,8 @@ namespace RaldeDex
                         else if (file.ObjectDataItemConfig.ThresholdFrequency == 3) waithKey = Convert.ToInt32(frameRate / 4);
                         else if (file.ObjectDataItemConfig.ThresholdFrequency == 4) waithKey = Convert.ToInt32(frameRate / 5);
                         else if (file.ObjectDataItemConfig.ThresholdFrequency == 5) waithKey = Convert.ToInt32(frameRate / 6);
+                        // Below 1 fps the step rounds to 0, which would never move on.
+                        waithKey = Math.Max(1, waithKey);
 
                         file.FileDuration = captureFrames.ToString();
                         // The current video is always the last entry in the list. The progress

@@ -444,7 +444,7 @@ namespace RaldeDex {
                     encoder.Frames.Add(BitmapFrame.Create(ActiveObjectFrame.FrameBitmapSource));
                     encoder.QualityLevel = 100;
                     // The file name combines the stream name with the time of the frame shown.
-                    string fileName = SelectedObjectFrame.FileName+"_"+SelectedStreamTimestamp+".jpg";
+                    string fileName = new FunctionExport().PrepareFileName(SelectedObjectFrame.FileName)+"_"+SelectedStreamTimestamp+".jpg";
                     string path = dialog.SelectedPath+"\\"+fileName;
                     if(System.IO.File.Exists(path)) {
                         MessageBoxResult result2 = System.Windows.MessageBox.Show("The destination already has a file named \"" + fileName + "\". Do you want to replace the file?", "Overwrite confirmation", MessageBoxButton.YesNo);

@@ -51,7 +51,9 @@ namespace RaldeDex {
             lblTitle.ToolTip = SelectedObjectFrame.FileName + SelectedObjectFrame.FileExtension;
             // Duration is split into hours, minutes and seconds: 3725 seconds becomes 01:02:05.
             // Hours are not wrapped, so 100 hours or more prints three digits.
-            int totalSeconds = Convert.ToInt32(SelectedObjectFrame.FileDuration);
+            // A video whose frames could not be read has no duration and shows 00:00:00.
+            int totalSeconds;
+            int.TryParse(SelectedObjectFrame.FileDuration, out totalSeconds);
             int totalHours = Convert.ToInt32(Math.Floor((double)totalSeconds / 3600));
             int totalMinutes = Convert.ToInt32(Math.Floor((double)(totalSeconds % 3600) / 60));
             int remainingSeconds = totalSeconds % 60;
@@ -513,6 +515,8 @@ namespace RaldeDex {
                 videoFrameIncrement = 1;
                 SelectedSampling = "Every frame";
             }
+            // Below 1 fps the fractions round to 0, which would never move on.
+            videoFrameIncrement = Math.Max(1, videoFrameIncrement);
             lblSampling.Content = "Sampling: "+SelectedSampling;
         }
 
@@ -614,6 +618,9 @@ namespace RaldeDex {
                         Cloned.FileType = "1";
                         Cloned.FileExtension = ".jpg";
                         Cloned.FileName = "(Duplicate) "+Cloned.FileName;
+                        // The image is new, not the video file.
+                        Cloned.FileNameFull = Cloned.FileName+Cloned.FileExtension;
+                        Cloned.FilePathMedia = null;
                         Cloned.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(ActiveObjectFrame.FrameMatImage.ToBitmap());
                         new FunctionEnroll(mainWindow).EnrollImage(Cloned, 0, 0, 0);
                         System.Windows.MessageBox.Show("Image was successfully duplicated!", "Info");
@@ -654,7 +661,7 @@ namespace RaldeDex {
 
                         // The file name combines the source name with the elapsed time of the last
                         // seek or sampled frame.
-                        string path = dialog.SelectedPath+"\\"+SelectedObjectFrame.FileName+"_"+SelectedVideoTimestamp+".jpg";
+                        string path = dialog.SelectedPath+"\\"+new FunctionExport().PrepareFileName(SelectedObjectFrame.FileName)+"_"+SelectedVideoTimestamp+".jpg";
                         if(System.IO.File.Exists(path)) {
                             MessageBoxResult result2 = System.Windows.MessageBox.Show("The destination already has a file named \"" + SelectedObjectFrame.FileName + "_" + SelectedVideoTimestamp + ".jpg" + "\". Do you want to replace the file?", "Overwrite confirmation", MessageBoxButton.YesNo);
                             if(result2 == MessageBoxResult.Yes) {

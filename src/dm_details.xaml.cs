@@ -441,6 +441,16 @@ namespace RaldeDex
                     return;
                 }
 
+                // A target file's video is kept in the database, so the player opens a temporary
+                // copy, deleted when it closes.
+                string temporaryPath = null;
+                if (SelectedObjectFrame.FilePathMedia == null && SelectedObjectFrame.FrameByteMedia != null)
+                {
+                    temporaryPath = "LocalDatabase/Temp/" + Guid.NewGuid().ToString() + SelectedObjectFrame.FileExtension;
+                    File.WriteAllBytes(temporaryPath, SelectedObjectFrame.FrameByteMedia);
+                    SelectedObjectFrame.FilePathMedia = temporaryPath;
+                }
+
                 DM_PlayerVideo DM_PlayerVideoWindow = new DM_PlayerVideo(SelectedObjectFrame);
 
                 DM_PlayerVideoWindow.Title = "Preview video";
@@ -460,6 +470,11 @@ namespace RaldeDex
                         previewImage.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(SelectedObjectFrame.FrameDrawingImage);
                     
 
+                }
+                if (temporaryPath != null)
+                {
+                    SelectedObjectFrame.FilePathMedia = null;
+                    try { File.Delete(temporaryPath); } catch (IOException) { }
                 }
             }
         }

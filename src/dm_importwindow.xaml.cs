@@ -332,6 +332,11 @@ namespace RaldeDex
                                  objectFrame.FrameTimestamp = objectFrame.FileNameFull;
                                  objectFrame.FileDateImported = ((int)(System.DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
                                  objectFrame.FrameByteMedia = File.ReadAllBytes(item);
+                                 // WebP is decoded as for media imports.
+                                 if (objectFrame.FileExtension.ToLower() == ".webp")
+                                 {
+                                     objectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(new Converter().ByteToMat(objectFrame.FrameByteMedia).ToBitmap());
+                                 }
                                  objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame, _paramExpectedFaces);
                              }
                              else if (objectFrame.FileType == "2")
