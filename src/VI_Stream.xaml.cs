@@ -392,7 +392,14 @@ namespace RaldeDex {
             DM_Details wndng = new DM_Details(SelectedObjectFrame, "DataItem");
             wndng.IsReproducable = false;
             if(wndng.IsReady) wndng.ShowDialog();
-            if(wndng.RefreshRequired) SelectedParent.GetList();
+            if(wndng.RefreshRequired) {
+                // A stream not playing is rebuilt with the saved details, such as a corrected URL.
+                if(Capture==null) {
+                    SelectedParent.DictionaryStream.Remove(SelectedObjectFrame.Guid);
+                    SelectedParent.selectedFile = null;
+                }
+                SelectedParent.GetList();
+            }
         }
 
         #region EXPORT
@@ -409,6 +416,8 @@ namespace RaldeDex {
                         Cloned.FileType = "1";
                         Cloned.FileExtension = ".jpg";
                         Cloned.FileName = "(Duplicate) "+Cloned.FileName+"_"+SelectedStreamTimestamp;
+                        // The image is new, not the stream.
+                        Cloned.FileNameFull = Cloned.FileName+Cloned.FileExtension;
                         Cloned.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(ActiveObjectFrame.FrameMatImage.ToBitmap());
                         new FunctionEnroll(mainWindow).EnrollImage(Cloned, 0, 0, 0);
                         System.Windows.MessageBox.Show("Image was successfully duplicated!", "Info");
@@ -427,6 +436,7 @@ namespace RaldeDex {
                 Cloned.FileType = "1";
                 Cloned.FileExtension = ".jpg";
                 Cloned.FileName = Cloned.FileName+"_"+SelectedStreamTimestamp;
+                Cloned.FileNameFull = Cloned.FileName+Cloned.FileExtension;
                 Cloned.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(ActiveObjectFrame.FrameMatImage.ToBitmap());
                 VI_ExportCopy w = new VI_ExportCopy(Cloned);
                 w.ShowDialog();

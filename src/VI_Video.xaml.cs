@@ -640,6 +640,9 @@ namespace RaldeDex {
                 Cloned.FileType = "1";
                 Cloned.FileExtension = ".jpg";
                 Cloned.FileName = Cloned.FileName;
+                // The image is new, not the video file.
+                Cloned.FileNameFull = Cloned.FileName+Cloned.FileExtension;
+                Cloned.FilePathMedia = null;
                 Cloned.FrameByteMedia = mainWindow.CONVERT.DrawingImageToByteArray(ActiveObjectFrame.FrameMatImage.ToBitmap());
                 VI_ExportCopy w = new VI_ExportCopy(Cloned);
                 w.ShowDialog();

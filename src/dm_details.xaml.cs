@@ -154,11 +154,11 @@ namespace RaldeDex
             previewImage.Source = SelectedObjectFrame.FrameBitmapSource;
 
 
-            // Videos cannot be rotated. The preview becomes the click target that opens the
-            // player.
+            // Only images can be rotated; a camera or stream has no picture at all. For a video
+            // the preview becomes the click target that opens the player.
+            if (SelectedObjectFrame.FileType != "1") groupRotate.Visibility = System.Windows.Visibility.Collapsed;
             if (SelectedObjectFrame.FileType == "2")
             {
-                groupRotate.Visibility = System.Windows.Visibility.Collapsed;
                 previewImage.Cursor = Cursors.Hand;
                 previewImage.ToolTip = "Play";
             }
