@@ -42,7 +42,7 @@ namespace RaldeDex
         DbPostgreSQL dbPostgreSQLDestination;
         DbPostgreSQL dbPostgreSQLRaldeDex;
         ObjectFrame objectFrameImportDetails = new ObjectFrame();
-        /// <summary>The image options chosen in DM_ImportDetails for a folder import to a media set.</summary>
+        /// <summary>The image options chosen in DM_ImportDetails for a folder import.</summary>
         int paramCalculateAgeGender = 0, paramExpectedFaces = 0, paramRotationCheck = 0;
         Dictionary<string, string> DictionaryProfilesUniqueImage = new Dictionary<string, string>();
         /// <summary>
@@ -676,8 +676,7 @@ namespace RaldeDex
                                         }
 
                                         // The file is deleted only after it was read above.
-                                        File.SetAttributes(filePath, FileAttributes.Normal);
-                                        if (SelectedObjectJob.ActionDeleteAfter) File.Delete(filePath);
+                                        DeleteSourceFile(filePath);
                                     });
                                     cnt = cnt + 1;
                                     tasks.Add(t);
@@ -697,8 +696,7 @@ namespace RaldeDex
                                 // files. A target-item enroll deletes its file in its own task.
                                 if (SelectedObjectJob.DestinationType != "d3")
                                 {
-                                    File.SetAttributes(filePath, FileAttributes.Normal);
-                                    if (SelectedObjectJob.ActionDeleteAfter) File.Delete(filePath);
+                                    DeleteSourceFile(filePath);
                                 }
 
                                 // Run job update delay
@@ -726,8 +724,7 @@ namespace RaldeDex
                                 objectFrame.FileType = "2";
                                 objectFrame.FilePathMedia = filePath;
                                 CreateDataItemFileSystem(objectFrame);
-                                File.SetAttributes(filePath, FileAttributes.Normal);
-                                if (SelectedObjectJob.ActionDeleteAfter) File.Delete(filePath);
+                                DeleteSourceFile(filePath);
                             }
                             
                             // Zero counts make a folder run look empty to the repeat check below.
@@ -1793,11 +1790,12 @@ namespace RaldeDex
 
                 // These job flags must hold "True" or "False". bool.Parse throws otherwise, and
                 // the method then returns false.
-                objectFrame.IsCheckRotate = bool.Parse(SelectedObjectJob.IsCheckRotate);
+                objectFrame.IsCheckRotate = bool.Parse(SelectedObjectJob.IsCheckRotate) || paramRotationCheck == 1;
                 objectFrame.IsCheckResolution = bool.Parse(SelectedObjectJob.IsCheckResolution);
                 objectFrame.IsCheckQuality = bool.Parse(SelectedObjectJob.IsCheckQuality);
 
-                objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame);
+                // The expected faces and rotation chosen in DM_ImportDetails at the start apply too.
+                objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame, paramExpectedFaces);
 
                 return true;
             }
@@ -1891,6 +1889,24 @@ namespace RaldeDex
         }
 
         /// <summary>
+        /// With "delete after", removes an imported source file, read-only ones too. A file that
+        /// cannot be deleted stays; the job goes on with the next, instead of importing the whole
+        /// folder again. Without it the file and its attributes are left as they are.
+        /// </summary>
+        private void DeleteSourceFile(string filePath)
+        {
+            if (!SelectedObjectJob.ActionDeleteAfter) return;
+            try
+            {
+                File.SetAttributes(filePath, FileAttributes.Normal);
+                File.Delete(filePath);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+            }
+        }
+
+        /// <summary>
         /// Creates one empty profile from a file or folder name, with default alert settings. It
         /// returns true only if both the profile and its alert row are inserted.
         /// </summary>
@@ -1921,6 +1937,9 @@ namespace RaldeDex
                     // The display name is cut to the same length as the key.
                     profileFullName = profileFullName.Length >= int.Parse(SelectedObjectJob.GroupCharacters) ? profileFullName.Substring(0, int.Parse(SelectedObjectJob.GroupCharacters)) : profileFullName;
                 }
+
+                // A person's further images (same folder or key) find the profile already made.
+                if (mainWindow.dbLocal.dbTargetManagementProfile.SelectByFileSecondaryId(new ObjectList() { GuidTargetSet = SelectedObjectJob.DestinationGuid, FileSecondaryId = profileName }) != "") return true;
 
                 string guid = Guid.NewGuid().ToString();
                 string stateProfile = mainWindow.dbLocal.dbTargetManagementProfile.Insert(new ObjectTargetProfile()
