@@ -255,8 +255,9 @@ namespace RaldeDex
                     if(expiredEnroll) MessageBox.Show("Some faces were not enrolled because they were too small.", "Info");
                 }
 
-                // Reloads the profile images so the new inserts show.
+                // Reloads the profile images so the new inserts show; the caller reloads too.
                 GetTargetItems();
+                RefreshRequired = true;
             }
         }
 

@@ -491,8 +491,8 @@ namespace RaldeDex
                     listTarget.mainWindow = mainWindow;
                     listTarget.SelectedFace = SelectedFace;
                     listTarget.Parent = tabTarget;
-                    ShowTargetGuid = listTarget.ShowTargetGuid;
                     listTarget.ShowItems();
+                    ShowTargetGuid = listTarget.ShowTargetGuid;
                 }
             }
         }

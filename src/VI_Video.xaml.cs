@@ -354,8 +354,10 @@ namespace RaldeDex {
             TabContainer2Validate();
         }
         protected void ExecuteMethod_UC_ListDetected(object sender, System.EventArgs e) {
-            // Setting the slider seeks to the frame where the chosen detection was made.
-            slider.Value = listDetected.SelectedFace.Timeframe;
+            // Setting the slider seeks to the frame where the chosen detection was made. A tile
+            // action (such as Remove) also lands here, with a face of another list selected, and
+            // does not seek.
+            if(listDetected.SelectedFace.Type == "FrameFace") slider.Value = listDetected.SelectedFace.Timeframe;
             listDetected.ListViewItems = new ObservableCollection<ListViewItem>();
             TabContainer1Validate();
             TabContainer2Validate();
