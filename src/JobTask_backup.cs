@@ -582,8 +582,9 @@ namespace RaldeDex
                             if (SelectedObjectJob.ActionIncreaseSequentially || !SelectedObjectJob.ActionDeleteAfter)
                             {
                                 // Moves the window forward by one page, for example from 0 to 500
-                                // with a limit of 500.
-                                runOffsetCount = runOffsetCount + int.Parse(SelectedObjectJob.RunLimit);
+                                // with a limit of 500, less the error rows moved out above, whose
+                                // places the following rows took.
+                                runOffsetCount = runOffsetCount + int.Parse(SelectedObjectJob.RunLimit) - (SelectedObjectJob.ActionBackupErrors ? ListError.Count : 0);
                             }
                         }
                         // File system

@@ -397,6 +397,13 @@ namespace RaldeDex {
                 if(Capture==null) {
                     SelectedParent.DictionaryStream.Remove(SelectedObjectFrame.Guid);
                     SelectedParent.selectedFile = null;
+                    // A stream that failed to open may have left live mode on; it is left here,
+                    // which also reloads the list.
+                    if(IsLiveMode) {
+                        IsLiveMode = false;
+                        SelectedParent.StopModeTimeout();
+                        return;
+                    }
                 }
                 SelectedParent.GetList();
             }
