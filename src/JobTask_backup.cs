@@ -274,10 +274,11 @@ namespace RaldeDex
                             break;
                         }
 
-                        // While waiting for the next scheduled run, this spins without sleeping
-                        // until NextRun arrives. A repeat type of "0" never waits.
+                        // While waiting for the next scheduled run, this checks once a second (or
+                        // at once on Stop) until NextRun arrives. A repeat type of "0" never waits.
                         if (SelectedObjectJob.RunRepeatType != "0" && DateTime.Now < NextRun)
                         {
+                            ct.WaitHandle.WaitOne(1000);
                             continue;
                         }
 
@@ -2128,7 +2129,7 @@ namespace RaldeDex
         {
             // Set video time in H:I:S
             TimeSpan ts = TimeSpan.FromSeconds(_seconds);
-            return string.Format("{0:D2}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds);
+            return string.Format("{0:D2}:{1:D2}:{2:D2}", (int)ts.TotalHours, ts.Minutes, ts.Seconds, ts.Milliseconds);
         }
 
         /// <summary>

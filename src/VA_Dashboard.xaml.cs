@@ -434,11 +434,10 @@ namespace RaldeDex
 
 		private void Screeshot(string _filename)
 		{
-			// The bitmap is sized from the main window, but the brush paints only tabMain,
-			// stretched over the window's descendant bounds. So the image covers the window's
-			// area, and the tab control is scaled to fill it rather than drawn at its own size.
-			RenderTargetBitmap rtb = new RenderTargetBitmap((int)this.mainWindow.ActualWidth, (int)this.mainWindow.ActualHeight, 96, 96, PixelFormats.Pbgra32);
-			Rect bounds = VisualTreeHelper.GetDescendantBounds(this.mainWindow);
+			// The bitmap and the brush's area take tabMain's own size, so the tab control is drawn
+			// undistorted.
+			RenderTargetBitmap rtb = new RenderTargetBitmap((int)this.tabMain.ActualWidth, (int)this.tabMain.ActualHeight, 96, 96, PixelFormats.Pbgra32);
+			Rect bounds = new Rect(0, 0, this.tabMain.ActualWidth, this.tabMain.ActualHeight);
 			DrawingVisual dv = new DrawingVisual();
 			using (DrawingContext dc = dv.RenderOpen())
 			{

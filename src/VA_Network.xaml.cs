@@ -369,24 +369,23 @@ namespace RaldeDex
         }
         private void Screeshot(string _filename)
         {
-            // Bitmap size comes from the main window, not the diagram, at 96 DPI so one pixel
-            // equals one device-independent unit.
+            // Bitmap size comes from the diagram, at 96 DPI so one pixel equals one
+            // device-independent unit.
             var target = new RenderTargetBitmap(
-                (int)((mainWindow as MainWindow).ActualWidth),
-                (int)((mainWindow as MainWindow).ActualHeight),
+                (int)diagram.ActualWidth,
+                (int)diagram.ActualHeight,
                 96d,
                 96d,
                 System.Windows.Media.PixelFormats.Pbgra32
             );
 
-            var bounds = VisualTreeHelper.GetDescendantBounds(mainWindow);
+            var bounds = new Rect(0, 0, diagram.ActualWidth, diagram.ActualHeight);
             
             DrawingVisual dv = new DrawingVisual();
             using (DrawingContext dc = dv.RenderOpen())
             {
                 VisualBrush vb = new VisualBrush(diagram);
-                // The diagram is painted through a VisualBrush, stretched to the main window's
-                // content bounds, so the image may be scaled to fill that size.
+                // The diagram is painted through a VisualBrush at its own size.
                 dc.DrawRectangle(vb, null, new Rect(new System.Windows.Point(), bounds.Size));
             }
 

@@ -46,8 +46,7 @@ namespace RaldeDex
                     }
                 }
 
-                // Nothing increments this, so the progress text reads "0/1" and the bar stays at
-                // 0.
+                // Counts the one frame once it is saved, for the progress text and bar.
                 int countFile = 0;
                 // These flags live on the main window and are shared with other dialogs;
                 // IsProcessRunning makes Back and closing refuse until it is reset.
@@ -70,6 +69,7 @@ namespace RaldeDex
                         // Decoding and re-encoding through System.Drawing writes the frame bytes
                         // as an image file in the folder to be archived.
                         System.Drawing.Image.FromStream(new MemoryStream(selectedObjectFrame.FrameByteMedia)).Save(tempFolder + "/" + new FunctionExport().PrepareFileName(selectedObjectFrame.FileName) + ".jpg");
+                        countFile++;
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             busy.BusyContent = "Copied " + countFile.ToString() + "/" + 1.ToString() + " file(s)...\nDouble click to stop process.";
