@@ -44,8 +44,8 @@ namespace RaldeDex
                 // The service returns a wrapper object. When ConfigEmail holds an encrypted
                 // payload, the whole object is replaced by the decrypted JSON. Otherwise the
                 // wrapper's own fields are used as they are.
-                if (ObjectSystemConfigurationEmail != null && ObjectSystemConfigurationEmail.ConfigEmail != null) ObjectSystemConfigurationEmail = JsonConvert.DeserializeObject<RaldeDex.RaldeDexWS_IIS.ObjectSystemConfiguration>(mainWindow.CONVERT.Decrypt(ObjectSystemConfigurationEmail.ConfigEmail));
-                if (ObjectSystemConfigurationSms != null && ObjectSystemConfigurationSms.ConfigSms != null) ObjectSystemConfigurationSms = JsonConvert.DeserializeObject<RaldeDex.RaldeDexWS_IIS.ObjectSystemConfiguration>(mainWindow.CONVERT.Decrypt(ObjectSystemConfigurationSms.ConfigSms));
+                if (ObjectSystemConfigurationEmail != null && !string.IsNullOrEmpty(ObjectSystemConfigurationEmail.ConfigEmail)) ObjectSystemConfigurationEmail = JsonConvert.DeserializeObject<RaldeDex.RaldeDexWS_IIS.ObjectSystemConfiguration>(mainWindow.CONVERT.Decrypt(ObjectSystemConfigurationEmail.ConfigEmail));
+                if (ObjectSystemConfigurationSms != null && !string.IsNullOrEmpty(ObjectSystemConfigurationSms.ConfigSms)) ObjectSystemConfigurationSms = JsonConvert.DeserializeObject<RaldeDex.RaldeDexWS_IIS.ObjectSystemConfiguration>(mainWindow.CONVERT.Decrypt(ObjectSystemConfigurationSms.ConfigSms));
 
                 
 
