@@ -70,10 +70,9 @@ namespace RaldeDex
             // loaded.
             pagger.PageIndexChanged += new EventHandler<Telerik.Windows.Controls.PageIndexChangedEventArgs>(pagger_PageIndexChanged);
 
-            // An image of the page this one replaces may have been left in Edit mode, which
-            // disables these; a new page starts in View mode.
-            foreach (UIElement element in new UIElement[] { mainWindow.groupVisualIntelligenceSave, mainWindow.groupVisualIntelligenceThreshold, mainWindow.groupVisualIntelligenceQuality, mainWindow.groupVisualIntelligenceAnnotation, mainWindow.groupVisualIntelligenceRecognized, mainWindow.groupVisualIntelligenceUnknown, mainWindow.groupVisualIntelligenceDeepAnalysis, mainWindow.VisualIntelligenceAutolevel, mainWindow.VisualIntelligenceSharpen, mainWindow.VisualIntelligenceSoften, mainWindow.VisualIntelligenceGrayscale })
-                element.IsEnabled = true;
+            // An image of the page this one replaces may have been left in Edit mode; a new page
+            // starts in View mode.
+            EnableImageTools(true);
             mainWindow.VisualIntelligenceImageEdit.ClearValue(Control.BackgroundProperty);
 
             HideSetup();
@@ -146,14 +145,8 @@ namespace RaldeDex
                         if (selectedFile == null)
                         {
                             SetGrid(listItems.Count);
-                            HideSetup();
                             lvFiles.ItemsSource = listItems;
-                            // The back entry is removed before the content is cleared so the
-                            // hidden frame keeps no navigation history.
-                            frameMain.NavigationService.RemoveBackEntry();
-                            frameMain.Content = null;
-                            mainWindow.groupVisualIntelligenceAdjustments.Visibility = Visibility.Collapsed;
-                            mainWindow.groupVisualIntelligenceDeepAnalysis.Visibility = Visibility.Collapsed;
+                            ClearView();
                         }
                         else
                         {
@@ -179,12 +172,32 @@ namespace RaldeDex
                 lvFiles.ItemsSource = listItems;
                 // Nothing is left to show, so the view of the last file is cleared as well.
                 selectedFile = null;
-                HideSetup();
-                frameMain.NavigationService.RemoveBackEntry();
-                frameMain.Content = null;
-                mainWindow.groupVisualIntelligenceAdjustments.Visibility = Visibility.Collapsed;
-                mainWindow.groupVisualIntelligenceDeepAnalysis.Visibility = Visibility.Collapsed;
+                ClearView();
             }
+        }
+
+        /// <summary>
+        /// Closes the right-hand view and hides the ribbon groups of a selected file.
+        /// </summary>
+        private void ClearView()
+        {
+            HideSetup();
+            // The back entry is removed before the content is cleared so the hidden frame keeps
+            // no navigation history.
+            frameMain.NavigationService.RemoveBackEntry();
+            frameMain.Content = null;
+            mainWindow.groupVisualIntelligenceAdjustments.Visibility = Visibility.Collapsed;
+            mainWindow.groupVisualIntelligenceDeepAnalysis.Visibility = Visibility.Collapsed;
+        }
+
+        /// <summary>
+        /// The ribbon groups and image filters that an image's Edit mode disables while the editor
+        /// holds an unsaved copy, and that View mode enables.
+        /// </summary>
+        public void EnableImageTools(bool _enabled)
+        {
+            foreach (UIElement element in new UIElement[] { mainWindow.groupVisualIntelligenceSave, mainWindow.groupVisualIntelligenceThreshold, mainWindow.groupVisualIntelligenceQuality, mainWindow.groupVisualIntelligenceAnnotation, mainWindow.groupVisualIntelligenceRecognized, mainWindow.groupVisualIntelligenceUnknown, mainWindow.groupVisualIntelligenceDeepAnalysis, mainWindow.VisualIntelligenceAutolevel, mainWindow.VisualIntelligenceSharpen, mainWindow.VisualIntelligenceSoften, mainWindow.VisualIntelligenceGrayscale })
+                element.IsEnabled = _enabled;
         }
 
         /// <summary>

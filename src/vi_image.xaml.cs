@@ -204,25 +204,14 @@ namespace RaldeDex {
 
         /// <summary>
         /// Toggles between View and Edit. Entering Edit disables every ribbon group and list that
-        /// could change or read the frame while the editor holds an unsaved copy; leaving
-        /// re-enables the same set, so the two lists must stay matched.
+        /// could change or read the frame while the editor holds an unsaved copy
+        /// (VI_List.EnableImageTools and the lists below); leaving re-enables the same set.
         /// </summary>
         public void ImageEdit() {
             if (Mode == "View") {
                 Mode = "Edit";
                 mainWindow.VisualIntelligenceImageEdit.Background = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFD800");
-                mainWindow.groupVisualIntelligenceSave.IsEnabled = false;
-                mainWindow.groupVisualIntelligenceThreshold.IsEnabled = false;
-                mainWindow.groupVisualIntelligenceQuality.IsEnabled = false;
-                mainWindow.groupVisualIntelligenceAnnotation.IsEnabled = false;
-                mainWindow.groupVisualIntelligenceRecognized.IsEnabled = false;
-                mainWindow.groupVisualIntelligenceUnknown.IsEnabled = false;
-                mainWindow.groupVisualIntelligenceDeepAnalysis.IsEnabled = false;
-
-                mainWindow.VisualIntelligenceAutolevel.IsEnabled = false;
-                mainWindow.VisualIntelligenceSharpen.IsEnabled = false;
-                mainWindow.VisualIntelligenceSoften.IsEnabled = false;
-                mainWindow.VisualIntelligenceGrayscale.IsEnabled = false;
+                mainWindow.vi_list.EnableImageTools(false);
 
                 mainWindow.vi_list.tabContainer.IsEnabled = false;
                 btnDetails.IsEnabled = false;
@@ -238,18 +227,7 @@ namespace RaldeDex {
             else if (Mode == "Edit") {
                 Mode = "View";
                 mainWindow.VisualIntelligenceImageEdit.ClearValue(BackgroundProperty);
-                mainWindow.groupVisualIntelligenceSave.IsEnabled = true;
-                mainWindow.groupVisualIntelligenceThreshold.IsEnabled = true;
-                mainWindow.groupVisualIntelligenceQuality.IsEnabled = true;
-                mainWindow.groupVisualIntelligenceAnnotation.IsEnabled = true;
-                mainWindow.groupVisualIntelligenceRecognized.IsEnabled = true;
-                mainWindow.groupVisualIntelligenceUnknown.IsEnabled = true;
-                mainWindow.groupVisualIntelligenceDeepAnalysis.IsEnabled = true;
-
-                mainWindow.VisualIntelligenceAutolevel.IsEnabled = true;
-                mainWindow.VisualIntelligenceSharpen.IsEnabled = true;
-                mainWindow.VisualIntelligenceSoften.IsEnabled = true;
-                mainWindow.VisualIntelligenceGrayscale.IsEnabled = true;
+                mainWindow.vi_list.EnableImageTools(true);
 
                 mainWindow.vi_list.tabContainer.IsEnabled = true;
                 tabMain.IsEnabled = true;
