@@ -118,7 +118,7 @@ namespace RaldeDex
                 Play();
                 Reminder();
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "Error"); }
         }
         private void Reminder()
         {
@@ -705,11 +705,13 @@ namespace RaldeDex
                             {
                                 Emgu.CV.CvInvoke.Flip(CurrentFrame, CurrentFrame, Emgu.CV.CvEnum.FlipType.Horizontal);
                             }
-                            if (CurrentFrame.ToBitmap() != null)
+                            Bitmap frameBitmap = CurrentFrame.ToBitmap();
+                            if (frameBitmap != null)
                             {
                                 int keyTemp = (int)(System.DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
                                 ActiveObjectFrame = new ObjectFrame();
-                                ActiveObjectFrame.FrameCImage = new Luxand.FSDK.CImage(CurrentFrame.ToBitmap());
+                                ActiveObjectFrame.FrameCImage = new Luxand.FSDK.CImage(frameBitmap);
+                                frameBitmap.Dispose();
                                 ActiveObjectFrame.ObjectDataItemConfig = SelectedObjectFrame.ObjectDataItemConfig;
                                 // This overwrites ThresholdDetection on the shared config object,
                                 // because ActiveObjectFrame holds a reference to

@@ -350,8 +350,10 @@ namespace RaldeDex
                                 CvInvoke.Flip(CurrentFrame, CurrentFrame, FlipType.Horizontal);
                             }
 
-                            if (CurrentFrame.ToBitmap() != null)
+                            System.Drawing.Bitmap frameBitmap = CurrentFrame.ToBitmap();
+                            if (frameBitmap != null)
                             {
+                                frameBitmap.Dispose();
                                 ActiveObjectFrame = new ObjectFrame();
                                 ActiveObjectFrame.FrameTimestamp = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                 ActiveObjectFrame.ObjectDataItemConfig = SelectedObjectFrame.ObjectDataItemConfig;

@@ -310,8 +310,10 @@ namespace RaldeDex
                                 CvInvoke.Flip(CurrentFrame, CurrentFrame, FlipType.Horizontal);
                             }
 
-                            if (CurrentFrame.ToBitmap() != null)
+                            Bitmap frameBitmap = CurrentFrame.ToBitmap();
+                            if (frameBitmap != null)
                             {
+                                frameBitmap.Dispose();
                                 ActiveObjectFrame = new ObjectFrame();
                                 ActiveObjectFrame.FrameTimestamp = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                 ActiveObjectFrame.FrameMatImage = CurrentFrame;
