@@ -179,8 +179,8 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Only "AnalysisRecognized" takes the single-face path. "AnalysisUnknown" and every other
-        /// type fall through to the trained-face loop.
+        /// "AnalysisRecognized" and "AnalysisUnknown" take the single-face path. Every other
+        /// type falls through to the trained-face loop.
         /// </summary>
         private void RadRibbonButton_Click_Add(object sender, RoutedEventArgs e)
         {
@@ -189,7 +189,7 @@ namespace RaldeDex
 
             if (result == MessageBoxResult.Yes)
             {
-                if (selectedListViewItem.Type == "AnalysisRecognized")
+                if (selectedListViewItem.Type == "AnalysisRecognized" || selectedListViewItem.Type == "AnalysisUnknown")
                 {
                     // A face under 20 pixels in either dimension is refused. For example, 19x40 is
                     // rejected and 20x20 is accepted.
