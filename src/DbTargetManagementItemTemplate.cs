@@ -25,7 +25,7 @@ namespace RaldeDex
 
             try
             {
-                string query = "SELECT id, guid_target_profile, guid_target_template FROM target_management_item_template WHERE user_created_guid = 'Reference' AND id > " + _maxId + " AND guid_target_set = '" + _set.GuidTargetSet + "' ORDER BY id LIMIT 10000";
+                string query = "SELECT id, guid_target_profile, guid_target_template FROM target_management_item_template WHERE user_created_guid = 'Reference' AND id > " + long.Parse(_maxId).ToString() + " AND guid_target_set = " + SqlStringLiteral(_set.GuidTargetSet) + " ORDER BY id LIMIT 10000";
 
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
                 {
@@ -69,15 +69,15 @@ namespace RaldeDex
 
                 if (_set != null)
                 {
-                    query = "SELECT * FROM target_management_item_template WHERE guid_target_set = '" + _set.GuidTargetSet + "'";
+                    query = "SELECT * FROM target_management_item_template WHERE guid_target_set = " + SqlStringLiteral(_set.GuidTargetSet);
                 }
                 else if (_profile != null)
                 {
-                    query = "SELECT * FROM target_management_item_template WHERE guid_target_profile = '" + _profile.GuidTargetProfile + "'";
+                    query = "SELECT * FROM target_management_item_template WHERE guid_target_profile = " + SqlStringLiteral(_profile.GuidTargetProfile);
                 }
                 else if (_item != null)
                 {
-                    query = "SELECT * FROM target_management_item_template WHERE guid_target_item = '" + _item.GuidTargetItem + "'";
+                    query = "SELECT * FROM target_management_item_template WHERE guid_target_item = " + SqlStringLiteral(_item.GuidTargetItem);
                 }
 
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
@@ -176,7 +176,7 @@ namespace RaldeDex
                     limit =  " LIMIT " + _search.Limit + " OFFSET " + (_search.Page * int.Parse(_search.Limit)).ToString();       
                 }
 
-                string query = "SELECT * FROM target_management_item_template WHERE guid_target_profile = '" + _item.GuidTargetProfile + "' ORDER BY Id DESC  " + limit;
+                string query = "SELECT * FROM target_management_item_template WHERE guid_target_profile = " + SqlStringLiteral(_item.GuidTargetProfile) + " ORDER BY Id DESC  " + limit;
 
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
                 {
@@ -234,7 +234,7 @@ namespace RaldeDex
 
             try
             {
-                string query = "SELECT template FROM target_management_item_template WHERE guid_target_profile = '" + _item + "'";
+                string query = "SELECT template FROM target_management_item_template WHERE guid_target_profile = " + SqlStringLiteral(_item);
 
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
                 {
@@ -275,7 +275,7 @@ namespace RaldeDex
 
             try
             {
-                string query = "SELECT template FROM target_management_item_template WHERE guid_target_set = '" + _item + "'";
+                string query = "SELECT template FROM target_management_item_template WHERE guid_target_set = " + SqlStringLiteral(_item);
 
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
                 {
