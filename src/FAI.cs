@@ -275,9 +275,9 @@ namespace RaldeDex
 
                 }
 
-                // This indexes the by-date dictionary directly, with no existence check. It relies
-                // on the date block above having created a bucket for this frame's label.
-                if (!DictionaryLocationCoordinatesByDate[Frame.FileDateCreatedLabel].ContainsKey(Frame.Guid))
+                // This indexes the by-date dictionary only when the date block above has created
+                // a bucket for this frame's label.
+                if ((Frame.FileDateCreatedLabel != null) && DictionaryLocationCoordinatesByDate.ContainsKey(Frame.FileDateCreatedLabel) && !DictionaryLocationCoordinatesByDate[Frame.FileDateCreatedLabel].ContainsKey(Frame.Guid))
                 {
                     DictionaryLocationCoordinatesByDate[Frame.FileDateCreatedLabel].Add(Frame.Guid, Frame.FileLocationCoordinates);
 
