@@ -18,7 +18,8 @@ namespace RaldeDex
     {
         public byte[] CreateThumbnailFromByte(byte[] _image)
         {
-            System.Drawing.Image img = ByteArrayToDrawingImage(_image);
+            System.Drawing.Image source = ByteArrayToDrawingImage(_image);
+            System.Drawing.Image img = source;
 
             double origHeight = img.Size.Height;
             double origWidth = img.Size.Width;
@@ -59,6 +60,8 @@ namespace RaldeDex
                 }
             }
           
+            source.Dispose();
+            using (img)
             using (var outStream = new MemoryStream())
             {
                 img.Save(outStream, ImageFormat.Jpeg);
@@ -69,7 +72,8 @@ namespace RaldeDex
         public System.Drawing.Image CreateThumbnailFromImage(System.Drawing.Image _image)
         {
             // The input is cloned so the caller's image is never replaced or resized.
-            System.Drawing.Image img = _image.Clone() as System.Drawing.Image;
+            System.Drawing.Image source = _image.Clone() as System.Drawing.Image;
+            System.Drawing.Image img = source;
  
 
             double origHeight = img.Size.Height;
@@ -108,6 +112,7 @@ namespace RaldeDex
             }
                
 
+            source.Dispose();
             return img;
 
         }
@@ -129,6 +134,7 @@ namespace RaldeDex
                 graphicsImage.DrawImage(watermark, x, y, watermark.Width, watermark.Height);
             }
 
+            using (img)
             using (var outStream = new MemoryStream())
             {
                 img.Save(outStream, ImageFormat.Jpeg);
