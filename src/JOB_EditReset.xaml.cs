@@ -216,10 +216,10 @@ namespace RaldeDex
                 GroupCharacters = ""
             };
 
-            // IsSaved is left false on this path; only the delete path sets it.
             retMessage = mainWindow.dbLocal.dbJobManagement.Insert(newObjectJob);
             if (retMessage == "OK")
             {
+                IsSaved = true;
                 Close();
             }
             else
