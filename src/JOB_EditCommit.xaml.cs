@@ -208,7 +208,10 @@ namespace RaldeDex {
 			// Delete.
 			result = mainWindow.dbLocal.dbJobManagement.Insert(job_plus_type);
 			if (result == "OK") { IsSaved = true; this.Close(); }
-			else MessageBox.Show(result, "Error Saving Job");
+			else {
+				mainWindow.dbLocal.dbJobManagement.Insert(SelectedObjectJob);
+				MessageBox.Show(result, "Error Saving Job");
+			}
 		}
 
 		private void RadRibbonButton_Click_Delete(object sender, RoutedEventArgs e) {

@@ -89,8 +89,8 @@ namespace RaldeDex {
 				return;
 			} else dbpqDestination.Close();
 
-			// The old record is deleted before the insert; if the insert fails, the job is gone
-			// from storage and only an error is shown.
+			// The old record is deleted before the insert; if the insert fails, the original job
+			// is stored again and an error is shown.
 			string result = mainWindow.dbLocal.dbJobManagement.Delete(SelectedObjectJob);
 
 			// Unlike the commit dialog, the existing GuidJob is kept, so the job keeps its
@@ -139,7 +139,10 @@ namespace RaldeDex {
 			if (result == "OK") {
 				IsSaved = true;
 				this.Close(); 
-			} else MessageBox.Show(result, "Error Saving Job");
+			} else {
+				mainWindow.dbLocal.dbJobManagement.Insert(SelectedObjectJob);
+				MessageBox.Show(result, "Error Saving Job");
+			}
 		}
 
 		/// <summary>

@@ -169,8 +169,8 @@ namespace RaldeDex
             if (txt_address.Text == "" && !(cbDestinationType.SelectedIndex == 3)) { MessageBox.Show("IP address is missing.", "Error"); return; }
 
             // Saving removes the old record and inserts a fresh one under a new GuidJob. The
-            // result of the delete is overwritten below and never checked, so a failed insert
-            // after this point leaves the job gone.
+            // result of the delete is overwritten below and never checked; a failed insert
+            // stores the old job again.
             string retMessage = mainWindow.dbLocal.dbJobManagement.Delete(SelectedObjectJob);
 
             // DateCreated is whole seconds since 1970-01-01, counted from local time, and is
@@ -224,6 +224,7 @@ namespace RaldeDex
             }
             else
             {
+                mainWindow.dbLocal.dbJobManagement.Insert(SelectedObjectJob);
                 MessageBox.Show(retMessage, "Error Saving Job");
             }
 
