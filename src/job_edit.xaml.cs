@@ -372,9 +372,7 @@ namespace RaldeDex
             SelectedObjectJob.RunProcessedTotal = 0;
             SelectedObjectJob.RunOffset = txt_offset.Text; // Offset
             SelectedObjectJob.RunLimit = txt_limit.Text; // Limit
-            // No label is set for "Daily at", so a rb_6 job is saved with an empty
-            // RunRepeatTypeLabel.
-            SelectedObjectJob.RunRepeatTypeLabel = rb_1.IsChecked.Value ? rb_1.Content.ToString() : rb_2.IsChecked.Value ? rb_2.Content.ToString() : rb_3.IsChecked.Value ? rb_3.Content.ToString() : "";
+            SelectedObjectJob.RunRepeatTypeLabel = rb_1.IsChecked.Value ? rb_1.Content.ToString() : rb_2.IsChecked.Value ? rb_2.Content.ToString() : rb_3.IsChecked.Value ? rb_3.Content.ToString() : rb_6.IsChecked.Value ? rb_6.Content.ToString() : "";
             // With no repeat option checked the type is stored as an empty string, which the
             // constructor maps to no radio button.
             SelectedObjectJob.RunRepeatType = rb_1.IsChecked.Value ? "0" : rb_2.IsChecked.Value ? "1" : rb_3.IsChecked.Value ? "2" : rb_6.IsChecked.Value ? "3" : "";
