@@ -142,7 +142,7 @@ namespace RaldeDex
                 RunProcessedTotal = 0,
                 RunOffset = txt_offset.Text != "" ? txt_offset.Text : "1",
                 RunLimit = "",
-                RunRepeatTypeLabel = (rb_1.IsChecked.Value ? rb_1.Content.ToString() : rb_2.IsChecked.Value ? rb_2.Content.ToString() : rb_3.IsChecked.Value ? rb_3.Content.ToString() : ""),
+                RunRepeatTypeLabel = (rb_1.IsChecked.Value ? rb_1.Content.ToString() : rb_2.IsChecked.Value ? rb_2.Content.ToString() : rb_3.IsChecked.Value ? rb_3.Content.ToString() : rb_6.IsChecked.Value ? rb_6.Content.ToString() : ""),
                 RunRepeatType = (rb_1.IsChecked.Value ? "0" : rb_2.IsChecked.Value ? "1" : rb_3.IsChecked.Value ? "2" : rb_6.IsChecked.Value ? "3" : ""),
                 RunRepeatValue = rb_3.IsChecked.Value ? int.Parse(nsRepeatValue.Value.ToString()) : rb_2.IsChecked.Value ? int.Parse(nsRepeatValue.Value.ToString()) : (rb_6.IsChecked.Value ? int.Parse((cbScheduleHour.SelectedItem as ComboBoxItem).Content.ToString() + (cbScheduleMinute.SelectedItem as ComboBoxItem).Content.ToString()) : 0),
                 ActionIncreaseSequentially = false,
