@@ -90,6 +90,8 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
+                try
+                {
                 ObjectOsintPost rez = mainWindow.webServiceOsint.Osint_PostSelectForTable(filter);
 
                 foreach (var i in rez.List)
@@ -103,8 +105,8 @@ namespace RaldeDex
                 }
 
                 // Controls may only be touched on the UI thread, so headers, pager, grid and busy
-                // flag are all set here. If the service call or an int.Parse above throws, this
-                // block never runs and busy stays on.
+                // flag are all set here. If the service call or an int.Parse throws, this block
+                // does not complete and the catch below clears busy.
                 Application.Current.Dispatcher.Invoke(() =>
                 {
                     // TotalTable is a string; "N0" adds thousands separators, so 12345 shows as
@@ -118,6 +120,11 @@ namespace RaldeDex
                     txt_search.Focus();
                     busy.IsBusy = false;
                 });
+                }
+                catch
+                {
+                    Application.Current.Dispatcher.Invoke(() => { busy.IsBusy = false; });
+                }
             });
         }
         public ObjectOsintFilter BuildFilter()
