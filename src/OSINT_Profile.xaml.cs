@@ -71,6 +71,8 @@ namespace RaldeDex
             // BuildFilter reads controls that may only be touched on the UI thread.
             Task.Run(() =>
             {
+                try
+                {
                 RaldeDexWS_IIS.ObjectOsintProfile _ObOsintProfileList = mainWindow.webServiceOsint.Osint_ProfileSelectForTable(_filter);
 
                 // Icon paths are set on the worker thread before the list is bound. "1" means the
@@ -94,6 +96,15 @@ namespace RaldeDex
 
                     busy.IsBusy = false;
                 });
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
+                }
             });
         }
 
