@@ -56,19 +56,22 @@ namespace RaldeDex
                         Guid = Guid.NewGuid().ToString()
                     });
 
-                    // Any answer other than "OK" still closes the window, without a message.
+                    // Any answer other than "OK" keeps the window open and shows a message.
                     if (Result == "OK")
                     {
                         IsSaved = true;
+                        Close();
                     }
-
-                    Close();
+                    else
+                    {
+                        MessageBox.Show("Activity could not be saved!", "Error");
+                    }
                 }
             }
             catch
             {
-                // On any exception the window closes, leaving IsSaved false.
-                Close();
+                // On any exception the window stays open with a message, leaving IsSaved false.
+                MessageBox.Show("Activity could not be saved!", "Error");
             }
         }
 
