@@ -55,8 +55,8 @@ namespace RaldeDex {
                 cbStatus.Items.Add(cbi);
             }
 
-            // An unknown OrderBy leaves nothing selected, and Save then throws on the null
-            // SelectedItem.
+            // An unknown OrderBy leaves nothing selected, and Save then keeps the stored
+            // value.
             if (SelectedProjectSet.OrderBy == "file_date_created")
                 cbOrderBy.SelectedIndex = 0;
             else if (SelectedProjectSet.OrderBy == "file_date_imported")
@@ -95,8 +95,8 @@ namespace RaldeDex {
                 obj.GuidProjectSet = SelectedProjectSet.GuidProjectSet;
                 obj.Name = txt_name.Text;
                 obj.Description = txt_description.Text;
-                obj.Status = (cbStatus.SelectedItem as ComboBoxItem).Name;
-                obj.OrderBy = (cbOrderBy.SelectedItem as ComboBoxItem).Tag.ToString();
+                obj.Status = cbStatus.SelectedItem != null ? (cbStatus.SelectedItem as ComboBoxItem).Name : SelectedProjectSet.Status;
+                obj.OrderBy = cbOrderBy.SelectedItem != null ? (cbOrderBy.SelectedItem as ComboBoxItem).Tag.ToString() : SelectedProjectSet.OrderBy;
                 obj.OrderDirection = (cbOrderDirection.SelectedItem as ComboBoxItem).Tag.ToString();
 
                 // Update reports by string: "OK" saves, "UNIQUE" means a duplicate name, anything
