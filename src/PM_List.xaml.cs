@@ -87,6 +87,8 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
+                try
+                {
                 // Database reads run off the UI thread; controls are touched only through the
                 // dispatcher.
                 ListProjectSet = mainWindow.dbLocal.dbProjectManagement.Select();
@@ -110,6 +112,15 @@ namespace RaldeDex
                   
                     mainWindow.busy.IsBusy = false;
                 });
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        mainWindow.busy.IsBusy = false;
+                        MessageBox.Show(ex.Message, "Error");
+                    });
+                }
             });
         }
 
@@ -238,13 +249,23 @@ namespace RaldeDex
             mainWindow.busy.IsIndeterminate = true;
             mainWindow.busy.BusyContent = "";
 
+            ObjectProjectSet projectSet = SelectedProjectSet;
             Task.Run(() =>
             {
-                dictionaryProjectManagementDataItem = mainWindow.dbLocal.dbProjectManagementItem.SelectDataManagement(SelectedProjectSet);
-                dictionaryProjectManagementTargetItem = mainWindow.dbLocal.dbProjectManagementItem.SelectTargetManagement(SelectedProjectSet);
+                var dataItems = mainWindow.dbLocal.dbProjectManagementItem.SelectDataManagement(projectSet);
+                var targetItems = mainWindow.dbLocal.dbProjectManagementItem.SelectTargetManagement(projectSet);
 
                 Application.Current.Dispatcher.Invoke(() =>
                 {
+                    // The selection changed meanwhile; a later lookup, if any, fills the grids.
+                    if (projectSet != SelectedProjectSet)
+                    {
+                        mainWindow.busy.IsBusy = false;
+                        return;
+                    }
+                    dictionaryProjectManagementDataItem = dataItems;
+                    dictionaryProjectManagementTargetItem = targetItems;
+
                     //Data
                     ObservableCollection<ObjectDataSet> list = new ObservableCollection<ObjectDataSet>();
                     foreach (ObjectDataSet item in listDataManagement)
