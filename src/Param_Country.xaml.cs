@@ -25,8 +25,8 @@ namespace RaldeDex
 
         #region METHODS
         /// <summary>
-        /// Loads the country list off the UI thread. The busy indicator is cleared only inside the
-        /// dispatched callback, so if the service call throws, the indicator stays on.
+        /// Loads the country list off the UI thread. The busy indicator is cleared inside the
+        /// dispatched callback, and also when the service call throws.
         /// </summary>
         public void Show()
         {
@@ -38,7 +38,18 @@ namespace RaldeDex
             {
                 // Runs on a worker thread. The List field is reassigned here before the UI thread
                 // binds it.
-                List = mainWindow.webServiceOsint.Osint_ParamCountrySelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamCountrySelect();
+                }
+                catch (Exception ex)
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => {
+                        busy.IsBusy = false;
+                        System.Windows.MessageBox.Show(ex.Message);
+                    }));
+                    return;
+                }
 
                 // Grid and label updates must be marshalled to the dispatcher thread that owns the
                 // controls.
