@@ -41,7 +41,19 @@ namespace RaldeDex
             // Controls are touched only inside the Dispatcher.Invoke below.
             Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamLocationSelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamLocationSelect();
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    }));
+                    return;
+                }
 
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
