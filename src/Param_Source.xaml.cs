@@ -44,7 +44,19 @@ namespace RaldeDex
             // only touched back on the dispatcher.
             System.Threading.Tasks.Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamSourceSelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamSourceSelect();
+                }
+                catch (System.Exception ex)
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke(delegate
+                    {
+                        busy.IsBusy = false;
+                        System.Windows.MessageBox.Show("Unable to fetch sources: " + ex.Message);
+                    });
+                    return;
+                }
 
                 System.Windows.Application.Current.Dispatcher.Invoke(delegate
                 {
