@@ -45,7 +45,19 @@ namespace RaldeDex
             // through the dispatcher.
             System.Threading.Tasks.Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamSourceTypeSelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamSourceTypeSelect();
+                }
+                catch (Exception ex)
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke(delegate
+                    {
+                        busy.IsBusy = false;
+                        System.Windows.MessageBox.Show("Fetching source types failed: " + ex.Message);
+                    });
+                    return;
+                }
 
                 System.Windows.Application.Current.Dispatcher.Invoke(delegate
                 {
