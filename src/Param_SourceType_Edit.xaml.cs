@@ -53,8 +53,8 @@ namespace RaldeDex
             else if (SelectedObject.ViewType == "Profile") cbViewType.SelectedIndex = 2;
             else if (SelectedObject.ViewType == "Phone") cbViewType.SelectedIndex = 3;
             // Writes the shown item's tag back, so the object holds what the combo displays. When
-            // no case above matched, SelectedItem is null and this line throws.
-            SelectedObject.ViewType = (cbViewType.SelectedItem as ComboBoxItem).Tag.ToString();
+            // no case above matched, SelectedItem is null and the stored value is kept.
+            if (cbViewType.SelectedItem is ComboBoxItem shownViewType) SelectedObject.ViewType = shownViewType.Tag.ToString();
 
             // Stored dates are Unix seconds. The epoch is UTC, so the labels show UTC rather than
             // local time.
