@@ -80,8 +80,8 @@ namespace RaldeDex
             SelectedObject.Name = txt_name.Text;
             SelectedObject.Code = txt_code.Text;
             SelectedObject.Description = txt_description.Text;
-            SelectedObject.GuidSourceType = (cbSourceType.SelectedItem as ComboBoxItem).Tag.ToString();
-            SelectedObject.GuidCountry = (cbCountry.SelectedItem as ComboBoxItem).Tag.ToString();
+            SelectedObject.GuidSourceType = (cbSourceType.SelectedItem as ComboBoxItem)?.Tag.ToString() ?? SelectedObject.GuidSourceType;
+            SelectedObject.GuidCountry = (cbCountry.SelectedItem as ComboBoxItem)?.Tag.ToString() ?? SelectedObject.GuidCountry;
             SelectedObject.UserModified = mainWindow.ObjectUser.Username;
             // Elapsed seconds are truncated to int and stored as a string, matching the format of
             // the creation date.
