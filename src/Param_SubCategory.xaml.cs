@@ -39,7 +39,19 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamSubCategorySelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamSubCategorySelect();
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke((Action)delegate
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
+                    return;
+                }
                 Application.Current.Dispatcher.Invoke((Action)delegate
                 {
                     // "N0" adds group separators to the count, e.g. 1234 becomes "1,234" under an
