@@ -60,7 +60,7 @@ namespace RaldeDex
         private void RadRibbonButton_Click_Save(object sender, RoutedEventArgs e)
         {
             SelectedObject.Name = txt_name.Text;
-            SelectedObject.GuidCategory = (cbCategory.SelectedItem as ComboBoxItem).Tag.ToString();
+            SelectedObject.GuidCategory = cbCategory.SelectedItem is ComboBoxItem ? (cbCategory.SelectedItem as ComboBoxItem).Tag.ToString() : SelectedObject.GuidCategory;
             SelectedObject.UserModified = mainWindow.ObjectUser.Username;
             // The elapsed seconds are cast to int, so values past the Int32 maximum would
             // overflow.
