@@ -50,7 +50,19 @@ namespace RaldeDex
             // The service call and the label mapping run off the UI thread. Controls are touched
             // only inside Dispatcher.Invoke below.
             Task.Run(() => {
-                List =  mainWindow.webServiceOsint.Osint_ParamTargetSelect();
+                try
+                {
+                    List =  mainWindow.webServiceOsint.Osint_ParamTargetSelect();
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    }));
+                    return;
+                }
                 foreach(RaldeDexWS_IIS.ObjectOsintTarget obj in List)
                 {
                     // These turn the stored interval code back into the text shown in the
