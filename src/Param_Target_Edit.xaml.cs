@@ -382,6 +382,8 @@ namespace RaldeDex
             DictionaryVPNCity["Spain"].Add("Barcelona");
             DictionaryVPNCity["Spain"].Add("Madrid");
 
+            DictionaryVPNCity.Add("Sweden", new List<string>());
+
             DictionaryVPNCity.Add("Ukraine", new List<string>());
             DictionaryVPNCity["Ukraine"].Add("Kyiv");
 
