@@ -212,10 +212,9 @@ namespace RaldeDex
 
                                 for(int i=0; i< gridListItems.Count; i++)
                                 {
-                                    gridListItems[i].BorderColor = dictionaryPlayItem.Value.SelectedObjectFrame.BorderColor;
-                                    
                                     if (gridListItems[i].Guid == dictionaryPlayItem.Key)
                                     {
+                                        gridListItems[i].BorderColor = dictionaryPlayItem.Value.SelectedObjectFrame.BorderColor;
                                         gridListItems[i].FrameBitmapSource = dictionaryPlayItem.Value.SelectedObjectFrame.FrameBitmapSource;
                                         found = true;
 
