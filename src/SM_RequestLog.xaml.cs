@@ -40,14 +40,26 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
-                // The call runs on a worker thread. If it throws, the error is outside the try
-                // below, so the busy indicator is never cleared.
-                List = mainWindow.webService.Osint_RequestLogSelect();
+                // The call runs on a worker thread. If it throws, the error is shown and the
+                // busy indicator is cleared on the UI thread.
+                try
+                {
+                    List = mainWindow.webService.Osint_RequestLogSelect();
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        MessageBox.Show(ex.Message, "Error");
+                        busy.IsBusy = false;
+                    }));
+                    return;
+                }
 
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
-                    // If an exception is raised here, a message box is shown, but the busy
-                    // indicator stays on because IsBusy is reset only on success.
+                    // If an exception is raised here, a message box is shown and the busy
+                    // indicator is cleared.
                     try
                     {
                         // N0 gives grouped digits, so 1500 requests show as "Broj zahtjeva
@@ -59,6 +71,7 @@ namespace RaldeDex
                     catch (Exception e)
                     {
                         MessageBox.Show(e.Message, "Error");
+                        busy.IsBusy = false;
                     }
 
 
