@@ -255,7 +255,6 @@ namespace RaldeDex
                         mainWindow.IsProcessRunning = false;
                         break;
                     }
-                    countFile++;
                     // Each frame is cloned so the caller's list keeps its original parent GUID.
                     var Frame = ListFrames[i].Clone();
                     Frame.GuidParent = selectedDataSet.GuidDataSet;
@@ -263,6 +262,7 @@ namespace RaldeDex
                     {
                         FunctionEnroll cls = new FunctionEnroll(mainWindow);
                         cls.EnrollImage(Frame, 0, 0, 0);
+                        countFile++;
                     }
                     catch
                     {
@@ -272,7 +272,7 @@ namespace RaldeDex
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         busy.BusyContent = "Copied " + countFile.ToString() + "/" + dataManagementSearch.Total.ToString() + " file(s)...\nDouble click to stop process.";
-                        busy.ProgressValue = (100 * countFile / dataManagementSearch.Total);
+                        busy.ProgressValue = dataManagementSearch.Total > 0 ? (100 * countFile / dataManagementSearch.Total) : 0;
                     }));
                 }
 
