@@ -44,16 +44,25 @@ namespace RaldeDex
                 // The connection is shared application-wide, so it must be restored after the
                 // query or later database calls would hit the destination.
                 var originalConnection = mainWindow.selectedObjectSysConnection;
-                mainWindow.Connect(SelectedConnection);
-
-                ListTargetSet = mainWindow.dbLocal.dbTargetManagement.Select(new DataManagementSearch());
-
-                Application.Current.Dispatcher.Invoke(() =>
+                try
                 {
-                    radGridView.ItemsSource = ListTargetSet;
-                    mainWindow.Connect(originalConnection);
-                    busy.IsBusy = false;
-                });
+                    mainWindow.Connect(SelectedConnection);
+
+                    ListTargetSet = mainWindow.dbLocal.dbTargetManagement.Select(new DataManagementSearch());
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error");
+                }
+                finally
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        radGridView.ItemsSource = ListTargetSet;
+                        mainWindow.Connect(originalConnection);
+                        busy.IsBusy = false;
+                    });
+                }
             });
         }
 
