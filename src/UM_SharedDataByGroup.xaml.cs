@@ -120,11 +120,12 @@ namespace RaldeDex
             List<ObjectShared> tempList = new List<ObjectShared>();
             if (selected != null)
             {
+                bool wasChecked = selected.IsChecked;
                 foreach (ObjectShared objectList in List)
                 {
                     if (objectList.GuidShared == selected.GuidShared)
                     {
-                        if (selected.IsChecked == true)
+                        if (wasChecked == true)
                         {
                             objectList.IsChecked = false;
                         }
