@@ -118,11 +118,13 @@ namespace RaldeDex
 
             if (os != null)
             {
+                bool wasChecked = os.IsChecked;
+
                 foreach (ObjectShared oss in List)
                 {
                     if (oss.GuidShared == os.GuidShared)
                     {
-                        if (os.IsChecked)
+                        if (wasChecked)
                         {
                             oss.IsChecked = false;
                         }
