@@ -131,11 +131,13 @@ namespace RaldeDex
 
             if (os != null)
             {
+                bool wasChecked = os.IsChecked;
+
                 foreach (ObjectShared oss in List)
                 {
                     if (oss.GuidUser == os.GuidUser)
                     {
-                        if (os.IsChecked)
+                        if (wasChecked)
                         {
                             oss.IsChecked = false;
                         }
