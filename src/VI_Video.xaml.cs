@@ -373,16 +373,20 @@ namespace RaldeDex {
             btnStop.Visibility = Visibility.Visible;
             // Each run gets a new token source; CloseStream cancels through the current cts and
             // then waits on t.
+            if(t!=null && !t.IsCompleted) { cts.Cancel(); }
+            Task previous = t;
             cts = new CancellationTokenSource();
             ct = cts.Token;
+            CancellationToken token = ct;
             t = Task.Run(() => {
+                if(previous!=null) { try { previous.Wait(); } catch(Exception) { } }
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
                 int TotalDuration = 0;
                 int TotalCounter = 0;
                 while(true) {
                     try {
-                        if(ct.IsCancellationRequested) {
+                        if(token.IsCancellationRequested) {
                             return;
                         }
                         // A pending jump is checked before the pause check. Handlers set both at
@@ -480,8 +484,21 @@ namespace RaldeDex {
                                     TabContainer2Validate();
                                 }));
                             }
+                        } else {
+                            this.Dispatcher.Invoke(new Action(() => {
+                                SelectedVideoFrame = Math.Min(SelectedVideoFrame + videoFrameIncrement, VideoTotalFrames);
+                                SetSliderValue(SelectedVideoFrame);
+                            }));
                         }
-                    } catch(Exception) { }
+                    } catch(Exception ex) {
+                        this.Dispatcher.Invoke(new Action(() => {
+                            StatusPlay = "Pause";
+                            btnPlay.Visibility = Visibility.Visible;
+                            btnPause.Visibility = Visibility.Collapsed;
+                            System.Windows.MessageBox.Show(ex.Message, "Error");
+                        }));
+                        return;
+                    }
                 }
             });
         }
