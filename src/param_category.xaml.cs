@@ -47,18 +47,29 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
-                List = this.mainWindow.webServiceOsint.Osint_ParamCategorySelect();
-
-                // Controls may only be touched on the UI thread, hence the dispatcher.
-                Application.Current.Dispatcher.Invoke(new Action(() =>
+                try
                 {
-                    // N0 groups digits, so 2500 categories shows as "Category (2,500)" in an
-                    // English culture.
-                    lblHeader.Content = "Category (" + List.Length.ToString("N0") + ")";
-                    radGridView.ItemsSource = List;
+                    List = this.mainWindow.webServiceOsint.Osint_ParamCategorySelect();
 
-                    busy.IsBusy = false;
-                }));
+                    // Controls may only be touched on the UI thread, hence the dispatcher.
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        // N0 groups digits, so 2500 categories shows as "Category (2,500)" in an
+                        // English culture.
+                        lblHeader.Content = "Category (" + List.Length.ToString("N0") + ")";
+                        radGridView.ItemsSource = List;
+
+                        busy.IsBusy = false;
+                    }));
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show("Fetching categories failed: " + ex.Message);
+                    }));
+                }
             });
         }
 
