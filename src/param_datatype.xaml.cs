@@ -46,7 +46,19 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
-                List = this.mainWindow.webServiceOsint.Osint_ParamDataTypeSelect();
+                try
+                {
+                    List = this.mainWindow.webServiceOsint.Osint_ParamDataTypeSelect();
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    }));
+                    return;
+                }
 
                 // Grid, label and indicator belong to the UI thread, so they are only touched
                 // through the dispatcher.
