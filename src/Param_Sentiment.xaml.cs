@@ -26,7 +26,7 @@ namespace RaldeDex
 
         /// <summary>
         /// Loads the sentiments on a worker thread; the controls are set back on the dispatcher. If the
-        /// service call throws, the busy indicator stays on.
+        /// service call throws, the busy indicator is cleared and the error shown.
         /// </summary>
         public void Show()
         {
@@ -36,7 +36,19 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamSentimentSelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamSentimentSelect();
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
+                    return;
+                }
 
                 Application.Current.Dispatcher.Invoke(() =>
                 {

@@ -35,7 +35,19 @@ namespace RaldeDex
             busy.IsBusy = true;
             System.Threading.Tasks.Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamTagSelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamTagSelect();
+                }
+                catch (System.Exception ex)
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
+                    {
+                        busy.IsBusy = false;
+                        System.Windows.MessageBox.Show(ex.Message);
+                    });
+                    return;
+                }
 
                 System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
                 {

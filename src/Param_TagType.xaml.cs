@@ -32,7 +32,19 @@ namespace RaldeDex
             busy.IsBusy = true;
             System.Threading.Tasks.Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamTagTypeSelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamTagTypeSelect();
+                }
+                catch (System.Exception ex)
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
+                    {
+                        busy.IsBusy = false;
+                        System.Windows.MessageBox.Show(ex.Message);
+                    });
+                    return;
+                }
 
                 // Page controls belong to the UI thread, so the header and grid are set through
                 // the Dispatcher.

@@ -26,7 +26,7 @@ namespace RaldeDex
 
         /// <summary>
         /// Loads the training entries on a worker thread; the controls are set back on the
-        /// dispatcher. If the service call throws, the busy indicator stays on.
+        /// dispatcher. If the service call throws, the busy indicator is cleared and the error shown.
         /// </summary>
         public void Show()
         {
@@ -36,7 +36,19 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
-                List = mainWindow.webServiceOsint.Osint_ParamTrainingSelect();
+                try
+                {
+                    List = mainWindow.webServiceOsint.Osint_ParamTrainingSelect();
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
+                    return;
+                }
 
                 Application.Current.Dispatcher.Invoke(() =>
                 {
