@@ -121,9 +121,13 @@ namespace RaldeDex
                     busy.IsBusy = false;
                 });
                 }
-                catch
+                catch (Exception ex)
                 {
-                    Application.Current.Dispatcher.Invoke(() => { busy.IsBusy = false; });
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
                 }
             });
         }
@@ -165,6 +169,8 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
+                try
+                {
                 ObjectOsintPost[] listObjectOsintPost = mainWindow.webServiceOsint.Osint_PostSelectForBI(filter);
                 
                 Application.Current.Dispatcher.Invoke(() =>
@@ -214,6 +220,15 @@ namespace RaldeDex
 
                     busy.IsBusy = false;
                 });
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
+                }
             });
         }
         public void ShowMap()
@@ -255,6 +270,8 @@ namespace RaldeDex
             
             Task.Run(() =>
             {
+                try
+                {
                 ObjectOsintPost rez = mainWindow.webServiceOsint.Osint_PostSelectForGallery(filter);
 
                 Application.Current.Dispatcher.Invoke(() =>
@@ -266,6 +283,15 @@ namespace RaldeDex
                     lvGallery.ItemsSource = new List<ObjectOsintPostItem>(rez.List);
                     busy.IsBusy = false;
                 });
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
+                }
             });
         }
         #endregion

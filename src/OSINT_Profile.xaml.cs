@@ -169,6 +169,8 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
+                try
+                {
                 RaldeDexWS_IIS.ObjectOsintProfile _ObOsintProfileList = mainWindow.webServiceOsint.Osint_ProfileSelectForGallery(_filter);
 
                 Application.Current.Dispatcher.Invoke(() =>
@@ -179,6 +181,15 @@ namespace RaldeDex
 
                     busy.IsBusy = false;
                 });
+                }
+                catch (Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        busy.IsBusy = false;
+                        MessageBox.Show(ex.Message);
+                    });
+                }
             });
         }
 
