@@ -90,14 +90,13 @@ namespace RaldeDex
                     Param_8 = mainWindow.confThermalSound.IsChecked.ToString(),
                 };
                 lblAmbient.Content = double.Parse(mainWindow.confThermalAmbient.Value.ToString()).ToString("N1") + " °C";
-                DbCustomThermal dbCustom = new DbCustomThermal(mainWindow);
-                dbCustom.Insert(objectCustom);
+                new DbCustomThermal(mainWindow).Insert(objectCustom);
 
                 groupMeasurement.Visibility = Visibility.Visible;
                 SelectedProject = mainWindow.SelectedProject;
                 // The threshold is captured here, but NewFrame and ChartLive read the live setting
                 // again each time.
-                threshold = (double)mainWindow.confThermalThreshold.Value.Value;
+                threshold = mainWindow.confThermalThreshold.Value.Value;
                 // This is a placeholder size. OnFrameInit calls Init again with the camera's real
                 // dimensions.
                 bmp = new Bitmap(1200, 900, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
@@ -167,7 +166,7 @@ namespace RaldeDex
                 {
                     Dispatcher.Invoke(new Action(() =>
                     {
-                        threshold = (double)mainWindow.confThermalThreshold.Value.Value;
+                        threshold = mainWindow.confThermalThreshold.Value.Value;
                         // The dictionaries are read and written from Dispatcher callbacks, and the
                         // keys are copied to a list first so that entries can be removed during
                         // the loop.
@@ -224,8 +223,8 @@ namespace RaldeDex
                         // is more than 1 s old, all history is dropped, so the charts empty out
                         // shortly after readings stop. Otherwise only entries older than 10 s are
                         // removed.
-                        int currentMillis = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
-                        if (sortedTemp.Count > 0 && currentMillis - sortedTemp[sortedTemp.Count - 1] > 1)
+                        int currentSeconds = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
+                        if (sortedTemp.Count > 0 && currentSeconds - sortedTemp[sortedTemp.Count - 1] > 1)
                         {
                             ListMaxTempSeconds.Clear();
                             ListMaxTempHistogram.Clear();
@@ -234,7 +233,7 @@ namespace RaldeDex
                         {
                             foreach (int key in sortedTemp)
                             {
-                                if (currentMillis - key > 10)
+                                if (currentSeconds - key > 10)
                                 {
                                     ListMaxTempSeconds.Remove(key);
                                     ListMaxTempHistogram.Remove(key);
@@ -309,14 +308,14 @@ namespace RaldeDex
             ReleaseIPC();
             Graphics graph = Graphics.FromImage(bmp);
             graph.FillRectangle(new SolidBrush(System.Drawing.Color.Black), 0, 0, bmp.Width, bmp.Height);
-            return 0;
+            return S_OK;
         }
         private Int32 OnFrameInit(Int32 frameWidth, Int32 frameHeight, Int32 frameDepth)
         {
             Init(frameWidth,
             frameHeight,
             frameDepth);
-            return 0;
+            return S_OK;
         }
         /// <summary>
         /// Frames that arrive before Init has sized the buffers are rejected with S_FALSE. The
@@ -333,7 +332,7 @@ namespace RaldeDex
         }
         private int NewFrame(IntPtr data, IPC2.FrameMetadata2 Metadata)
         {
-            double domainUpDownThreshold = (double)mainWindow.confThermalThreshold.Value.Value;
+            double domainUpDownThreshold = mainWindow.confThermalThreshold.Value.Value;
             // Each sample is 16 bits, so sample i sits at byte offset i * 2 in the native buffer.
             for (int i = 0; i < FrameSize; i++)
                 Values[i] = System.Runtime.InteropServices.Marshal.ReadInt16(data, i * 2);
@@ -362,21 +361,21 @@ namespace RaldeDex
             // ignored.
             if (domainUpDownThreshold - Math.Round(dTempTarget, 1) < 2)
             {
-                // The key is whole seconds since 1970 (the name says millis, but the unit is
-                // seconds). The line chart keeps the peak reading for each second, and the
-                // histogram counts every 0.1-rounded reading within that second.
-                int currentMillis = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
-                if (!ListMaxTempSeconds.ContainsKey(currentMillis))
+                // The key is whole seconds since 1970. The line chart keeps the peak reading for
+                // each second, and the histogram counts every 0.1-rounded reading within that
+                // second.
+                int currentSeconds = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
+                if (!ListMaxTempSeconds.ContainsKey(currentSeconds))
                 {
-                    ListMaxTempSeconds.Add(currentMillis, tempTarget);
-                    ListMaxTempHistogram.Add(currentMillis, new Dictionary<float, int>());
+                    ListMaxTempSeconds.Add(currentSeconds, tempTarget);
+                    ListMaxTempHistogram.Add(currentSeconds, new Dictionary<float, int>());
                 }
-                if (ListMaxTempSeconds[currentMillis] < tempTarget)
-                    ListMaxTempSeconds[currentMillis] = tempTarget;
-                if (!ListMaxTempHistogram[currentMillis].ContainsKey(tempTarget))
-                    ListMaxTempHistogram[currentMillis].Add(tempTarget, 1);
+                if (ListMaxTempSeconds[currentSeconds] < tempTarget)
+                    ListMaxTempSeconds[currentSeconds] = tempTarget;
+                if (!ListMaxTempHistogram[currentSeconds].ContainsKey(tempTarget))
+                    ListMaxTempHistogram[currentSeconds].Add(tempTarget, 1);
                 else
-                    ListMaxTempHistogram[currentMillis][tempTarget]++;
+                    ListMaxTempHistogram[currentSeconds][tempTarget]++;
             }
 
             // The pass/fail indicator is shown only while recent readings exist. Otherwise both
@@ -424,7 +423,7 @@ namespace RaldeDex
                 imgtemp_ok.Visibility = Visibility.Hidden;
                 temperature = true;
             }
-            return 0;
+            return S_OK;
         }
         /// <summary>
         /// Init reallocates the bitmap, the RGB buffer and the sample buffer to one consistent
@@ -667,7 +666,7 @@ namespace RaldeDex
 
             cts_stream = new CancellationTokenSource();
             ct_stream = cts_stream.Token;
-            t_stream = Task.Run((Action)(() =>
+            t_stream = Task.Run(() =>
             {
                 while (true)
                 {
@@ -833,7 +832,7 @@ namespace RaldeDex
                        
                     }
                 }
-            }));
+            });
         }
         #endregion
         private void WarningSound()
@@ -1020,8 +1019,7 @@ namespace RaldeDex
                 Param_8 = mainWindow.confThermalSound.IsChecked.ToString(),
             };
             lblAmbient.Content = double.Parse(mainWindow.confThermalAmbient.Value.ToString()).ToString("N1") + " °C";
-            DbCustomThermal dbCustom = new DbCustomThermal(mainWindow);
-            dbCustom.Insert(objectCustom);
+            new DbCustomThermal(mainWindow).Insert(objectCustom);
             try
             {
                 IPC2.SetFixedTempAmbient(0, float.Parse(mainWindow.confThermalAmbient.Value.ToString()));
@@ -1045,8 +1043,7 @@ namespace RaldeDex
                 Param_8 = mainWindow.confThermalSound.IsChecked.ToString(),
             };
             lblAmbient.Content = double.Parse(mainWindow.confThermalAmbient.Value.ToString()).ToString("N1") + " °C";
-            DbCustomThermal dbCustom = new DbCustomThermal(mainWindow);
-            dbCustom.Insert(objectCustom);
+            new DbCustomThermal(mainWindow).Insert(objectCustom);
             try
             {
                 IPC2.SetFixedTempAmbient(0, float.Parse(mainWindow.confThermalAmbient.Value.ToString()));
@@ -1071,18 +1068,18 @@ namespace RaldeDex
             for (int P = 0; P < FrameSize; ++P)
                 F += Values[P];
 
-            double U8 = (double)F / FrameSize;
+            double mean = F / FrameSize;
             F = 0;
             for (int P = 0; P < FrameSize; ++P)
-                F += (U8 - Values[P]) * (U8 - Values[P]);
+                F += (mean - Values[P]) * (mean - Values[P]);
 
             double Lambda = F / FrameSize;
             Lambda = Math.Sqrt(Lambda);//Standard deviation
             Lambda *= 3;// 3 Sigma - all values stay in that limits
             // The casts to short truncate toward zero and are unchecked by default, so a window
             // that goes past ±32767 wraps around rather than clamping.
-            min = (short)(U8 - Lambda);
-            max = (short)(U8 + Lambda);
+            min = (short)(mean - Lambda);
+            max = (short)(mean + Lambda);
         }
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
