@@ -48,21 +48,21 @@ namespace RaldeDex
 
             System.Drawing.Image drawingImage = mainWindow.CONVERT.BitmapSourceToDrawingImage(selectedListViewItem.DetectedFace1);
 
-            FSDK.CImage imageSmile = new FSDK.CImage(drawingImage);
-            FSDK.TFacePosition[] facePositionsSmile = imageSmile.DetectMultipleFaces();
+            FSDK.CImage faceImage = new FSDK.CImage(drawingImage);
+            FSDK.TFacePosition[] facePositions = faceImage.DetectMultipleFaces();
 
-            System.Drawing.Image image = imageSmile.ToCLRImage();
+            System.Drawing.Image image = faceImage.ToCLRImage();
             System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(image);
 
-            if (facePositionsSmile.Length == 0)
+            if (facePositions.Length == 0)
             {
                 System.Windows.MessageBox.Show("Biometric details are not available", "Biometrics");
             }
             else
             {
-                FSDK.TFacePosition facePosition = facePositionsSmile[0];
-                FSDK.TPoint[] facialFeatures = imageSmile.DetectFacialFeaturesInRegion(ref facePosition);
-                int tracker = imageSmile.ImageHandle;
+                FSDK.TFacePosition facePosition = facePositions[0];
+                FSDK.TPoint[] facialFeatures = faceImage.DetectFacialFeaturesInRegion(ref facePosition);
+                int imageHandle = faceImage.ImageHandle;
                 if (annotation.IsChecked == true)
                 {
                     int pointsCounter = 0;
@@ -78,7 +78,7 @@ namespace RaldeDex
 
                 string genderValues;
 
-                FSDK.DetectFacialAttributeUsingFeatures(tracker, ref facialFeatures, "Gender", out genderValues, 1024);
+                FSDK.DetectFacialAttributeUsingFeatures(imageHandle, ref facialFeatures, "Gender", out genderValues, 1024);
                 FSDK.GetValueConfidence(genderValues, "Male", ref maleConfidence);
                 FSDK.GetValueConfidence(genderValues, "Female", ref femaleConfidence);
 
@@ -87,7 +87,7 @@ namespace RaldeDex
                 //--AGE
                 float age = 0.0f;
                 string age_value;
-                FSDK.DetectFacialAttributeUsingFeatures(tracker, ref facialFeatures, "Age", out age_value, 1024);
+                FSDK.DetectFacialAttributeUsingFeatures(imageHandle, ref facialFeatures, "Age", out age_value, 1024);
                 FSDK.GetValueConfidence(age_value, "Age", ref age);
 
                 lbl_bioAge.Content = (int)age;
@@ -96,19 +96,19 @@ namespace RaldeDex
 
                 float SmileConfidence = 0.0f;
                 string expression;
-                FSDK.DetectFacialAttributeUsingFeatures(tracker, ref facialFeatures, "Expression", out expression, 1024);
+                FSDK.DetectFacialAttributeUsingFeatures(imageHandle, ref facialFeatures, "Expression", out expression, 1024);
                 FSDK.GetValueConfidence(expression, "Smile", ref SmileConfidence);
                 lbl_bioSmile.Content = (int)(SmileConfidence * 100) + "%";
 
                 //--EXPRESSION OPEN EYE
 
                 float EyesOpenConfidence = 0.0f;
-                FSDK.DetectFacialAttributeUsingFeatures(tracker, ref facialFeatures, "Expression", out expression, 1024);
+                FSDK.DetectFacialAttributeUsingFeatures(imageHandle, ref facialFeatures, "Expression", out expression, 1024);
                 FSDK.GetValueConfidence(expression, "EyesOpen", ref EyesOpenConfidence);
                 lbl_bioEye.Content = (int)(EyesOpenConfidence * 100) + "%";
             }
 
-            lbl_dimension.Content = imageSmile.Width.ToString() + " x " + imageSmile.Height.ToString();
+            lbl_dimension.Content = faceImage.Width.ToString() + " x " + faceImage.Height.ToString();
 
             previewImage.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(image);
         }
@@ -124,8 +124,7 @@ namespace RaldeDex
             if (results == System.Windows.Forms.DialogResult.OK)
             {
                 JpegBitmapEncoder encoder = new JpegBitmapEncoder();
-                BitmapFrame outputFrame = BitmapFrame.Create(selectedListViewItem.DetectedFace1);
-                encoder.Frames.Add(outputFrame);
+                encoder.Frames.Add(BitmapFrame.Create(selectedListViewItem.DetectedFace1));
                 encoder.QualityLevel = 100;
                 string fileName = _dialog.SelectedPath + @"\" + new FunctionExport().PrepareFileName(selectedListViewItem.Title1) + ".jpg";
                 if (File.Exists(fileName))

@@ -55,10 +55,10 @@ namespace RaldeDex
         /// </summary>
         private void GetTargetItems()
         {
-            ObjectList action = new ObjectList();
-            action.GuidTargetProfile = selectedListViewItem.ObjectFrame1.GuidTargetProfile;
+            ObjectList objectList = new ObjectList();
+            objectList.GuidTargetProfile = selectedListViewItem.ObjectFrame1.GuidTargetProfile;
 
-            listTargetItems = mainWindow.dbLocal.dbTargetManagementItemTemplate.Select(action, new DataManagementSearch { Limit = "-1" });
+            listTargetItems = mainWindow.dbLocal.dbTargetManagementItemTemplate.Select(objectList, new DataManagementSearch { Limit = "-1" });
 
             ObservableCollection<ListViewItem> objects = new ObservableCollection<ListViewItem>();
 
@@ -220,7 +220,7 @@ namespace RaldeDex
                 {
                     // Set when any face is skipped, so one message is shown after the loop instead
                     // of one per face.
-                    bool expiredEnroll = false;
+                    bool skippedTooSmall = false;
 
                     List<ObjectFace> trainedFaces;
                     selectedListViewItem.Train_FML.DictionaryTrainedFaces.TryGetValue(selectedListViewItem.ObjectFrame1.Name, out trainedFaces);
@@ -238,7 +238,7 @@ namespace RaldeDex
                         // enrolled.
                         if (objectFace.DetectedDrawingImage.Width < 20 || objectFace.DetectedDrawingImage.Height < 20)
                         {
-                            expiredEnroll = true;
+                            skippedTooSmall = true;
                         }
                         else
                         {
@@ -252,7 +252,7 @@ namespace RaldeDex
                         }
                     }
 
-                    if(expiredEnroll) MessageBox.Show("Some faces were not enrolled because they were too small.", "Info");
+                    if(skippedTooSmall) MessageBox.Show("Some faces were not enrolled because they were too small.", "Info");
                 }
 
                 // Reloads the profile images so the new inserts show; the caller reloads too.

@@ -21,7 +21,7 @@ namespace RaldeDex
         public bool IsConfSetRecognitionSet = false;
         public bool IsConfSetQualitySet = false;
 
-        public float ConfThresholdRecognition = Convert.ToSingle(0.98);
+        public float ConfThresholdRecognition = 0.98f;
         public int ConfThresholdQuality = 2;
         DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
@@ -176,15 +176,15 @@ namespace RaldeDex
                 // FileDateCreated is taken as seconds since the Unix epoch and must parse as a
                 // number. Otherwise Double.Parse throws and the rest of this frame is never
                 // tallied.
-                DateTime x = epoch.AddSeconds(Double.Parse(Frame.FileDateCreated));
+                DateTime created = epoch.AddSeconds(Double.Parse(Frame.FileDateCreated));
                 // This drops the time of day so that every frame from the same calendar day shares
                 // one key. For example, 1500000000 is 2017-07-14 02:40 UTC, which becomes
                 // 2017-07-14 00:00.
-                DateTime y = new DateTime(x.Year, x.Month, x.Day);
+                DateTime createdDay = new DateTime(created.Year, created.Month, created.Day);
                 // The field on the frame is overwritten with the day-start value in seconds. For
                 // example, 1500000000 becomes 1499990400. Later readers of Frame.FileDateCreated
                 // therefore see a whole day, not the capture instant.
-                Frame.FileDateCreated = ((int)(y.Date - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
+                Frame.FileDateCreated = ((int)(createdDay.Date - epoch).TotalSeconds).ToString();
                 // This label is the key into DictionaryLocationCoordinatesByDate. It has to be
                 // built from the truncated value so that frames from one day land in the same
                 // bucket.

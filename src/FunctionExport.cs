@@ -14,7 +14,7 @@ namespace RaldeDex
     {
         public void ExportZip(string _inputPath, string _outputPath, string _password)
         {
-            Dictionary<string, string> def = new Dictionary<string, string>();
+            Dictionary<string, string> entries = new Dictionary<string, string>();
             string[] files = Directory.GetFiles(_inputPath, "*.*", SearchOption.AllDirectories);
 
             for (int i = 0; i < files.Length; i++)
@@ -22,7 +22,7 @@ namespace RaldeDex
                 // Paths are normalised to forward slashes so the prefix strip below matches.
                 // Example: "LocalDatabase/Temp/a/b.jpg" is stored in the archive as "a/b.jpg".
                 string value = files[i].Replace("\\","/");
-                def.Add(value.Replace("LocalDatabase/Temp/", ""), value);
+                entries.Add(value.Replace("LocalDatabase/Temp/", ""), value);
             }
             // The native 7z library is loaded from a path relative to the working directory, so
             // the 64-bit DLL must sit there.
@@ -36,13 +36,12 @@ namespace RaldeDex
                 compressor.DirectoryStructure = true;
                 compressor.PreserveDirectoryRoot = false;
                 compressor.ArchiveFormat = OutArchiveFormat.SevenZip;
-                compressor.CompressFileDictionary(def, stream, _password);
+                compressor.CompressFileDictionary(entries, stream, _password);
             }
 
             // The input folder is deleted only after the archive stream is closed; if compression
             // throws, the files stay.
-            Converter convert = new Converter();
-            convert.DeleteFilesAndFoldersRecursively(_inputPath);
+            new Converter().DeleteFilesAndFoldersRecursively(_inputPath);
         }
 
         public string PrepareFileName(string _input)

@@ -96,7 +96,7 @@ namespace RaldeDex
                 }
             else
                 {
-                ObjectJob cmd = new ObjectJob
+                ObjectJob job = new ObjectJob
                     {
                     GuidJob = System.Guid.NewGuid().ToString() ,
                     Name = txt_name.Text ,
@@ -147,7 +147,7 @@ namespace RaldeDex
 
                 // The store reports success with the exact string "OK". Any other text is shown to
                 // the user, and the dialog stays open so the input is kept.
-                string result = mainWindow.dbLocal.dbJobManagement.Insert( cmd );
+                string result = mainWindow.dbLocal.dbJobManagement.Insert( job );
                 if ( result == "OK" )
                     {
                     this.Close();

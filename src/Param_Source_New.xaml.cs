@@ -71,14 +71,14 @@ namespace RaldeDex
             SelectedObject.UserModified = "";
             SelectedObject.DateModified = "";
             
-            string isOK = mainWindow.webServiceOsint.Osint_ParamSourceInsert(SelectedObject);
-            if (isOK == "OK")
+            string result = mainWindow.webServiceOsint.Osint_ParamSourceInsert(SelectedObject);
+            if (result == "OK")
             {
                 Close();
             }
             else
             {
-                MessageBox.Show(isOK, "Error");
+                MessageBox.Show(result, "Error");
             }
         }
 

@@ -66,16 +66,16 @@ namespace RaldeDex
             // overflow.
             SelectedObject.DateModified = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
 
-            string isOK = mainWindow.webServiceOsint.Osint_ParamSubCategoryUpdate(SelectedObject);
+            string result = mainWindow.webServiceOsint.Osint_ParamSubCategoryUpdate(SelectedObject);
             // The service returns "OK" on success and otherwise an error message, which is shown
             // to the user.
-            if (isOK == "OK")
+            if (result == "OK")
             {
                 Close();
             }
             else
             {
-                MessageBox.Show(isOK, "Error");
+                MessageBox.Show(result, "Error");
             }
         }
 
@@ -84,14 +84,14 @@ namespace RaldeDex
             MessageBoxResult resultAnswer = MessageBox.Show("Are you sure you want to DELETE sub category?", "Delete confirmation", MessageBoxButton.YesNo);
             if (resultAnswer == MessageBoxResult.Yes)
             {
-                string isOK = mainWindow.webServiceOsint.Osint_ParamSubCategoryDelete(SelectedObject);
-                if (isOK == "OK")
+                string result = mainWindow.webServiceOsint.Osint_ParamSubCategoryDelete(SelectedObject);
+                if (result == "OK")
                 {
                     Close();
                 }
                 else
                 {
-                    MessageBox.Show(isOK, "Error");
+                    MessageBox.Show(result, "Error");
                 }
             }
         }

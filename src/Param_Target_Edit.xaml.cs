@@ -28,7 +28,7 @@ namespace RaldeDex
             mainWindow.Effect = new BlurEffect();
             this.PreviewKeyDown += new KeyEventHandler(HandleEsc);
             PrepareVPNCountry();
-            PreparyVPNCity();
+            PrepareVPNCity();
 
             var responseArray = mainWindow.webServiceOsint.Osint_ParamSourceSelectForProfile("1");
 
@@ -282,7 +282,7 @@ namespace RaldeDex
         /// Keys must match the country names exactly, since both the constructor lookup and the
         /// selection handler compare strings. City strings are saved verbatim as VpnCity.
         /// </summary>
-        private void PreparyVPNCity()
+        private void PrepareVPNCity()
         {
             DictionaryVPNCity.Add("Albania", new List<string>());
             DictionaryVPNCity["Albania"].Add("Tirana");

@@ -45,10 +45,8 @@ namespace RaldeDex
             // Page index 2 shows positions 20 to 29; this must match the pager's PageSize of 10.
             int first = pagger.PageIndex * 10;
             int last = first + 9;
-            int i = -1;
-            for (int i1 = 0; i1 < List.Count; i1++)
+            for (int i = 0; i < List.Count; i++)
             {
-                i++;
                 if (i < first)
                 {
                     continue;
@@ -57,7 +55,7 @@ namespace RaldeDex
                 {
                     break;
                 }
-                var item = List[i1];
+                var item = List[i];
                 var newItem = new ListViewItem
                 {
                     Type = "Info",

@@ -291,8 +291,8 @@ namespace RaldeDex
             if (cbOptions.SelectedIndex == -1) return;
             selectedItem = this.DataContext as ListViewItem;
             // The cast holds because the menu only ever receives ComboBoxItem objects.
-            string comboBoxItem = ((ComboBoxItem)cbOptions.SelectedItem).Name;
-            if (comboBoxItem == "o1")
+            string selectedOption = ((ComboBoxItem)cbOptions.SelectedItem).Name;
+            if (selectedOption == "o1")
             {
                 ObjectList objectList = new ObjectList();
                 // Target details is opened with only the profile and set GUIDs from the frame
@@ -302,19 +302,19 @@ namespace RaldeDex
                 TMI_Edit window = new TMI_Edit(objectList);
                 window.ShowDialog();
             }
-            else if (comboBoxItem == "o2")
+            else if (selectedOption == "o2")
             {
                 DF_Target window = new DF_Target(selectedItem);
                 window.ShowDialog();
                 // The host reloads only when the target dialog says something changed.
                 if (window.RefreshRequired) OnExecuteMethod();
             }
-            else if (comboBoxItem == "o3")
+            else if (selectedOption == "o3")
             {
                 DF_Bio window = new DF_Bio(selectedItem);
                 window.ShowDialog();
             }
-            else if (comboBoxItem == "o4")
+            else if (selectedOption == "o4")
             {
                 MessageBoxResult result = MessageBox.Show("Are you sure you want to delete target item \"" + selectedItem.Title1 + "\"?", "Delete confirmation", MessageBoxButton.YesNo);
                 if (result == MessageBoxResult.Yes)
@@ -326,7 +326,7 @@ namespace RaldeDex
                     OnExecuteMethod();
                 }
             }
-            else if (comboBoxItem == "o5")
+            else if (selectedOption == "o5")
             {
                 // Removes one face from a trained name, after the user confirms.
                 MessageBoxResult result = MessageBox.Show("Are you sure you want to delete item?", "Delete confirmation", MessageBoxButton.YesNo);
@@ -353,7 +353,7 @@ namespace RaldeDex
                     OnExecuteMethod();
                 }
             }
-            else if (comboBoxItem == "o6")
+            else if (selectedOption == "o6")
             {
                 MessageBoxResult result = MessageBox.Show("Are you sure you want to delete detected face?", "Delete confirmation", MessageBoxButton.YesNo);
                 if (result == MessageBoxResult.Yes)
@@ -363,7 +363,7 @@ namespace RaldeDex
                     OnExecuteMethod();
                 }
             }
-            else if (comboBoxItem == "o7")
+            else if (selectedOption == "o7")
             {
                 MainWindow mw = (MainWindow)System.Windows.Application.Current.MainWindow;
                 VI_Merge window = new VI_Merge(selectedItem);
@@ -376,7 +376,7 @@ namespace RaldeDex
                     OnExecuteMethod();
                 }
             }
-            else if (comboBoxItem == "o8")
+            else if (selectedOption == "o8")
             {
                 // Uses the Windows Forms folder picker; the export only runs when the user
                 // confirms a folder.
@@ -387,8 +387,7 @@ namespace RaldeDex
                     var encoder = new JpegBitmapEncoder();
                     // The detected face bitmap is the only JPEG frame; QualityLevel 100 is the top
                     // of the 1 to 100 range.
-                    BitmapFrame outputFrame = BitmapFrame.Create(selectedItem.DetectedFace1);
-                    encoder.Frames.Add(outputFrame);
+                    encoder.Frames.Add(BitmapFrame.Create(selectedItem.DetectedFace1));
                     encoder.QualityLevel = 100;
                     // ':' is not allowed in Windows file names. For example, "Cam1 10:02" becomes
                     // "Cam1 10_02.jpg".
@@ -423,7 +422,7 @@ namespace RaldeDex
 
                 }
             }
-            else if (comboBoxItem == "o9")
+            else if (selectedOption == "o9")
             {
                 MainWindow mw = (MainWindow)System.Windows.Application.Current.MainWindow;
                 // Top similarities are looked up from the item's frame object.

@@ -293,8 +293,8 @@ namespace RaldeDex
             itemWindow.DetectedFace1 = selectedItem.DetectedFace2;
             // The cast is valid because every item added to cbOptions is a ComboBoxItem built
             // above.
-            string comboBoxItem = ((ComboBoxItem)cbOptions.SelectedItem).Name;
-            if (comboBoxItem == "o1")
+            string selectedOption = ((ComboBoxItem)cbOptions.SelectedItem).Name;
+            if (selectedOption == "o1")
             {
                 ObjectList objectList = new ObjectList();
                 // Target details needs only the profile and set GUIDs of the frame, not the whole
@@ -304,7 +304,7 @@ namespace RaldeDex
                 TMI_Edit window = new TMI_Edit(objectList);
                 window.ShowDialog();
             }
-            else if (comboBoxItem == "o2")
+            else if (selectedOption == "o2")
             {
                 DF_Target window = new DF_Target(itemWindow);
                 window.ShowDialog();
@@ -312,12 +312,12 @@ namespace RaldeDex
                 // reloading on cancel.
                 if (window.RefreshRequired) OnExecuteMethod();
             }
-            else if (comboBoxItem == "o3")
+            else if (selectedOption == "o3")
             {
                 DF_Bio window = new DF_Bio(itemWindow);
                 window.ShowDialog();
             }
-            else if (comboBoxItem == "o4")
+            else if (selectedOption == "o4")
             {
                 // Deletion is confirmed by the user before touching the local database; No leaves
                 // everything unchanged.
@@ -330,7 +330,7 @@ namespace RaldeDex
                     OnExecuteMethod();
                 }
             }
-            else if (comboBoxItem == "o8")
+            else if (selectedOption == "o8")
             {
                 // Uses the Windows Forms folder picker; any result other than OK skips the export.
                 System.Windows.Forms.FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog();
@@ -379,7 +379,7 @@ namespace RaldeDex
 
                 }
             }
-            else if (comboBoxItem == "o9")
+            else if (selectedOption == "o9")
             {
                 MainWindow mw = (MainWindow)System.Windows.Application.Current.MainWindow;
                 // Top similarities are looked up from the frame object of this tile's second face.

@@ -364,12 +364,12 @@ namespace RaldeDex
 					string export_path = fbd.SelectedPath + "\\" + this.mainWindow.SelectedProject.Name + "\\";
 					string filename = "";
 					// Only tab indices 0 to 2 set a name. Any other index leaves filename empty,
-					// and Screeshot then throws, which the catch block reports.
+					// and Screenshot then throws, which the catch block reports.
 					if (this.tabMain.SelectedIndex == 0) filename = export_path + "faces_" + DateTime.Now.Hour.ToString("D2") + DateTime.Now.Minute.ToString("D2") + DateTime.Now.Second.ToString("D2") + ".jpg";
 					else if (this.tabMain.SelectedIndex == 1) filename = export_path + "exif_" + DateTime.Now.Hour.ToString("D2") + DateTime.Now.Minute.ToString("D2") + DateTime.Now.Second.ToString("D2") + ".jpg";
 					else if (this.tabMain.SelectedIndex == 2) filename = export_path + "location_" + DateTime.Now.Hour.ToString("D2") + DateTime.Now.Minute.ToString("D2") + DateTime.Now.Second.ToString("D2") + ".jpg";
 					if (!Directory.Exists(export_path)) Directory.CreateDirectory(export_path);
-					this.Screeshot(filename);
+					this.Screenshot(filename);
 					MessageBox.Show("Export successfully saved to " + export_path, "Info");
 				}
 				catch (Exception ex)
@@ -403,7 +403,7 @@ namespace RaldeDex
 						string temp_file = temp_path + "\\" + filename + ".jpg";
 						if (!Directory.Exists(export_path)) Directory.CreateDirectory(export_path);
 						if (!Directory.Exists(temp_path)) Directory.CreateDirectory(temp_path);
-						this.Screeshot(temp_file);
+						this.Screenshot(temp_file);
 						// This relative path is resolved against the current working directory.
 						// The same applies to the relative temp_path above.
 						SevenZip.SevenZipBase.SetLibraryPath(@"x64/7z.dll");
@@ -432,7 +432,7 @@ namespace RaldeDex
 			}
 		}
 
-		private void Screeshot(string _filename)
+		private void Screenshot(string _filename)
 		{
 			// The bitmap and the brush's area take tabMain's own size, so the tab control is drawn
 			// undistorted.

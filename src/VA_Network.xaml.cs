@@ -300,7 +300,7 @@ namespace RaldeDex
                     string _new_filename = _main_folder + "diagram_" + DateTime.Now.Hour.ToString("D2") + DateTime.Now.Minute.ToString("D2") + DateTime.Now.Second.ToString("D2") + ".jpg";
 
                     if (!System.IO.Directory.Exists(_main_folder)) System.IO.Directory.CreateDirectory(_main_folder);
-                    Screeshot(_new_filename);
+                    Screenshot(_new_filename);
 
                     System.Windows.MessageBox.Show("Export successfully saved to " + _main_folder, "Info");
                 }
@@ -336,21 +336,21 @@ namespace RaldeDex
                         if (!System.IO.Directory.Exists(_temp_dest)) System.IO.Directory.CreateDirectory(_temp_dest);
                         // The image is written to the temp folder first because the archive is
                         // made by compressing that whole folder.
-                        Screeshot(_temp_filename);
+                        Screenshot(_temp_filename);
 
                         SevenZip.SevenZipBase.SetLibraryPath(@"x64/7z.dll");
                         string _folderpath = _folder_dialog.SelectedPath;
                         string _filename_zip = _filename + ".7z";
 
-                        SevenZip.SevenZipCompressor _tmp = new SevenZip.SevenZipCompressor();
-                        _tmp.DirectoryStructure = false;
-                        _tmp.PreserveDirectoryRoot = true;
-                        _tmp.CompressionLevel = SevenZip.CompressionLevel.Ultra;
-                        _tmp.CompressionMethod = SevenZip.CompressionMethod.Lzma;
+                        SevenZip.SevenZipCompressor _compressor = new SevenZip.SevenZipCompressor();
+                        _compressor.DirectoryStructure = false;
+                        _compressor.PreserveDirectoryRoot = true;
+                        _compressor.CompressionLevel = SevenZip.CompressionLevel.Ultra;
+                        _compressor.CompressionMethod = SevenZip.CompressionMethod.Lzma;
                         // Everything in the project's temp folder goes into the archive, not only
                         // this image, so leftovers from an earlier failed export would be
                         // included.
-                        _tmp.CompressDirectory(_temp_dest, _folderpath + @"\" + _filename_zip, passwordConfirmation.txt_password.Password);
+                        _compressor.CompressDirectory(_temp_dest, _folderpath + @"\" + _filename_zip, passwordConfirmation.txt_password.Password);
 
                         // Only reached on success; if compression throws, the temp folder and
                         // image stay behind.
@@ -367,7 +367,7 @@ namespace RaldeDex
                 }
             }
         }
-        private void Screeshot(string _filename)
+        private void Screenshot(string _filename)
         {
             // Bitmap size comes from the diagram, at 96 DPI so one pixel equals one
             // device-independent unit.

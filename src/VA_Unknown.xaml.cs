@@ -133,22 +133,20 @@ namespace RaldeDex
             // inclusive.
             int startIndex = pagger.PageIndex * 4;
             int lastIndex = startIndex + 3;
-            int temIndex = -1;
 
             ObservableCollection<ListViewItem> collection = new ObservableCollection<ListViewItem>();
 
-            // temIndex always equals i here, so the loop skips the earlier pages and stops after
-            // the last index of the current page. On an empty group the collection stays empty.
+            // The loop skips the earlier pages and stops after the last index of the current page.
+            // On an empty group the collection stays empty.
             for (int i = 0; i < selectedList.Count; i++)
             {
-                temIndex++;
-                if(temIndex < startIndex)
+                if(i < startIndex)
                 {
                     continue;
                 }
                 else
                 {
-                    if(temIndex > lastIndex) { break; }
+                    if(i > lastIndex) { break; }
                 }
 
                 ObjectFace v = selectedList[i];

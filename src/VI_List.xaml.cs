@@ -315,16 +315,16 @@ namespace RaldeDex
 
             if (selectedFile.FileType == "1" || selectedFile.FileType == "2")
             {
-                DM_Details frame = new DM_Details(selectedFile, "DataItem");
+                DM_Details details = new DM_Details(selectedFile, "DataItem");
 
-                if (frame.IsReady)
+                if (details.IsReady)
                 {
-                    frame.ShowDialog();
+                    details.ShowDialog();
                 }         
 
                 // After the dialog changes data, the selection is dropped and counts are refreshed
                 // before reloading, so GetList clears the right-hand view.
-                if (frame.RefreshRequired)
+                if (details.RefreshRequired)
                 {
                     // The cached view is dropped, so that it is rebuilt with the saved details.
                     DictionaryImage.Remove(selectedFile.Guid);

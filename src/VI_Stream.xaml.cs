@@ -389,10 +389,10 @@ namespace RaldeDex {
         }
 
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e) {
-            DM_Details wndng = new DM_Details(SelectedObjectFrame, "DataItem");
-            wndng.IsReproducable = false;
-            if(wndng.IsReady) wndng.ShowDialog();
-            if(wndng.RefreshRequired) {
+            DM_Details details = new DM_Details(SelectedObjectFrame, "DataItem");
+            details.IsReproducable = false;
+            if(details.IsReady) details.ShowDialog();
+            if(details.RefreshRequired) {
                 // A stream not playing is rebuilt with the saved details, such as a corrected URL.
                 if(Capture==null) {
                     SelectedParent.DictionaryStream.Remove(SelectedObjectFrame.Guid);

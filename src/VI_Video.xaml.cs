@@ -618,10 +618,10 @@ namespace RaldeDex {
         #endregion
 
         private void RadRibbonButton_Click(object sender, RoutedEventArgs e) {
-            DM_Details wndng = new DM_Details(SelectedObjectFrame, "DataItem");
-            wndng.IsReproducable = false;
-            if(wndng.IsReady) wndng.ShowDialog();
-            if(wndng.RefreshRequired) SelectedParent.GetList();
+            DM_Details details = new DM_Details(SelectedObjectFrame, "DataItem");
+            details.IsReproducable = false;
+            if(details.IsReady) details.ShowDialog();
+            if(details.RefreshRequired) SelectedParent.GetList();
         }
 
         public void ExportDuplicate() {

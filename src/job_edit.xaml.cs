@@ -109,25 +109,25 @@ namespace RaldeDex
                 // digits restores leading zeros. Example: 930 becomes "0930", giving hour index 9
                 // and minute "30", index 6.
                 string time = SelectedObjectJob.RunRepeatValue.ToString("0000");
-                string time_1 = time.Substring(0, 2);
-                string time_2 = time.Substring(2, 2);
+                string hour = time.Substring(0, 2);
+                string minute = time.Substring(2, 2);
                 // The hour index equals the hour because cbScheduleHour lists "00" to "23" in
                 // order.
-                cbScheduleHour.SelectedIndex = int.Parse(time_1);
+                cbScheduleHour.SelectedIndex = int.Parse(hour);
                 // Only multiples of five match a minute item; any other stored minute leaves
                 // cbScheduleMinute on its first item, "00".
-                if (time_2 == "00") cbScheduleMinute.SelectedIndex = 0;
-                else if (time_2 == "05") cbScheduleMinute.SelectedIndex = 1;
-                else if (time_2 == "10") cbScheduleMinute.SelectedIndex = 2;
-                else if (time_2 == "15") cbScheduleMinute.SelectedIndex = 3;
-                else if (time_2 == "20") cbScheduleMinute.SelectedIndex = 4;
-                else if (time_2 == "25") cbScheduleMinute.SelectedIndex = 5;
-                else if (time_2 == "30") cbScheduleMinute.SelectedIndex = 6;
-                else if (time_2 == "35") cbScheduleMinute.SelectedIndex = 7;
-                else if (time_2 == "40") cbScheduleMinute.SelectedIndex = 8;
-                else if (time_2 == "45") cbScheduleMinute.SelectedIndex = 9;
-                else if (time_2 == "50") cbScheduleMinute.SelectedIndex = 10;
-                else if (time_2 == "55") cbScheduleMinute.SelectedIndex = 11;
+                if (minute == "00") cbScheduleMinute.SelectedIndex = 0;
+                else if (minute == "05") cbScheduleMinute.SelectedIndex = 1;
+                else if (minute == "10") cbScheduleMinute.SelectedIndex = 2;
+                else if (minute == "15") cbScheduleMinute.SelectedIndex = 3;
+                else if (minute == "20") cbScheduleMinute.SelectedIndex = 4;
+                else if (minute == "25") cbScheduleMinute.SelectedIndex = 5;
+                else if (minute == "30") cbScheduleMinute.SelectedIndex = 6;
+                else if (minute == "35") cbScheduleMinute.SelectedIndex = 7;
+                else if (minute == "40") cbScheduleMinute.SelectedIndex = 8;
+                else if (minute == "45") cbScheduleMinute.SelectedIndex = 9;
+                else if (minute == "50") cbScheduleMinute.SelectedIndex = 10;
+                else if (minute == "55") cbScheduleMinute.SelectedIndex = 11;
                 rb_6.IsChecked = true;
             }
 

@@ -33,31 +33,31 @@ namespace RaldeDex
         /// </summary>
         private void RadRibbonButton_Click_Save(object sender, RoutedEventArgs e)
         {
-            RaldeDexWS_IIS.ObjectOsintTagRule t = new RaldeDexWS_IIS.ObjectOsintTagRule();
+            RaldeDexWS_IIS.ObjectOsintTagRule rule = new RaldeDexWS_IIS.ObjectOsintTagRule();
 
-            t.Rule = txt_rule.Text;
-            t.RuleType = (cbRuleType.SelectedItem as ComboBoxItem).Tag.ToString();
-            t.Guid = Guid.NewGuid().ToString();
-            t.GuidTag = SelectedObject.Guid;
+            rule.Rule = txt_rule.Text;
+            rule.RuleType = (cbRuleType.SelectedItem as ComboBoxItem).Tag.ToString();
+            rule.Guid = Guid.NewGuid().ToString();
+            rule.GuidTag = SelectedObject.Guid;
             // Stored as the text "True" or "False"; a null IsChecked gives an empty string.
-            t.CaseSensitive = chb_caseSensitive.IsChecked.ToString();
-            t.UserCreated = mainWindow.ObjectUser.Username;
+            rule.CaseSensitive = chb_caseSensitive.IsChecked.ToString();
+            rule.UserCreated = mainWindow.ObjectUser.Username;
             // Seconds since 1970 taken from local time and truncated to int.
-            t.DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
-            t.UserModified = "";
-            t.DateModified = "";
+            rule.DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
+            rule.UserModified = "";
+            rule.DateModified = "";
 
-            string temp = mainWindow.webServiceOsint.Osint_ParamTagRuleInsert(t);
+            string result = mainWindow.webServiceOsint.Osint_ParamTagRuleInsert(rule);
 
             // On any reply other than "OK" the text is shown and the window stays open so the user
             // can retry.
-            if (temp == "OK")
+            if (result == "OK")
             {
                 this.Close();
             }
             else
             {
-                MessageBox.Show(temp, "Error");
+                MessageBox.Show(result, "Error");
             }
         }
 
