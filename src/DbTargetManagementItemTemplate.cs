@@ -185,38 +185,36 @@ namespace RaldeDex
 
                     while (dataReader.Read())
                     {
-                        ObjectFrame list = new ObjectFrame();
-                        list.GuidTargetTemplate = dataReader["guid_target_template"].ToString();
-                        list.GuidTargetItem = dataReader["guid_target_item"].ToString();
-                        list.GuidTargetProfile = dataReader["guid_target_profile"].ToString();
-                        list.GuidTargetSet = dataReader["guid_target_set"].ToString();
-                        list.FileName = dataReader["name"].ToString();
-                        list.UserCreatedUsername = dataReader["user_created_username"].ToString();
-                        list.UserCreatedGuid = dataReader["user_created_guid"].ToString();
-                        list.FrameByteMedia = (byte[])dataReader["image"];
-                        list.FrameDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage(list.FrameByteMedia);
-                        list.FrameBitmapSource = mainWindow.CONVERT.DrawingImageToBitmapSource(list.FrameDrawingImage);
-                        templates.Add(list);
+                        ObjectFrame frame = new ObjectFrame();
+                        frame.GuidTargetTemplate = dataReader["guid_target_template"].ToString();
+                        frame.GuidTargetItem = dataReader["guid_target_item"].ToString();
+                        frame.GuidTargetProfile = dataReader["guid_target_profile"].ToString();
+                        frame.GuidTargetSet = dataReader["guid_target_set"].ToString();
+                        frame.FileName = dataReader["name"].ToString();
+                        frame.UserCreatedUsername = dataReader["user_created_username"].ToString();
+                        frame.UserCreatedGuid = dataReader["user_created_guid"].ToString();
+                        frame.FrameByteMedia = (byte[])dataReader["image"];
+                        frame.FrameDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage(frame.FrameByteMedia);
+                        frame.FrameBitmapSource = mainWindow.CONVERT.DrawingImageToBitmapSource(frame.FrameDrawingImage);
+                        templates.Add(frame);
                     }
                 }
                 else
                 {
-                    RaldeDexWS_IIS.ObjectFrame[] getImageList = mainWindow.webService.TargetManagementItemTemplate_Select(query);
-
-                    foreach (RaldeDexWS_IIS.ObjectFrame item in getImageList)
+                    foreach (RaldeDexWS_IIS.ObjectFrame item in mainWindow.webService.TargetManagementItemTemplate_Select(query))
                     {
-                        ObjectFrame list = new ObjectFrame();
-                        list.GuidTargetTemplate = item.GuidTargetTemplate;
-                        list.GuidTargetItem = item.GuidTargetItem;
-                        list.GuidTargetProfile = item.GuidTargetProfile;
-                        list.GuidTargetSet = item.GuidTargetSet;
-                        list.UserCreatedGuid = item.UserCreatedGuid;
-                        list.UserCreatedUsername = item.UserCreatedUsername;
-                        list.FileName = item.FileName;
-                        list.FrameByteMedia = item.FrameByteMedia;
-                        list.FrameDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage(item.FrameByteMedia);
-                        list.FrameBitmapSource = new Converter().ByteToBitmapSource(item.FrameByteMedia);
-                        templates.Add(list);
+                        ObjectFrame frame = new ObjectFrame();
+                        frame.GuidTargetTemplate = item.GuidTargetTemplate;
+                        frame.GuidTargetItem = item.GuidTargetItem;
+                        frame.GuidTargetProfile = item.GuidTargetProfile;
+                        frame.GuidTargetSet = item.GuidTargetSet;
+                        frame.UserCreatedGuid = item.UserCreatedGuid;
+                        frame.UserCreatedUsername = item.UserCreatedUsername;
+                        frame.FileName = item.FileName;
+                        frame.FrameByteMedia = item.FrameByteMedia;
+                        frame.FrameDrawingImage = mainWindow.CONVERT.ByteArrayToDrawingImage(item.FrameByteMedia);
+                        frame.FrameBitmapSource = new Converter().ByteToBitmapSource(item.FrameByteMedia);
+                        templates.Add(frame);
                     }
                 }
             }
@@ -251,9 +249,7 @@ namespace RaldeDex
                 }
                 else
                 {
-                    RaldeDexWS_IIS.ObjectTemplate[] getTemplateList = mainWindow.webService.TargetManagementItemTemplate_SelectTargetProfileTemplates(query);
-
-                    foreach (RaldeDexWS_IIS.ObjectTemplate item in getTemplateList)
+                    foreach (RaldeDexWS_IIS.ObjectTemplate item in mainWindow.webService.TargetManagementItemTemplate_SelectTargetProfileTemplates(query))
                     {
                         ObjectTemplate template = new ObjectTemplate();
                         template.Template = item.Template;
@@ -292,9 +288,7 @@ namespace RaldeDex
                 }
                 else
                 {
-                    RaldeDexWS_IIS.ObjectTemplate[] getTemplateList = mainWindow.webService.TargetManagementItemTemplate_SelectTargetSetTemplates(query);
-
-                    foreach (RaldeDexWS_IIS.ObjectTemplate item in getTemplateList)
+                    foreach (RaldeDexWS_IIS.ObjectTemplate item in mainWindow.webService.TargetManagementItemTemplate_SelectTargetSetTemplates(query))
                     {
                         ObjectTemplate template = new ObjectTemplate();
                         template.Template = item.Template;
@@ -415,85 +409,85 @@ namespace RaldeDex
 
                 while (dataReader.Read())
                 {
-                    ObjectTemplate list = new ObjectTemplate();
+                    ObjectTemplate template = new ObjectTemplate();
 
-                    list.Guid = dataReader["guid_target_template"].ToString();
-                    list.GuidTargetProfile = dataReader["guid_target_profile"].ToString();
-                    list.GuidTargetSet = dataReader["guid_target_set"].ToString();
-                    list.TargetCountry = dataReader["birth_country"].ToString();
-                    list.GuidTargetItem = dataReader["guid_target_item"].ToString();
-                    list.TargetSetName = dataReader["targetSetName"].ToString();
-                    list.TargetName = dataReader["targetName"].ToString() + " " + dataReader["targetSurname"].ToString();
-                    list.TargetGender = int.Parse(dataReader["gender"].ToString()) == 1 ? "Male" : int.Parse(dataReader["gender"].ToString()) == 2 ? "Female" : "n/a";
-                    list.TargetAge = dataReader["age"].ToString() == "-1" ? "n/a" : dataReader["age"].ToString();
-                    list.TargetDescription = dataReader["targetDescription"].ToString();
+                    template.Guid = dataReader["guid_target_template"].ToString();
+                    template.GuidTargetProfile = dataReader["guid_target_profile"].ToString();
+                    template.GuidTargetSet = dataReader["guid_target_set"].ToString();
+                    template.TargetCountry = dataReader["birth_country"].ToString();
+                    template.GuidTargetItem = dataReader["guid_target_item"].ToString();
+                    template.TargetSetName = dataReader["targetSetName"].ToString();
+                    template.TargetName = dataReader["targetName"].ToString() + " " + dataReader["targetSurname"].ToString();
+                    template.TargetGender = int.Parse(dataReader["gender"].ToString()) == 1 ? "Male" : int.Parse(dataReader["gender"].ToString()) == 2 ? "Female" : "n/a";
+                    template.TargetAge = dataReader["age"].ToString() == "-1" ? "n/a" : dataReader["age"].ToString();
+                    template.TargetDescription = dataReader["targetDescription"].ToString();
 
                     if (dataReader["priority"].ToString() != "p0")
                     {
-                        list.TargetPriority = dataReader["priority"].ToString();
-                        list.TargetPriorityName = mainWindow.dictionaryPriority[list.TargetPriority];
-                        list.TargetPriorityColor = mainWindow.dictionaryPriorityColor[list.TargetPriority];
+                        template.TargetPriority = dataReader["priority"].ToString();
+                        template.TargetPriorityName = mainWindow.dictionaryPriority[template.TargetPriority];
+                        template.TargetPriorityColor = mainWindow.dictionaryPriorityColor[template.TargetPriority];
                     }
                     else
                     {
-                        list.TargetPriority = parent.TargetPriority;
-                        list.TargetPriorityName = mainWindow.dictionaryPriority[parent.TargetPriority];
-                        list.TargetPriorityColor = mainWindow.dictionaryPriorityColor[parent.TargetPriority];
+                        template.TargetPriority = parent.TargetPriority;
+                        template.TargetPriorityName = mainWindow.dictionaryPriority[parent.TargetPriority];
+                        template.TargetPriorityColor = mainWindow.dictionaryPriorityColor[parent.TargetPriority];
                     }
 
                     if (dataReader["type"].ToString() != "t0")
                     {
-                        list.TargetType = mainWindow.dictionaryTargetType[dataReader["type"].ToString()];
+                        template.TargetType = mainWindow.dictionaryTargetType[dataReader["type"].ToString()];
                     }
                     else
                     {
-                        list.TargetType = mainWindow.dictionaryTargetType[parent.TargetType];
+                        template.TargetType = mainWindow.dictionaryTargetType[parent.TargetType];
                     }
 
-                    list.AlertApplication = dataReader["alert_application"].ToString() == "1" ? true : false;
+                    template.AlertApplication = dataReader["alert_application"].ToString() == "1" ? true : false;
 
                     if (dataReader["alert_email"].ToString() == "1")
-                        list.AlertEmail = true;
+                        template.AlertEmail = true;
                     else if (bool.Parse(parent.AlertEmail))
-                        list.AlertEmail = true;
+                        template.AlertEmail = true;
                     else
-                        list.AlertEmail = false;
+                        template.AlertEmail = false;
 
                     if (dataReader["alert_sms"].ToString() == "1")
-                        list.AlertSms = true;
+                        template.AlertSms = true;
                     else if (bool.Parse(parent.AlertSms))
-                        list.AlertSms = true;
+                        template.AlertSms = true;
                     else
-                        list.AlertSms = false;
+                        template.AlertSms = false;
 
-                    if (list.AlertEmail)
+                    if (template.AlertEmail)
                     {
-                        list.AlertRecipientsEmail = dataReader["email_recipients"].ToString();
+                        template.AlertRecipientsEmail = dataReader["email_recipients"].ToString();
 
-                        if (list.AlertRecipientsEmail != "" && parent.EmailRecipients != "")                                                       
-                            list.AlertRecipientsEmail = list.AlertRecipientsEmail + ";" + parent.EmailRecipients;
+                        if (template.AlertRecipientsEmail != "" && parent.EmailRecipients != "")                                                       
+                            template.AlertRecipientsEmail = template.AlertRecipientsEmail + ";" + parent.EmailRecipients;
                         else if (parent.EmailRecipients != "")
-                            list.AlertRecipientsEmail = parent.EmailRecipients;
+                            template.AlertRecipientsEmail = parent.EmailRecipients;
                     }
 
-                    if (list.AlertSms)
+                    if (template.AlertSms)
                     {
-                        list.AlertRecipientsSms = dataReader["sms_recipients"].ToString();
+                        template.AlertRecipientsSms = dataReader["sms_recipients"].ToString();
 
-                        if (list.AlertRecipientsSms != "" && parent.SmsRecipients != "")
-                            list.AlertRecipientsSms = list.AlertRecipientsSms + ";" + parent.SmsRecipients;
+                        if (template.AlertRecipientsSms != "" && parent.SmsRecipients != "")
+                            template.AlertRecipientsSms = template.AlertRecipientsSms + ";" + parent.SmsRecipients;
                         else if (parent.SmsRecipients != "")
-                            list.AlertRecipientsSms = parent.SmsRecipients;
+                            template.AlertRecipientsSms = parent.SmsRecipients;
                     }
 
                     if (bool.Parse(parent.ThresholdRecognitionEnabled))
-                        list.ThresholdRecognition = int.Parse(parent.ThresholdRecognition);
+                        template.ThresholdRecognition = int.Parse(parent.ThresholdRecognition);
 
-                    list.AlertRetention = int.Parse(dataReader["alert_retention"].ToString());
-                    list.Template = (byte[])dataReader["template"];
-                    list.Image = (byte[])dataReader["image"];
+                    template.AlertRetention = int.Parse(dataReader["alert_retention"].ToString());
+                    template.Template = (byte[])dataReader["template"];
+                    template.Image = (byte[])dataReader["image"];
 
-                    _list.Add(list);
+                    _list.Add(template);
                 }
             }
             catch (Exception ex)

@@ -166,7 +166,7 @@ namespace RaldeDex {
 
 			// Each save gets a new GuidJob, so the saved job never keeps the previous job's
 			// identifier.
-			ObjectJob job_plus_type = new ObjectJob() {
+			ObjectJob newJob = new ObjectJob() {
 				GuidJob = Guid.NewGuid().ToString(),
 				Name = txt_name.Text,
 				SourceType = "d12",
@@ -206,7 +206,7 @@ namespace RaldeDex {
 
 			// Only "OK" counts as success; this path sets IsSaved before closing, like
 			// Delete.
-			result = mainWindow.dbLocal.dbJobManagement.Insert(job_plus_type);
+			result = mainWindow.dbLocal.dbJobManagement.Insert(newJob);
 			if (result == "OK") { IsSaved = true; this.Close(); }
 			else {
 				mainWindow.dbLocal.dbJobManagement.Insert(SelectedObjectJob);

@@ -60,7 +60,7 @@ namespace RaldeDex {
 			}
 
 			// Connection test
-			DbPostgreSQL dbpqTest = new DbPostgreSQL() {
+			DbPostgreSQL dbpqSource = new DbPostgreSQL() {
 				ConnectionIp = txt_ip.Text,
 				ConnectionPort = txt_port.Text,
 				ConnectionUsername = txt_username.Text,
@@ -69,11 +69,11 @@ namespace RaldeDex {
 			};
 			// Each test connection is opened and closed right away, only to prove the settings
 			// work; nothing is stored unless both return "OK".
-			string openResult = dbpqTest.Open();
+			string openResult = dbpqSource.Open();
 			if (openResult != "OK") {
 				MessageBox.Show("Database connection not established with source.", "Error");
 				return;
-			} else dbpqTest.Close();
+			} else dbpqSource.Close();
 
 			// Connection test 2
 			DbPostgreSQL dbpqDestination = new DbPostgreSQL() {
@@ -95,7 +95,7 @@ namespace RaldeDex {
 
 			// Unlike the commit dialog, the existing GuidJob is kept, so the job keeps its
 			// identity across saves.
-			ObjectJob job_plus_type = new ObjectJob() {
+			ObjectJob newJob = new ObjectJob() {
 				GuidJob = SelectedObjectJob.GuidJob,
 				Name = txt_name.Text,
 				JobType = "t2",
@@ -133,7 +133,7 @@ namespace RaldeDex {
 				GroupCharacters = txt_startFrom.Text
 			};
 
-			result = mainWindow.dbLocal.dbJobManagement.Insert(job_plus_type);
+			result = mainWindow.dbLocal.dbJobManagement.Insert(newJob);
 			// IsSaved is set only on "OK", so callers can tell a stored change from Back or
 			// Escape.
 			if (result == "OK") {

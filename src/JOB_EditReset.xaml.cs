@@ -50,14 +50,14 @@ namespace RaldeDex
             // placeholder at index 0. When no data set matches, SelectedNameIndex stays -1 and the
             // placeholder is selected.
             int i = 0;
-            System.Collections.Generic.List<RaldeDexWS_IIS.ObjectDataSet> DB_SelectOrgStructure = mainWindow.dbLocal.dbDataManagement.SelectSimple();
+            System.Collections.Generic.List<RaldeDexWS_IIS.ObjectDataSet> dataSets = mainWindow.dbLocal.dbDataManagement.SelectSimple();
 
             cbMediaSet.Items.Clear();
             cbMediaSet.Items.Add(ComboBoxItemAdd("", "-----"));
-            foreach (RaldeDexWS_IIS.ObjectDataSet objects in DB_SelectOrgStructure)
+            foreach (RaldeDexWS_IIS.ObjectDataSet dataSet in dataSets)
             {
-                cbMediaSet.Items.Add(ComboBoxItemAdd(objects.GuidDataSet, objects.Name));
-                if (SelectedObjectJob.SourceDatabase == objects.GuidDataSet) SelectedNameIndex = i;
+                cbMediaSet.Items.Add(ComboBoxItemAdd(dataSet.GuidDataSet, dataSet.Name));
+                if (SelectedObjectJob.SourceDatabase == dataSet.GuidDataSet) SelectedNameIndex = i;
                 i++;
             }
             (cbMediaSet.Items[SelectedNameIndex + 1] as ComboBoxItem).IsSelected = true;

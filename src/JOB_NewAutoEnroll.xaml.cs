@@ -66,10 +66,10 @@ namespace RaldeDex
         /// </summary>
         private ComboBoxItem ComboBoxItemAdd(string _tag, string _content)
         {
-            ComboBoxItem _list = new ComboBoxItem();
-            _list.Content = _content;
-            _list.Tag = _tag;
-            return _list;
+            ComboBoxItem cbItem = new ComboBoxItem();
+            cbItem.Content = _content;
+            cbItem.Tag = _tag;
+            return cbItem;
         }
         /// <summary>
         /// Checks run in order and stop at the first failure, so only one message is shown per

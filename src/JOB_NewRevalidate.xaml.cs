@@ -102,11 +102,11 @@ namespace RaldeDex
         /// </summary>
         private ComboBoxItem ComboBoxItemAdd(string _tag, string _content)
         {
-            ComboBoxItem _list = new ComboBoxItem();
-            _list.Content = _content;
-            _list.Tag = _tag;
+            ComboBoxItem cbItem = new ComboBoxItem();
+            cbItem.Content = _content;
+            cbItem.Tag = _tag;
 
-            return _list;
+            return cbItem;
         }
 
         private void RadRibbonButton_Click_Save(object sender, RoutedEventArgs e)

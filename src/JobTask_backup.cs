@@ -86,7 +86,7 @@ namespace RaldeDex
                     mySqlConnectionStringBuilder.Server = SelectedObjectJob.SourceIp;
                     // SourcePort must be numeric here. uint.Parse throws on an empty or
                     // non-numeric value, and this call sits outside the try below.
-                    mySqlConnectionStringBuilder.Port = (uint)uint.Parse(SelectedObjectJob.SourcePort);
+                    mySqlConnectionStringBuilder.Port = uint.Parse(SelectedObjectJob.SourcePort);
                     mySqlConnectionStringBuilder.UserID = SelectedObjectJob.SourceUsername;
                     mySqlConnectionStringBuilder.Password = SelectedObjectJob.SourcePassword;
                     mySqlConnectionStringBuilder.Database = SelectedObjectJob.SourceDatabase;
@@ -315,12 +315,8 @@ namespace RaldeDex
                                     break;
                                 }
 
-                                var (runP, runN) = osintTask.RunProfile();
-                                var runProcessedProfiles = runP;
-                                var runNotProcessedProfiles = runN;
-                                var (runP2, runN2) = osintTask.Run();
-                                var runProcessed2 = runP2;
-                                var runNotProcessed2 = runN2;
+                                var (runProcessedProfiles, runNotProcessedProfiles) = osintTask.RunProfile();
+                                var (runProcessed2, runNotProcessed2) = osintTask.Run();
 
                                 SelectedObjectJob.RunProcessed = runProcessed2 + runProcessedProfiles;
                                 SelectedObjectJob.RunNotProcessed = runNotProcessed2 + runNotProcessedProfiles;
@@ -348,9 +344,7 @@ namespace RaldeDex
                                     break;
                                 }
 
-                                var (runP, runN) = osintTask.ReRun();
-                                var runProcessed2 = runP;
-                                var runNotProcessed2 = runN;
+                                var (runProcessed2, runNotProcessed2) = osintTask.ReRun();
                                 // RunOffset is advanced and stored on the job by RunLimit each
                                 // round. With offset 0 and limit 500, the job record reads 500,
                                 // 1000 and so on, so a restart resumes from the last saved page.
@@ -615,7 +609,7 @@ namespace RaldeDex
                             // are awaited. On two cores or fewer it is 0 or negative, so cnt never
                             // equals it and no wave wait happens. The tasks then only accumulate
                             // until the wait after the loop.
-                            int nofp = Environment.ProcessorCount - 2;
+                            int waveSize = Environment.ProcessorCount - 2;
 
                             // DATA LOOP
                             foreach (string filePath in imageFiles)
@@ -683,7 +677,7 @@ namespace RaldeDex
                                     cnt = cnt + 1;
                                     tasks.Add(t);
 
-                                    if (cnt == nofp)
+                                    if (cnt == waveSize)
                                     {
                                         for (int i = 0; i < tasks.Count; i++)
                                         {
@@ -914,7 +908,7 @@ namespace RaldeDex
                             Stopwatch sSaveResults = new Stopwatch();
                             Stopwatch sApply = new Stopwatch();
                             Stopwatch sFileUpdating = new Stopwatch();
-                            Stopwatch sSaveMesasuer = new Stopwatch();
+                            Stopwatch sSaveMeasure = new Stopwatch();
                             Stopwatch sMD5 = new Stopwatch();
                             Stopwatch sUpdateDatabase = new Stopwatch();
                             MD5 md5 = MD5.Create();
@@ -1083,7 +1077,7 @@ namespace RaldeDex
                                         frame.GuidTargetItem = frame.GuidDataTemplate;
                                         frame.IsProcessed = "False";
 
-                                        byte[] temp1 = frame.FrameTemplate;
+                                        byte[] frameTemplate = frame.FrameTemplate;
                                         Dictionary<string, float> DictionaryProfileConfidence = new Dictionary<string, float>();
                                         Dictionary<string, int> DictionaryProfileConfirmed = new Dictionary<string, int>();
                                         // RunOffset must be at least 1 for this source. A value of
@@ -1127,13 +1121,13 @@ namespace RaldeDex
                                                             }
 
                                                             float confidence = 0;
-                                                            byte[] temp2 = rowKey.Value.Template;
+                                                            byte[] profileTemplate = rowKey.Value.Template;
                                                             countMatches = countMatches + 1;
                                                             // The two templates are compared by the Luxand SDK.
                                                             // The confidence it returns is tested against the
                                                             // job threshold and against the near-exact limit of
                                                             // 0.999.
-                                                            Luxand.FSDK.MatchFaces(ref temp1, ref temp2, ref confidence);
+                                                            Luxand.FSDK.MatchFaces(ref frameTemplate, ref profileTemplate, ref confidence);
                                                             // For each profile, the number of templates at or
                                                             // above the threshold is counted, and the highest
                                                             // confidence is kept.
@@ -1224,9 +1218,9 @@ namespace RaldeDex
                                                                 }
 
                                                                 float confidence = 0;
-                                                                byte[] temp2 = rowKey.Value.Template;
+                                                                byte[] profileTemplate = rowKey.Value.Template;
                                                                 countMatches = countMatches + 1;
-                                                                Luxand.FSDK.MatchFaces(ref temp1, ref temp2, ref confidence);
+                                                                Luxand.FSDK.MatchFaces(ref frameTemplate, ref profileTemplate, ref confidence);
                                                                 if (confidence >= threshold)
                                                                 {
                                                                     if (!DictionaryProfileConfirmed.ContainsKey(keyPair.Key))
@@ -1303,9 +1297,9 @@ namespace RaldeDex
                                                     // Looks the profile up in the small map first, then
                                                     // in the Top map. A count of 1 is the fallback when
                                                     // it is in neither.
-                                                    float c = DictionaryProfiles.ContainsKey(row.Key) ? DictionaryProfiles[row.Key].Count : DictionaryProfilesTop.ContainsKey(row.Key) ? DictionaryProfilesTop[row.Key].Count : 1;
-                                                    float x = (float)DictionaryProfileConfirmed[row.Key] / c;
-                                                    if (x >= 0.25)
+                                                    float profileTemplateCount = DictionaryProfiles.ContainsKey(row.Key) ? DictionaryProfiles[row.Key].Count : DictionaryProfilesTop.ContainsKey(row.Key) ? DictionaryProfilesTop[row.Key].Count : 1;
+                                                    float confirmedShare = DictionaryProfileConfirmed[row.Key] / profileTemplateCount;
+                                                    if (confirmedShare >= 0.25)
                                                     {
                                                         frame.GuidTargetProfile = row.Key;
                                                         break;
@@ -1354,14 +1348,14 @@ namespace RaldeDex
                                     sMD5.Stop();
 
                                     sFileUpdating.Start();
-                                    sSaveMesasuer.Reset();
-                                    sSaveMesasuer.Start();
+                                    sSaveMeasure.Reset();
+                                    sSaveMeasure.Start();
                                     // The batch is marked processed in one call after all faces
                                     // are handled.
                                     if (ListUpdated.Count > 0)
                                         mainWindow.dbLocal.dbDataManagementItemTemplate.UpdateProcessed(ListUpdated);
                                     sFileUpdating.Stop();
-                                    sSaveMesasuer.Stop();
+                                    sSaveMeasure.Stop();
 
                                     sBatch.Stop();
                                     benchmark = benchmark + "  Total biometrics: " + countBiometrics.ToString("N0");
@@ -1633,9 +1627,7 @@ namespace RaldeDex
                                 // The daily value is HHMM. RunRepeatValue 730 is padded to "0730",
                                 // which means 07:30 today, or 07:30 tomorrow if that time has
                                 // already passed. This branch does not reset runOffsetCount.
-                                int hour = int.Parse(DateTime.Now.Hour.ToString());
-                                int minute = int.Parse(DateTime.Now.Minute.ToString());
-                                int time = int.Parse(SelectedObjectJob.RunRepeatValue.ToString("0000"));
+                                int time = SelectedObjectJob.RunRepeatValue;
                                 int hourConfig = int.Parse(time.ToString("0000").Substring(0, 2));
                                 int minuteConfig = int.Parse(time.ToString("0000").Substring(2, 2));
 
@@ -2122,8 +2114,8 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Formats seconds as HH:MM:SS. Only the hour part of the TimeSpan is used, so 3725 gives
-        /// "01:02:05", and 90000 seconds (25 h) shows as "01:00:00".
+        /// Formats seconds as HH:MM:SS with the hours counted past a day, so 3725 gives "01:02:05"
+        /// and 90000 seconds (25 h) shows as "25:00:00".
         /// </summary>
         private string CalculateStreamElapsed(int _seconds)
         {

@@ -301,14 +301,14 @@ namespace RaldeDex
 
         private void RadButton_Click_Filter_Delete(object sender, RoutedEventArgs e)
         {
-            var x = ((FrameworkElement)(sender as RadButton)).DataContext as RaldeDexWS_IIS.ObjectOsintFilterItem;
+            var filter = (sender as RadButton).DataContext as RaldeDexWS_IIS.ObjectOsintFilterItem;
 
             MessageBoxResult result = MessageBox.Show("Are you sure you want to remove filter?", "Remove confirmation", MessageBoxButton.YesNo);
 
             // The grid holds a copy of ListOsintFilterItem with the same items, which a header
             // click may sort, so the item itself is removed.
             if (result == MessageBoxResult.Yes)
-                try { ListOsintFilterItem.Remove(x); radGridViewQuery1.ItemsSource = new List<RaldeDexWS_IIS.ObjectOsintFilterItem>(ListOsintFilterItem.ToArray()); ShowTableFirstPage(); } catch { }
+                try { ListOsintFilterItem.Remove(filter); radGridViewQuery1.ItemsSource = new List<RaldeDexWS_IIS.ObjectOsintFilterItem>(ListOsintFilterItem.ToArray()); ShowTableFirstPage(); } catch { }
         }
 
         private void cbOrderBy_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -441,13 +441,13 @@ namespace RaldeDex
             // nothing.
             if (SelectedObject.ProfileSourceTypeViewType == "Profile")
             {
-                OSINT_Profile_Details ips = new OSINT_Profile_Details(SelectedObject);
-                ips.ShowDialog();
+                OSINT_Profile_Details window = new OSINT_Profile_Details(SelectedObject);
+                window.ShowDialog();
             }
             else if (SelectedObject.ProfileSourceTypeViewType == "Phone")
             {
-                OSINT_Profile_Phone ips = new OSINT_Profile_Phone(SelectedObject);
-                ips.ShowDialog();
+                OSINT_Profile_Phone window = new OSINT_Profile_Phone(SelectedObject);
+                window.ShowDialog();
             }
         }
 

@@ -61,15 +61,15 @@ namespace RaldeDex
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // For example, "86400" becomes 2 January 1970 00:00 UTC. A non-numeric or empty
             // DateCreated throws here.
-            DateTime lclTime = dt.AddSeconds(double.Parse(SelectedObject.DateCreated));
-            lblDateCreated.Content = lclTime.ToShortDateString() + " " + lclTime.ToShortTimeString();
+            DateTime dateCreated = dt.AddSeconds(double.Parse(SelectedObject.DateCreated));
+            lblDateCreated.Content = dateCreated.ToShortDateString() + " " + dateCreated.ToShortTimeString();
 
             // An empty DateModified means the entry has never been edited, so the modified label
             // stays blank.
             if (SelectedObject.DateModified != "")
             {
-                DateTime lclTime2 = dt.AddSeconds(double.Parse(SelectedObject.DateModified));
-                lblDateModified.Content = lclTime2.ToShortDateString() + " " + lclTime2.ToShortTimeString();
+                DateTime dateModified = dt.AddSeconds(double.Parse(SelectedObject.DateModified));
+                lblDateModified.Content = dateModified.ToShortDateString() + " " + dateModified.ToShortTimeString();
             }
         }
 

@@ -52,14 +52,14 @@ namespace RaldeDex
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // A missing or non-numeric DateCreated makes double.Parse throw before the window
             // opens.
-            DateTime lclTime = dt.AddSeconds(double.Parse(SelectedObject.DateCreated));
-            lblDateCreated.Content = lclTime.ToShortDateString() + " " + lclTime.ToShortTimeString();
+            DateTime dateCreated = dt.AddSeconds(double.Parse(SelectedObject.DateCreated));
+            lblDateCreated.Content = dateCreated.ToShortDateString() + " " + dateCreated.ToShortTimeString();
 
             // An empty string marks a tag type that was never modified.
             if (SelectedObject.DateModified != "")
             {
-                DateTime lclTime2 = dt.AddSeconds(double.Parse(SelectedObject.DateModified));
-                lblDateModified.Content = lclTime2.ToShortDateString() + " " + lclTime2.ToShortTimeString();
+                DateTime dateModified = dt.AddSeconds(double.Parse(SelectedObject.DateModified));
+                lblDateModified.Content = dateModified.ToShortDateString() + " " + dateModified.ToShortTimeString();
             }
         }
 

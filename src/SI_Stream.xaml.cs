@@ -369,13 +369,13 @@ namespace RaldeDex
                                 if (SelectedTab == 1)
                                 {
                                     Mat blur = new Mat();
-                                    Mat forgroundMask = new Mat();                                    
+                                    Mat foregroundMask = new Mat();                                    
                                     CvInvoke.GaussianBlur(CurrentFrame, blur, new System.Drawing.Size(3, 3), 2, 0, Emgu.CV.CvEnum.BorderType.Reflect101);
-                                    backgroundModel.Apply(blur, forgroundMask);
-                                    CvInvoke.ApplyColorMap(forgroundMask, forgroundMask, ColorMapType.Jet);
+                                    backgroundModel.Apply(blur, foregroundMask);
+                                    CvInvoke.ApplyColorMap(foregroundMask, foregroundMask, ColorMapType.Jet);
                                     this.Dispatcher.Invoke(new System.Action(() =>
                                     {
-                                        previewImageMovement.Source = mainWindow.CONVERT.MatToBitmapSource(forgroundMask);
+                                        previewImageMovement.Source = mainWindow.CONVERT.MatToBitmapSource(foregroundMask);
                                     }));
                                 }                            
                             

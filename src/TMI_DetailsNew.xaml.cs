@@ -41,23 +41,23 @@ namespace RaldeDex
                 return;
             }
 
-            ObjectTargetProfileDetail ocdd = new ObjectTargetProfileDetail();
-            ocdd.GuidTargetDetail = Guid.NewGuid().ToString();
+            ObjectTargetProfileDetail detail = new ObjectTargetProfileDetail();
+            detail.GuidTargetDetail = Guid.NewGuid().ToString();
             // selectedItem starts null and must be assigned by the caller before Save, or this
             // line throws.
-            ocdd.GuidTargetProfile = selectedItem.GuidTargetProfile;
-            ocdd.GuidTargetSet = selectedItem.GuidTargetSet;
-            ocdd.DetailValue = txt_value.Text;
-            ocdd.DetailDescription = txt_description.Text;
-            ocdd.DetailType = txt_type.Text;
-            ocdd.UserCreatedGuid = mainWindow.ObjectUser.Guid;
-            ocdd.UserCreatedUsername = mainWindow.ObjectUser.Username;
+            detail.GuidTargetProfile = selectedItem.GuidTargetProfile;
+            detail.GuidTargetSet = selectedItem.GuidTargetSet;
+            detail.DetailValue = txt_value.Text;
+            detail.DetailDescription = txt_description.Text;
+            detail.DetailType = txt_type.Text;
+            detail.UserCreatedGuid = mainWindow.ObjectUser.Guid;
+            detail.UserCreatedUsername = mainWindow.ObjectUser.Username;
             // Seconds since 1970-01-01 measured from local time, not UTC, truncated to int and
             // stored as a string; e.g. 90 seconds past that instant gives "90".
-            ocdd.DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
+            detail.DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
 
             // Insert runs before Close, so the dialog stays open if the store throws.
-            mainWindow.dbLocal.dbTargetManagementProfileDetails.Insert(ocdd);
+            mainWindow.dbLocal.dbTargetManagementProfileDetails.Insert(detail);
 
             Close();
         }

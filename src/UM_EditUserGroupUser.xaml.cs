@@ -129,20 +129,20 @@ namespace RaldeDex
             List<ObjectUserGroupUser> tempList = new List<ObjectUserGroupUser>();
             if (selected != null)
             {
-                foreach (ObjectUserGroupUser objectList in List)
+                foreach (ObjectUserGroupUser groupUser in List)
                 {
-                    if (objectList.GuidUserGroup == selected.GuidUserGroup)
+                    if (groupUser.GuidUserGroup == selected.GuidUserGroup)
                     {
                         if (selected.IsChecked == true)
                         {
-                            objectList.IsChecked = false;
+                            groupUser.IsChecked = false;
                         }
                         else
                         {
-                            objectList.IsChecked = true;
+                            groupUser.IsChecked = true;
                         }
                     }
-                    tempList.Add(objectList);
+                    tempList.Add(groupUser);
                 }
                 List = tempList;
                 GetList();

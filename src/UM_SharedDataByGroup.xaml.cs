@@ -121,20 +121,20 @@ namespace RaldeDex
             if (selected != null)
             {
                 bool wasChecked = selected.IsChecked;
-                foreach (ObjectShared objectList in List)
+                foreach (ObjectShared shared in List)
                 {
-                    if (objectList.GuidShared == selected.GuidShared)
+                    if (shared.GuidShared == selected.GuidShared)
                     {
                         if (wasChecked == true)
                         {
-                            objectList.IsChecked = false;
+                            shared.IsChecked = false;
                         }
                         else
                         {
-                            objectList.IsChecked = true;
+                            shared.IsChecked = true;
                         }
                     }
-                    tempList.Add(objectList);
+                    tempList.Add(shared);
                 }
                 List = tempList;
                 GetList();

@@ -92,17 +92,17 @@ namespace RaldeDex
             {
                 Stopwatch stopWatch = new Stopwatch();
                 stopWatch.Start();
-                var so = new DataManagementSearch();
-                so.ListGuidDataSet = new List<string>();
+                var search = new DataManagementSearch();
+                search.ListGuidDataSet = new List<string>();
 
-                so.Page = 0;
+                search.Page = 0;
                 // Page 0 with Limit "-1" is used for the counts, before paging starts.
-                so.Limit = "-1";
+                search.Limit = "-1";
 
                 // Iterate all selected guids
                 foreach (KeyValuePair<string, string> guid in mainWindow.dictionaryProjectManagementDataItem)
                 {
-                    so.ListGuidDataSet.Add(guid.Value);
+                    search.ListGuidDataSet.Add(guid.Value);
                 }
 
                 int processedImages = 0;
@@ -110,11 +110,11 @@ namespace RaldeDex
 
                 // SearchType "1" counts images and "2" counts videos. It is reset to "" so that
                 // the batch query returns both.
-                so.SearchType = "1";
-                var totalImages = mainWindow.dbLocal.dbDataManagementItem.SelectCount(so);
-                so.SearchType = "2";
-                var totalVideos = mainWindow.dbLocal.dbDataManagementItem.SelectCount(so);
-                so.SearchType = "";
+                search.SearchType = "1";
+                var totalImages = mainWindow.dbLocal.dbDataManagementItem.SelectCount(search);
+                search.SearchType = "2";
+                var totalVideos = mainWindow.dbLocal.dbDataManagementItem.SelectCount(search);
+                search.SearchType = "";
 
                 Dispatcher.Invoke(() =>
                 {
@@ -124,7 +124,7 @@ namespace RaldeDex
 
                 // The totals are shown first, and then the run exits if the project has no media
                 // sets.
-                if (so.ListGuidDataSet.Count == 0)
+                if (search.ListGuidDataSet.Count == 0)
                 {
                     Dispatcher.Invoke(() =>
                     {
@@ -153,17 +153,17 @@ namespace RaldeDex
                 ObservableCollection<ObjectFrame> listItemsGridImages = new ObservableCollection<ObjectFrame>();
 
                 // Batch iterate files
-                so.Page = 0;
+                search.Page = 0;
 
                 while (true)
                 {
                     if (ProcessStatus == "Stop") break;
-                    var listItemDataItem = mainWindow.dbLocal.dbDataManagementItem.SelectForAnalysis(so);
+                    var listItemDataItem = mainWindow.dbLocal.dbDataManagementItem.SelectForAnalysis(search);
 
                     if (listItemDataItem.Count == 0) break;
                     // The page number advances before the batch is handled. The loop ends when a
                     // query returns an empty batch or a stop has been requested.
-                    so.Page = so.Page + 1;
+                    search.Page = search.Page + 1;
 
                     foreach (var file in listItemDataItem)
                     {
@@ -274,7 +274,7 @@ namespace RaldeDex
                         int iFrame = 0;
 
                         // Video sampling configuration
-                        int waithKey = 1;
+                        int frameIncrement = 1;
                         double frameRate = video.GetCaptureProperty(CapProp.Fps);
 
                         double captureFrames = video.GetCaptureProperty(CapProp.FrameCount);
@@ -282,14 +282,14 @@ namespace RaldeDex
                         // ThresholdFrequency n samples about n+1 frames per second by stepping
                         // fps/(n+1) frames. At 30 fps with n = 2 the step is 10 frames. Values
                         // outside 0..5 keep a step of 1, which reads every frame.
-                        if (file.ObjectDataItemConfig.ThresholdFrequency == 0) waithKey = Convert.ToInt32(frameRate);
-                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 1) waithKey = Convert.ToInt32(frameRate / 2);
-                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 2) waithKey = Convert.ToInt32(frameRate / 3);
-                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 3) waithKey = Convert.ToInt32(frameRate / 4);
-                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 4) waithKey = Convert.ToInt32(frameRate / 5);
-                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 5) waithKey = Convert.ToInt32(frameRate / 6);
+                        if (file.ObjectDataItemConfig.ThresholdFrequency == 0) frameIncrement = Convert.ToInt32(frameRate);
+                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 1) frameIncrement = Convert.ToInt32(frameRate / 2);
+                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 2) frameIncrement = Convert.ToInt32(frameRate / 3);
+                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 3) frameIncrement = Convert.ToInt32(frameRate / 4);
+                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 4) frameIncrement = Convert.ToInt32(frameRate / 5);
+                        else if (file.ObjectDataItemConfig.ThresholdFrequency == 5) frameIncrement = Convert.ToInt32(frameRate / 6);
                         // Below 1 fps the step rounds to 0, which would never move on.
-                        waithKey = Math.Max(1, waithKey);
+                        frameIncrement = Math.Max(1, frameIncrement);
 
                         file.FileDuration = captureFrames.ToString();
                         // The current video is always the last entry in the list. The progress
@@ -297,7 +297,7 @@ namespace RaldeDex
                         // bound to the grid, so it is changed on the UI thread.
                         Dispatcher.Invoke(() => listItemsGridVideos.Add(file));
 
-                        for (int i = 0; i < captureFrames; i = i + waithKey)
+                        for (int i = 0; i < captureFrames; i = i + frameIncrement)
                         {
                             // The stop check runs for each sampled frame, so a long video ends
                             // within one step of the request.

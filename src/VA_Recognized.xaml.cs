@@ -384,12 +384,12 @@ namespace RaldeDex
                         {
                             // Every face is rendered from its own source frame. Several faces from
                             // the same file therefore map to the same output path.
-                            var x = mainWindow.FAI.DictionaryFrames[faceObj.Filename];
-                            x.FrameMatImage = new Converter().ByteToMat(x.FrameByteMedia);
-                            x = mainWindow.FDR.DrawAnnotation(x);
+                            var sourceFrame = mainWindow.FAI.DictionaryFrames[faceObj.Filename];
+                            sourceFrame.FrameMatImage = new Converter().ByteToMat(sourceFrame.FrameByteMedia);
+                            sourceFrame = mainWindow.FDR.DrawAnnotation(sourceFrame);
 
                             JpegBitmapEncoder encoder = new JpegBitmapEncoder();
-                            BitmapFrame frame = BitmapFrame.Create(x.FrameBitmapSource);
+                            BitmapFrame frame = BitmapFrame.Create(sourceFrame.FrameBitmapSource);
                             encoder.Frames.Add(frame);
                             encoder.QualityLevel = 100;
 
@@ -446,12 +446,12 @@ namespace RaldeDex
                 {
                     foreach (var faceObj in mainWindow.FAI.DictionaryDetectedRecognizedFaces[selectedItem.Name])
                     {
-                        var x = mainWindow.FAI.DictionaryFrames[faceObj.Filename];
-                        x.FrameMatImage = new Converter().ByteToMat(x.FrameByteMedia);
-                        x = mainWindow.FDR.DrawAnnotation(x);
+                        var sourceFrame = mainWindow.FAI.DictionaryFrames[faceObj.Filename];
+                        sourceFrame.FrameMatImage = new Converter().ByteToMat(sourceFrame.FrameByteMedia);
+                        sourceFrame = mainWindow.FDR.DrawAnnotation(sourceFrame);
 
                         JpegBitmapEncoder encoder = new JpegBitmapEncoder();
-                        BitmapFrame frame = BitmapFrame.Create(x.FrameBitmapSource);
+                        BitmapFrame frame = BitmapFrame.Create(sourceFrame.FrameBitmapSource);
                         encoder.Frames.Add(frame);
                         encoder.QualityLevel = 100;
 

@@ -83,11 +83,10 @@ namespace RaldeDex
                 return;
             }
 
-            Param_Category_Edit bd = new Param_Category_Edit(SelectedObject);
-            bool? dialogresult = bd.ShowDialog();
+            Param_Category_Edit popUp = new Param_Category_Edit(SelectedObject);
             // The edit and new dialogs close without setting DialogResult, so ShowDialog returns
             // false and the list is refetched after every close.
-            if (dialogresult == false)
+            if (popUp.ShowDialog() == false)
             {
                 this.Show();
             }
@@ -113,9 +112,8 @@ namespace RaldeDex
 
         private void Button_Click_New(object sender, RoutedEventArgs e)
         {
-            Param_Category_New nc = new Param_Category_New();
-            bool? dialogresult = nc.ShowDialog();
-            if (dialogresult == false)
+            Param_Category_New popUp = new Param_Category_New();
+            if (popUp.ShowDialog() == false)
             {
                 this.Show();
             }

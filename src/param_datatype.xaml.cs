@@ -84,11 +84,10 @@ namespace RaldeDex
                 return;
             }
 
-            Param_DataType_Edit bd = new Param_DataType_Edit(SelectedObject);
+            Param_DataType_Edit popUp = new Param_DataType_Edit(SelectedObject);
             // The dialogs close with Close() and never set DialogResult, so ShowDialog returns
             // false on every close and the list is always refetched.
-            bool? dialogresult = bd.ShowDialog();
-            if (dialogresult == false)
+            if (popUp.ShowDialog() == false)
             {
                 this.Show();
             }
@@ -114,9 +113,8 @@ namespace RaldeDex
 
         private void Button_Click_New(object sender, RoutedEventArgs e)
         {
-            Param_DataType_New nc = new Param_DataType_New();
-            bool? dialogresult = nc.ShowDialog();
-            if (dialogresult == false)
+            Param_DataType_New popUp = new Param_DataType_New();
+            if (popUp.ShowDialog() == false)
             {
                 this.Show();
             }

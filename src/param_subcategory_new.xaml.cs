@@ -27,7 +27,7 @@ namespace RaldeDex
 
             this.PreviewKeyDown += new KeyEventHandler(HandleEsc);
 
-            RaldeDexWS_IIS.ObjectOsintCategory[] t_arr = mainWindow.webServiceOsint.Osint_ParamCategorySelect();
+            RaldeDexWS_IIS.ObjectOsintCategory[] categories = mainWindow.webServiceOsint.Osint_ParamCategorySelect();
 
             cbCategory.Items.Add(new ComboBoxItem()
             {
@@ -36,7 +36,7 @@ namespace RaldeDex
                 IsSelected = true
             });
 
-            foreach (RaldeDexWS_IIS.ObjectOsintCategory item in t_arr)
+            foreach (RaldeDexWS_IIS.ObjectOsintCategory item in categories)
             {
                 cbCategory.Items.Add(new ComboBoxItem()
                 {
@@ -52,28 +52,28 @@ namespace RaldeDex
         /// </summary>
         private void RadRibbonButton_Click_Save(object sender, RoutedEventArgs e)
         {
-            RaldeDexWS_IIS.ObjectOsintSubCategory t = new RaldeDexWS_IIS.ObjectOsintSubCategory();
+            RaldeDexWS_IIS.ObjectOsintSubCategory subCategory = new RaldeDexWS_IIS.ObjectOsintSubCategory();
 
-            t.Name = txt_name.Text;
+            subCategory.Name = txt_name.Text;
             // Choosing "-----" saves an empty GuidCategory; nothing here blocks that.
-            t.GuidCategory = (cbCategory.SelectedItem as ComboBoxItem).Tag.ToString();
-            t.Guid = Guid.NewGuid().ToString();
-            t.UserCreated = mainWindow.ObjectUser.Username;
+            subCategory.GuidCategory = (cbCategory.SelectedItem as ComboBoxItem).Tag.ToString();
+            subCategory.Guid = Guid.NewGuid().ToString();
+            subCategory.UserCreated = mainWindow.ObjectUser.Username;
             // Seconds since 1970 taken from local time, truncated to int.
-            t.DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
-            t.UserModified = "";
-            t.DateModified = "";
+            subCategory.DateCreated = ((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds).ToString();
+            subCategory.UserModified = "";
+            subCategory.DateModified = "";
 
-            string temp = mainWindow.webServiceOsint.Osint_ParamSubCategoryInsert(t);
+            string result = mainWindow.webServiceOsint.Osint_ParamSubCategoryInsert(subCategory);
 
             // Only the exact reply "OK" closes the window; any other reply is shown as the error.
-            if (temp == "OK")
+            if (result == "OK")
             {
                 this.Close();
             }
             else
             {
-                MessageBox.Show(temp, "Error");
+                MessageBox.Show(result, "Error");
             }
         }
 

@@ -169,9 +169,9 @@ namespace RaldeDex
         private void radGridView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             if (SelectedObjectRule == null) return;
-            Param_TagRule_Edit frm_tag_edit_new = new Param_TagRule_Edit(SelectedObjectRule);
+            Param_TagRule_Edit popUp = new Param_TagRule_Edit(SelectedObjectRule);
 
-            if (frm_tag_edit_new.ShowDialog() == false)
+            if (popUp.ShowDialog() == false)
             {
                 this.Show();
             }
@@ -194,9 +194,9 @@ namespace RaldeDex
         /// </summary>
         private void Button_Click_New(object sender, RoutedEventArgs e)
         {
-            Param_TagRule_New frm_tag_edit_new = new Param_TagRule_New(SelectedObject);
+            Param_TagRule_New popUp = new Param_TagRule_New(SelectedObject);
 
-            if (frm_tag_edit_new.ShowDialog() == false)
+            if (popUp.ShowDialog() == false)
             {
                 this.Show();
             }

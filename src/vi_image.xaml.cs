@@ -329,10 +329,10 @@ namespace RaldeDex {
             System.Windows.Forms.DialogResult dialogResult = folderBrowserDialog.ShowDialog();
             if (dialogResult == System.Windows.Forms.DialogResult.OK) {
                 // Exports the shown bitmap, which may include annotations, not the stored bytes.
-                JpegBitmapEncoder jpegBitmapDecoder = new JpegBitmapEncoder();
+                JpegBitmapEncoder jpegEncoder = new JpegBitmapEncoder();
                 BitmapFrame bitmapFrame = BitmapFrame.Create(SelectedObjectFrame.FrameBitmapSource);
-                jpegBitmapDecoder.Frames.Add(bitmapFrame);
-                jpegBitmapDecoder.QualityLevel = 100;
+                jpegEncoder.Frames.Add(bitmapFrame);
+                jpegEncoder.QualityLevel = 100;
                 string path = folderBrowserDialog.SelectedPath + "\\" + new FunctionExport().PrepareFileName(SelectedObjectFrame.FileName) + ".jpg";
 
                 // An existing file is replaced only after confirmation; File.Create truncates it
@@ -341,7 +341,7 @@ namespace RaldeDex {
                     MessageBoxResult messageResult = MessageBox.Show("The destination already has a file named \"" + SelectedObjectFrame.FileName + ".jpg\". Do you want to replace the file?", "Overwrite confirmation", MessageBoxButton.YesNo);
                     if (messageResult == MessageBoxResult.Yes) {
                         using (FileStream fileStream = File.Create(path)) {
-                            jpegBitmapDecoder.Save(fileStream);
+                            jpegEncoder.Save(fileStream);
                         }
 
                         MessageBox.Show("File \"" + SelectedObjectFrame.FileName + ".jpg\" downloaded to " + folderBrowserDialog.SelectedPath, "Download Info");
@@ -352,7 +352,7 @@ namespace RaldeDex {
                     // OpenWrite is used only when the file is new, so no old bytes can remain past
                     // the new end.
                     using (FileStream fileStream = File.OpenWrite(path)) {
-                        jpegBitmapDecoder.Save(fileStream);
+                        jpegEncoder.Save(fileStream);
                     }
 
                     MessageBox.Show("File \"" + SelectedObjectFrame.FileName + ".jpg\" downloaded to " + folderBrowserDialog.SelectedPath, "Download Info");
