@@ -151,7 +151,7 @@ namespace RaldeDex
                             recipient = "+" + recipient;
                         }
 
-                        var message = MessageResource.Create(
+                        MessageResource.Create(
                         new PhoneNumber(recipient.Trim()),
                         from: new PhoneNumber(_config.SmsSenderPhone),
                         body: _sms.Description);

@@ -147,8 +147,7 @@ namespace RaldeDex
             // The stream must stay open for the image's lifetime, as GDI+ requires, so it is not
             // disposed here.
             MemoryStream ms = new MemoryStream(byteArrayIn);
-            System.Drawing.Image returnImage = System.Drawing.Image.FromStream(ms);
-            return returnImage;
+            return System.Drawing.Image.FromStream(ms);
         }
     }
 }

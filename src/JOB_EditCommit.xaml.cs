@@ -72,11 +72,11 @@ namespace RaldeDex {
 			// first so checking a button here also sets panel visibility.
 			if (SelectedObjectJob.RunRepeatType == "0") rb_1.IsChecked = true;
 			else if (SelectedObjectJob.RunRepeatType == "1") {
-				nsRepeatValue.Value = (double)SelectedObjectJob.RunRepeatValue;
+				nsRepeatValue.Value = SelectedObjectJob.RunRepeatValue;
 				rb_2.IsChecked = true;
 			}
 			else if (SelectedObjectJob.RunRepeatType == "2") {
-				nsRepeatValue.Value = (double)SelectedObjectJob.RunRepeatValue;
+				nsRepeatValue.Value = SelectedObjectJob.RunRepeatValue;
 				rb_3.IsChecked = true;
 			} else if (SelectedObjectJob.RunRepeatType == "3") {
 				// Daily time is stored as an HHMM integer padded to four digits, e.g. 930 becomes

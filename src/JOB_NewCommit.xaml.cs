@@ -67,11 +67,10 @@ namespace RaldeDex
         /// </summary>
         private ComboBoxItem ComboBoxItemAdd ( string _tag, string _content )
             {
-            ComboBoxItem newTag = new ComboBoxItem {
+            return new ComboBoxItem {
                 Content = _content ,
                 Tag = _tag
                 };
-            return newTag;
             }
 
         private void RadRibbonButton_Click_Save ( object sender, RoutedEventArgs e )

@@ -93,13 +93,10 @@ namespace RaldeDex
                 //web server connection test
                 try
                 {
-                    HttpClient wsStatus = new HttpClient();
+                    HttpClient client = new HttpClient();
                     // This is only a reachability probe of the service address. The response is
                     // discarded and any failure is ignored, so loading goes ahead either way.
-                    HttpResponseMessage filesGetTask = await wsStatus.GetAsync(mainWindow.objectLicense.ClientURL + "?singleWsdl");
-                    HttpResponseMessage filesGet = filesGetTask;
-                    wsStatus = null;
-                    filesGet = null;
+                    await client.GetAsync(mainWindow.objectLicense.ClientURL + "?singleWsdl");
                 }
                 catch (Exception)
                 {
@@ -231,19 +228,19 @@ namespace RaldeDex
 
                     }
                 }
-                catch (Exception eds5)
+                catch (Exception ex)
                 {
                     //download error
                     mediaFailed = true;
                     Application.Current.Dispatcher.Invoke((Action)(() =>
                     {
                         lblMediaSet.Background = new Converter().HexToMediaBrush("#FFBABE");
-                        lblMediaSet.Content = "Error:" + eds5.Message;
+                        lblMediaSet.Content = "Error:" + ex.Message;
 
                         RaldeDexWS_IIS.ObjectRequestLog objectRequestLog = new RaldeDexWS_IIS.ObjectRequestLog()
                         {
                             Param1 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString(),
-                            Param2 = "Media: " + eds5.Message
+                            Param2 = "Media: " + ex.Message
                         };
                         radGridView.Items.Add(objectRequestLog);
                     }));

@@ -882,8 +882,8 @@ namespace RaldeDex
             this.cbTargetSet.Items.Add(comboBoxItem);
             // This query runs on the UI thread with an empty search object, so every set is
             // offered.
-            var objectTargetSet = this.mainWindow.dbLocal.dbTargetManagement.Select(new DataManagementSearch());
-            foreach (var ts in objectTargetSet)
+            var targetSets = this.mainWindow.dbLocal.dbTargetManagement.Select(new DataManagementSearch());
+            foreach (var ts in targetSets)
             {
                 comboBoxItem = new ComboBoxItem();
                 comboBoxItem.Tag = ts.GuidTargetSet;
@@ -933,12 +933,11 @@ namespace RaldeDex
         {
             // A sort change is saved to the database right away, so it stays with the set for
             // later sessions, and the list is reloaded from page 0.
-            DbTargetManagement dbTargetManagement = this.mainWindow.dbLocal.dbTargetManagement;
             ObjectTargetSet objectTargetSet = new ObjectTargetSet();
             objectTargetSet.GuidTargetSet = this.SelectedTargetSet.GuidTargetSet;
             objectTargetSet.OrderBy = (this.cbOrderBy.SelectedItem as ComboBoxItem).Tag.ToString();
             objectTargetSet.OrderDirection = (this.cbOrderDirection.SelectedItem as ComboBoxItem).Tag.ToString();
-            dbTargetManagement.UpdateSetup(objectTargetSet);
+            this.mainWindow.dbLocal.dbTargetManagement.UpdateSetup(objectTargetSet);
 
             this.SelectedTargetSet.OrderBy = (this.cbOrderBy.SelectedItem as ComboBoxItem).Tag.ToString();
 
@@ -953,12 +952,11 @@ namespace RaldeDex
 
         private void cbOrderDirection_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            DbTargetManagement dbTargetManagement = this.mainWindow.dbLocal.dbTargetManagement;
             ObjectTargetSet objectTargetSet = new ObjectTargetSet();
             objectTargetSet.GuidTargetSet = this.SelectedTargetSet.GuidTargetSet;
             objectTargetSet.OrderBy = (this.cbOrderBy.SelectedItem as ComboBoxItem).Tag.ToString();
             objectTargetSet.OrderDirection = (this.cbOrderDirection.SelectedItem as ComboBoxItem).Tag.ToString();
-            dbTargetManagement.UpdateSetup(objectTargetSet);
+            this.mainWindow.dbLocal.dbTargetManagement.UpdateSetup(objectTargetSet);
 
             this.SelectedTargetSet.OrderDirection = (this.cbOrderDirection.SelectedItem as ComboBoxItem).Tag.ToString();
 

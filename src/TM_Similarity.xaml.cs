@@ -242,8 +242,7 @@ namespace RaldeDex
                 return;
             }
 
-            string GuidTargetProfile = (radGridViewRight.SelectedItem as ListViewItem).Guid;
-            merge_2_guid_profile = GuidTargetProfile;
+            merge_2_guid_profile = (radGridViewRight.SelectedItem as ListViewItem).Guid;
             merge_2_title = (radGridViewRight.SelectedItem as ListViewItem).Title1;
             CheckMergeConditions();
         }

@@ -159,7 +159,7 @@ namespace RaldeDex
                         List<ObjectTargetItem> Listitem = mainWindow.dbLocal.dbTargetManagementItem.GetRows(null, profile,null);
                         // Records the source GUIDs of templates already copied with an item, so
                         // the profile-level pass below does not insert them a second time.
-                        Dictionary<string, string> LisUID = new Dictionary<string, string>();
+                        Dictionary<string, string> copiedTemplateGuids = new Dictionary<string, string>();
                         for (int i2 = 0; i2 < Listitem.Count; i2++)
                         {
                             // Each item's templates are read from the source.
@@ -175,7 +175,7 @@ namespace RaldeDex
                                 var template = ListTemplate[i3];
                                 // Add throws on a duplicate key; that would end the whole copy
                                 // through the catch below.
-                                LisUID.Add(template.GuidTargetTemplate, template.GuidTargetTemplate);
+                                copiedTemplateGuids.Add(template.GuidTargetTemplate, template.GuidTargetTemplate);
                                 template.GuidTargetTemplate = Guid.NewGuid().ToString();
                                 template.GuidTargetSet = selectedTargetSet.GuidTargetSet;
                                 template.GuidTargetItem = item.GuidTargetItem;
@@ -189,19 +189,18 @@ namespace RaldeDex
                         mainWindow.Connect(originalConnection);
                         // Templates are fetched by profile as well, to pick up those not reached
                         // through any item.
-                        List<ObjectTargetTemplate> ListSyntedic = mainWindow.dbLocal.dbTargetManagementItemTemplate.GetRows(null, profile, null);
+                        List<ObjectTargetTemplate> profileTemplates = mainWindow.dbLocal.dbTargetManagementItemTemplate.GetRows(null, profile, null);
                         mainWindow.Connect(SelectedConnection);
 
-                        for (int synt = 0; synt < ListSyntedic.Count; synt++)
+                        for (int i3 = 0; i3 < profileTemplates.Count; i3++)
                         {
-                            var ListSyntedics = ListSyntedic[synt];
-                            if (LisUID.ContainsKey(ListSyntedics.GuidTargetTemplate)==false)
+                            var template = profileTemplates[i3];
+                            if (copiedTemplateGuids.ContainsKey(template.GuidTargetTemplate)==false)
                             {
-                                var template = ListSyntedics;
                                 template.GuidTargetSet = selectedTargetSet.GuidTargetSet;
                                 template.GuidTargetTemplate = Guid.NewGuid().ToString();
-                                // This keeps the source item GUID, not a GUID of a copied item.
-                                template.GuidTargetItem = ListSyntedics.GuidTargetItem;
+                                // GuidTargetItem keeps the source item GUID, not a GUID of a
+                                // copied item.
                                 template.GuidTargetProfile = guid;
                                 mainWindow.dbLocal.dbTargetManagementItemTemplate.InsertRow(template);
                             }

@@ -365,7 +365,6 @@ namespace RaldeDex
             }
             else if (selectedOption == "o7")
             {
-                MainWindow mw = (MainWindow)System.Windows.Application.Current.MainWindow;
                 VI_Merge window = new VI_Merge(selectedItem);
                 // ShowDialog returns false when the merge window closes without setting
                 // DialogResult to true. That case triggers the refresh here, and a true result
@@ -424,7 +423,6 @@ namespace RaldeDex
             }
             else if (selectedOption == "o9")
             {
-                MainWindow mw = (MainWindow)System.Windows.Application.Current.MainWindow;
                 // Top similarities are looked up from the item's frame object.
                 VI_TopN window = new VI_TopN(selectedItem.ObjectFrame1);
                 window.ShowDialog();

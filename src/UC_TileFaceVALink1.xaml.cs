@@ -353,7 +353,6 @@ namespace RaldeDex
             }
             else if (selectedOption == "o7") //Merge Collection
             {
-                MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
 
                 VI_Merge vI_Merge = new VI_Merge(selectedItem);
                 var add = vI_Merge.ShowDialog();
@@ -418,7 +417,6 @@ namespace RaldeDex
 
             else if (selectedOption == "o9")
             {
-                MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
                 VI_TopN vI_TopN = new VI_TopN(selectedItem.ObjectFrame1);
                 vI_TopN.ShowDialog();
             }

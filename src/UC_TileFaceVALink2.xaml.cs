@@ -381,7 +381,6 @@ namespace RaldeDex
             }
             else if (selectedOption == "o9")
             {
-                MainWindow mw = (MainWindow)System.Windows.Application.Current.MainWindow;
                 // Top similarities are looked up from the frame object of this tile's second face.
                 VI_TopN window = new VI_TopN(itemWindow.ObjectFrame1);
                 window.ShowDialog();

@@ -154,7 +154,7 @@ namespace RaldeDex
         private void diagram_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             if (diagram.SelectedItem == null) return;
-            var selectedGraphItem = diagram.SelectedItem as Object;
+            var selectedGraphItem = diagram.SelectedItem;
             if (selectedGraphItem is Person)
             {
                 this.selectedPerson = selectedGraphItem as Person;

@@ -30,7 +30,6 @@ namespace RaldeDex {
         public bool IsReproduced = false;
         private Task t;
         private CancellationTokenSource cts;
-        private CancellationToken ct;
 
         public VI_Video(ObjectFrame _selectedItem, VI_List _parent) {
             mainWindow = (MainWindow)System.Windows.Application.Current.MainWindow;
@@ -376,8 +375,7 @@ namespace RaldeDex {
             if(t!=null && !t.IsCompleted) { cts.Cancel(); }
             Task previous = t;
             cts = new CancellationTokenSource();
-            ct = cts.Token;
-            CancellationToken token = ct;
+            CancellationToken token = cts.Token;
             t = Task.Run(() => {
                 if(previous!=null) { try { previous.Wait(); } catch(Exception) { } }
                 Stopwatch sw = new Stopwatch();
@@ -467,7 +465,7 @@ namespace RaldeDex {
                                 // on a copy of the frame fed to FML.
                                 ActiveObjectFrame = NewCurrentFrame.Clone();
                                 TabContainer1Validate();
-                                SelectedVideoFrame+=(double)videoFrameIncrement;
+                                SelectedVideoFrame+=videoFrameIncrement;
                                 // Clamped so the equality test at the top of the loop can detect
                                 // the end. For example, with 1000 frames and an increment of 60,
                                 // frame 960 advances to 1020 and is cut back to 1000.

@@ -174,9 +174,6 @@ namespace RaldeDex
                 double latitude = double.Parse(location[0]);
                 double longitude = double.Parse(location[1]);
 
-                ObservableCollection<MapItem> items = new ObservableCollection<MapItem>();
-                items.Add(new MapItem("Location", "", new Location(latitude, longitude), 1, new ZoomRange(1, 20), null, "", ""));
-
                 Location mapLocation = new Location();
                 mapLocation.Latitude = latitude;
                 mapLocation.Longitude = longitude;
@@ -207,9 +204,6 @@ namespace RaldeDex
                 string[] location = SelectedObjectFrame.FileExifLocationCoordinates.Split(new char[] { ';' });
                 double latitude = double.Parse(location[0]);
                 double longitude = double.Parse(location[1]);
-
-                ObservableCollection<MapItem> items = new ObservableCollection<MapItem>();
-                items.Add(new MapItem("Location", "", new Location(latitude, longitude), 1, new ZoomRange(1, 20), null, "", ""));
 
                 Location mapLocation = new Location();
                 mapLocation.Latitude = latitude;
