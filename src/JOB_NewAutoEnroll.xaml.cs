@@ -21,7 +21,7 @@ namespace RaldeDex
             // The blur goes on the main window while this dialog is open and comes off in
             // Window_Closing, so every way of closing must run through Close.
             InitializeComponent();
-            ((MainWindow)Application.Current.MainWindow).Effect = new System.Windows.Media.Effects.BlurEffect();
+            mainWindow.Effect = new System.Windows.Media.Effects.BlurEffect();
             this.PreviewKeyDown += new KeyEventHandler(HandleEsc);
 
             // Media sets populate the source list; an empty result still leaves the placeholder
@@ -153,7 +153,7 @@ namespace RaldeDex
         }
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            ((MainWindow)Application.Current.MainWindow).Effect = null;
+            mainWindow.Effect = null;
         }
         private void HandleEsc(object sender, KeyEventArgs e)
         {

@@ -19,7 +19,7 @@ namespace RaldeDex
             // Blur is applied here and cleared in Window_Closing, so Back, Esc and a successful
             // save all restore the main window.
             InitializeComponent();
-            ((MainWindow)Application.Current.MainWindow).Effect = new System.Windows.Media.Effects.BlurEffect();
+            mainWindow.Effect = new System.Windows.Media.Effects.BlurEffect();
             this.PreviewKeyDown += new KeyEventHandler(HandleEsc);
 
             // DESTINATION TYPE
@@ -176,7 +176,7 @@ namespace RaldeDex
         }
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            ((MainWindow)Application.Current.MainWindow).Effect = null;
+            mainWindow.Effect = null;
         }
         private void HandleEsc(object sender, KeyEventArgs e)
         {

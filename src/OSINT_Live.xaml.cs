@@ -366,9 +366,8 @@ namespace RaldeDex
         {
             if (radGridViewTable.CurrentCell != null)
             {
-                GridViewCell c = radGridViewTable.CurrentCell;
                 // Removing the current-cell border hides the focus rectangle on the clicked cell.
-                c.CurrentBorderBrush = null;
+                radGridViewTable.CurrentCell.CurrentBorderBrush = null;
             }
         }
         private void txt_search_KeyDown(object sender, KeyEventArgs e)

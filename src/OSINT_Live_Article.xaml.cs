@@ -158,8 +158,7 @@ namespace RaldeDex
         {
             if (radGridViewComments.CurrentCell != null)
             {
-                var cell = radGridViewComments.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridViewComments.CurrentCell.CurrentBorderBrush = null;
             }
         }
 
@@ -167,8 +166,7 @@ namespace RaldeDex
         {
             if (radGridViewTags.CurrentCell != null)
             {
-                var cell = radGridViewTags.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridViewTags.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -274,9 +274,8 @@ namespace RaldeDex
         {
             if (radGridViewTable.CurrentCell != null)
             {
-                GridViewCell cell = radGridViewTable.CurrentCell;
                 // Clearing the brush hides the grid's current-cell border.
-                cell.CurrentBorderBrush = null;
+                radGridViewTable.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -127,10 +127,9 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                var FoundCell = radGridView.CurrentCell;
                 // Clearing the border brush hides the highlight the grid draws around the current
                 // cell.
-                FoundCell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
     }

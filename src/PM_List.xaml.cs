@@ -193,8 +193,7 @@ namespace RaldeDex
             // Clears the current-cell border so the selected row shows no focus frame.
             if (radGridViewProjects.CurrentCell != null)
             {
-                var cell = radGridViewProjects.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridViewProjects.CurrentCell.CurrentBorderBrush = null;
             }
 
             if (SelectedProjectSet != null)
@@ -406,8 +405,7 @@ namespace RaldeDex
         {
             if (radGridViewProjects.CurrentCell != null)
             {
-                var cell = radGridViewProjects.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridViewProjects.CurrentCell.CurrentBorderBrush = null;
             }
         }
 
@@ -415,8 +413,7 @@ namespace RaldeDex
         {
             if (radGridViewDataManagement.CurrentCell != null)
             {
-                var cell = radGridViewDataManagement.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridViewDataManagement.CurrentCell.CurrentBorderBrush = null;
             }
         }
 
@@ -424,8 +421,7 @@ namespace RaldeDex
         {
             if (radGridViewTargetManagement.CurrentCell != null)
             {
-                var cell = radGridViewTargetManagement.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridViewTargetManagement.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

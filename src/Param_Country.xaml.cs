@@ -94,8 +94,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                var cell = radGridView.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -92,10 +92,9 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                Telerik.Windows.Controls.GridView.GridViewCell cell = radGridView.CurrentCell;
                 // Clearing the border brush hides the highlight that the grid draws around the
                 // current cell.
-                cell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

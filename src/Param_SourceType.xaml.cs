@@ -99,10 +99,9 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell cell = radGridView.CurrentCell;
                 // Clearing the border brush hides the highlight Telerik draws around the current
                 // cell.
-                cell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -100,8 +100,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell currentGridViewCell = radGridView.CurrentCell;
-                currentGridViewCell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -132,10 +132,9 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell currentCell = radGridView.CurrentCell;
                 // The border brush on the current cell is cleared each time the current cell
                 // changes.
-                currentCell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

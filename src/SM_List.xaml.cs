@@ -542,7 +542,7 @@ namespace RaldeDex
             {
                 // This clears the border brush of the current cell, so the focused cell is drawn
                 // without its highlight border.
-                var obj = radGridView.CurrentCell; obj.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

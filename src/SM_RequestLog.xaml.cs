@@ -131,8 +131,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell cell = radGridView.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
     }

@@ -211,9 +211,8 @@ namespace RaldeDex
             this.SelectedTargetSet = this.radGridViewTargetSets.SelectedItem as ObjectTargetSet;
             if (this.radGridViewTargetSets.CurrentCell != null)
             {
-                var currentCell = this.radGridViewTargetSets.CurrentCell;
                 // The current-cell border is removed so that only the row selection shows.
-                currentCell.CurrentBorderBrush = null;
+                this.radGridViewTargetSets.CurrentCell.CurrentBorderBrush = null;
             }
 
             if (this.SelectedTargetSet != null)
@@ -300,8 +299,7 @@ namespace RaldeDex
                 {
                     if (this.radGridViewTargets.CurrentCell != null)
                     {
-                        var currentCell = this.radGridViewTargets.CurrentCell;
-                        currentCell.CurrentBorderBrush = null;
+                        this.radGridViewTargets.CurrentCell.CurrentBorderBrush = null;
                     }
 
                     if (this.SelectedTargetProfile != null)
@@ -744,8 +742,7 @@ namespace RaldeDex
         {
             if (this.radGridViewTargetSets.CurrentCell != null)
             {
-                var currentCell = this.radGridViewTargetSets.CurrentCell;
-                currentCell.CurrentBorderBrush = null;
+                this.radGridViewTargetSets.CurrentCell.CurrentBorderBrush = null;
             }
         }
 
@@ -753,8 +750,7 @@ namespace RaldeDex
         {
             if (this.radGridViewTargets.CurrentCell != null)
             {
-                var currentCell = this.radGridViewTargets.CurrentCell;
-                currentCell.CurrentBorderBrush = null;
+                this.radGridViewTargets.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

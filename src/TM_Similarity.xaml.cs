@@ -365,10 +365,9 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell currentCell = radGridView.CurrentCell;
                 // Clearing the border brush hides the current-cell frame, so only the row
                 // selection is visible.
-                currentCell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
 
         }
@@ -376,8 +375,7 @@ namespace RaldeDex
         {
             if (radGridViewRight.CurrentCell != null)
             {
-                GridViewCell currentCell = radGridViewRight.CurrentCell;
-                currentCell.CurrentBorderBrush = null;
+                radGridViewRight.CurrentCell.CurrentBorderBrush = null;
             }
 
         }

@@ -87,11 +87,8 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell!=null)
             {
-                /// retrieve the active cell
-                Telerik.Windows.Controls.GridView.GridViewCell activeCell = radGridView.CurrentCell;
-
                 /// set the CurrentBorderBrush to null making the border invisible
-                activeCell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
 
         }

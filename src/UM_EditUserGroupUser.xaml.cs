@@ -113,8 +113,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell currentcell = this.radGridView.CurrentCell;
-                currentcell.CurrentBorderBrush = null;
+                this.radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

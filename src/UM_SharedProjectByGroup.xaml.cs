@@ -101,8 +101,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell cell = this.radGridView.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                this.radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -102,8 +102,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell cell = this.radGridView.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                this.radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

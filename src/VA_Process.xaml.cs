@@ -541,8 +541,7 @@ namespace RaldeDex
             {
                 if (radGridViewImages.CurrentCell != null)
                 {
-                    Telerik.Windows.Controls.GridView.GridViewCell currentCell = radGridViewImages.CurrentCell;
-                    currentCell.CurrentBorderBrush = null;
+                    radGridViewImages.CurrentCell.CurrentBorderBrush = null;
                 }
             }
         }
@@ -552,8 +551,7 @@ namespace RaldeDex
             {
                 if (radGridViewVideos.CurrentCell != null)
                 {
-                    Telerik.Windows.Controls.GridView.GridViewCell currentCell = radGridViewVideos.CurrentCell;
-                    currentCell.CurrentBorderBrush = null;
+                    radGridViewVideos.CurrentCell.CurrentBorderBrush = null;
                 }
             }
         }

@@ -106,8 +106,7 @@ namespace RaldeDex
 
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell cell = radGridView.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
 
             SelectedFile = null;
@@ -283,8 +282,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                GridViewCell cell = radGridView.CurrentCell;
-                cell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

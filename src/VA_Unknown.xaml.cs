@@ -102,8 +102,7 @@ namespace RaldeDex
             // CurrentCellChanged does the same.
             if (radGridView.CurrentCell != null)
             {
-                Telerik.Windows.Controls.GridView.GridViewCell selectedCell = radGridView.CurrentCell;
-                selectedCell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
 
             SelectedFile = null;
@@ -282,8 +281,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                Telerik.Windows.Controls.GridView.GridViewCell selectedCell = radGridView.CurrentCell;
-                selectedCell.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

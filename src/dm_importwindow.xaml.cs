@@ -551,7 +551,7 @@ namespace RaldeDex
                          // 300 / 8 = 37.5, shown as 37.5%. Video targets are added to ListAll
                          // before they are processed, so they count as soon as their enrolment
                          // step returns.
-                         var progressPercent = Math.Round((float)(ListAll.Count * 100) / (float)filePaths.Length, 1);
+                         var progressPercent = Math.Round((float)(ListAll.Count * 100) / filePaths.Length, 1);
                          progress.Value = progressPercent;
                          lblProgress.Content = progressPercent + "%";
                          lblProcessed.Content = ListAll.Count.ToString("N0") + " / " + filePaths.Length.ToString("N0");
@@ -692,9 +692,8 @@ namespace RaldeDex
         {
             if (radGridViewAll.CurrentCell != null)
             {
-                Telerik.Windows.Controls.GridView.GridViewCell cell = radGridViewAll.CurrentCell as Telerik.Windows.Controls.GridView.GridViewCell;
                 // Hides the current-cell border on the focused cell.
-                cell.CurrentBorderBrush = null;
+                radGridViewAll.CurrentCell.CurrentBorderBrush = null;
             }
         }
 
@@ -702,8 +701,7 @@ namespace RaldeDex
         {
             if (radGridViewNotImported.CurrentCell != null)
             {
-                Telerik.Windows.Controls.GridView.GridViewCell cell = radGridViewNotImported.CurrentCell as Telerik.Windows.Controls.GridView.GridViewCell;
-                cell.CurrentBorderBrush = null;
+                radGridViewNotImported.CurrentCell.CurrentBorderBrush = null;
             }
         }
     }

@@ -104,9 +104,8 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                var c = radGridView.CurrentCell;
                 // Clearing the brush hides the current-cell border.
-                c.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -105,9 +105,8 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                var c = radGridView.CurrentCell;
                 // Removing the brush hides the border around the current cell.
-                c.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 

@@ -184,8 +184,7 @@ namespace RaldeDex
         {
             if (radGridView.CurrentCell != null)
             {
-                Telerik.Windows.Controls.GridView.GridViewCell current = radGridView.CurrentCell;
-                current.CurrentBorderBrush = null;
+                radGridView.CurrentCell.CurrentBorderBrush = null;
             }
         }
 
