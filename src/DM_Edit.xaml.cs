@@ -104,23 +104,23 @@ namespace RaldeDex
                         // SelectedDataSet is cleared so callers can tell the set no longer exists.
                         SelectedDataSet = null;
                         IsSaved = true;
-                        System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                        System.Windows.Application.Current.Dispatcher.Invoke(() =>
                         {
                             // IsRunning must be false before Close, otherwise Window_Closing
                             // cancels the close.
                             IsRunning = false;
                             busy.IsBusy = false;
                             this.Close();
-                        }));
+                        });
                     }
                     else
                     {
-                        System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                        System.Windows.Application.Current.Dispatcher.Invoke(() =>
                         {
                             IsRunning = false;
                             busy.IsBusy = false;
                             MessageBox.Show("Media set could not be deleted.", "Error");
-                        }));
+                        });
                     }
                 });
             }
@@ -143,21 +143,21 @@ namespace RaldeDex
                     if (mainWindow.dbLocal.dbDataManagement.Empty(SelectedDataSet))
                     {
                         IsSaved = true;
-                        System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                        System.Windows.Application.Current.Dispatcher.Invoke(() =>
                         {
                             IsRunning = false;
                             busy.IsBusy = false;
                             this.Close();
-                        }));
+                        });
                     }
                     else
                     {
-                        System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                        System.Windows.Application.Current.Dispatcher.Invoke(() =>
                         {
                             IsRunning = false;
                             busy.IsBusy = false;
                             MessageBox.Show("Media set could not be emptied.", "Error");
-                        }));
+                        });
                     }
                 });
             }

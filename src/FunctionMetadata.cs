@@ -107,9 +107,8 @@ namespace RaldeDex
                     _objectFrame.IsExifLocationFound = "0";
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
             }
 
             // Tag text can contain NUL characters; they are replaced so the string is safe to

@@ -347,7 +347,6 @@ namespace RaldeDex
         /// </summary>
         private void ShowLive()
         {
-            ObservableCollection<ListViewItem> ListViewResult = new ObservableCollection<ListViewItem>();
             lvLive.Children.Clear();
 
             int i = 0;

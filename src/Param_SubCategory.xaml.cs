@@ -45,14 +45,14 @@ namespace RaldeDex
                 }
                 catch (Exception ex)
                 {
-                    Application.Current.Dispatcher.Invoke((Action)delegate
+                    Application.Current.Dispatcher.Invoke(delegate
                     {
                         busy.IsBusy = false;
                         MessageBox.Show(ex.Message);
                     });
                     return;
                 }
-                Application.Current.Dispatcher.Invoke((Action)delegate
+                Application.Current.Dispatcher.Invoke(delegate
                 {
                     // "N0" adds group separators to the count, e.g. 1234 becomes "1,234" under an
                     // English culture.

@@ -41,7 +41,7 @@ namespace RaldeDex
                 }
                 catch (System.Exception ex)
                 {
-                    System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
+                    System.Windows.Application.Current.Dispatcher.Invoke(delegate
                     {
                         busy.IsBusy = false;
                         System.Windows.MessageBox.Show(ex.Message);
@@ -49,7 +49,7 @@ namespace RaldeDex
                     return;
                 }
 
-                System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
+                System.Windows.Application.Current.Dispatcher.Invoke(delegate
                 {
 
                     // "N0" formats with group separators, e.g. 25000 tags show as "Tag (25,000)"

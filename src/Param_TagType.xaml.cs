@@ -38,7 +38,7 @@ namespace RaldeDex
                 }
                 catch (System.Exception ex)
                 {
-                    System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
+                    System.Windows.Application.Current.Dispatcher.Invoke(delegate
                     {
                         busy.IsBusy = false;
                         System.Windows.MessageBox.Show(ex.Message);
@@ -48,7 +48,7 @@ namespace RaldeDex
 
                 // Page controls belong to the UI thread, so the header and grid are set through
                 // the Dispatcher.
-                System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
+                System.Windows.Application.Current.Dispatcher.Invoke(delegate
                 {
 
                     // N0 adds group separators for the current culture, e.g. 1234 rows show as

@@ -104,11 +104,11 @@ namespace RaldeDex
 
                 try
                 {
-                    Application.Current.Dispatcher.Invoke((Action)(() =>
+                    Application.Current.Dispatcher.Invoke(() =>
                     {
                         lblRunningStatus.Content = "Loading target biometrics.";
                         lblRunningStatus.Background = new Converter().HexToMediaBrush("#ffff00");
-                    }));
+                    });
 
                     // The first two status parts are compared. When they are equal the target set
                     // counts as already loaded and is only displayed. The first part is the count
@@ -125,11 +125,11 @@ namespace RaldeDex
                             // The status is read again after loading so that the label shows the
                             // count now held, not the one from before the load.
                             status = mainWindow.webService.Server_LoadTargetSetStatus().Split(';');
-                            Application.Current.Dispatcher.Invoke((Action)(() =>
+                            Application.Current.Dispatcher.Invoke(() =>
                             {
                                 lblTargetSet.Background = new Converter().HexToMediaBrush("#BDFF8E");
                                 lblTargetSet.Content = "Loaded: " + int.Parse(status[0]).ToString("N0");
-                            }));
+                            });
 
                         }
                         else
@@ -139,21 +139,21 @@ namespace RaldeDex
                                 Param1 = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString(),
                                 Param2 = "Target: " + result[1]
                             };
-                            Application.Current.Dispatcher.Invoke((Action)(() => radGridView.Items.Add(objectRequestLog)));
+                            Application.Current.Dispatcher.Invoke(() => radGridView.Items.Add(objectRequestLog));
                         }
                     }
                     else
                     {
-                        Application.Current.Dispatcher.Invoke((Action)(() =>
+                        Application.Current.Dispatcher.Invoke(() =>
                         {
                             lblTargetSet.Background = new Converter().HexToMediaBrush("#BDFF8E");
                             lblTargetSet.Content = "Loaded: " + int.Parse(status[0]).ToString("N0");
-                        }));
+                        });
                     }
                 }
                 catch (Exception ex)
                 {
-                    Application.Current.Dispatcher.Invoke((Action)(() =>
+                    Application.Current.Dispatcher.Invoke(() =>
                     {
                         lblTargetSet.Background = new Converter().HexToMediaBrush("#FFBABE");
                         lblTargetSet.Content = "Error:" + ex.Message;
@@ -164,7 +164,7 @@ namespace RaldeDex
                             Param2 = "Target: " + ex.Message
                         };
                         radGridView.Items.Add(objectRequestLog);
-                    }));
+                    });
                 }
 
                 //check media and import
@@ -195,21 +195,21 @@ namespace RaldeDex
                             if (int.Parse(result[2]) > media_max_id) media_max_id = int.Parse(result[2]);
                             media_template_count = int.Parse(result[0]);
 
-                            Application.Current.Dispatcher.Invoke((Action)(() =>
+                            Application.Current.Dispatcher.Invoke(() =>
                             {
                                 lblRunningStatus.Content = "Loading media biometrics range: " + media_max_id.ToString() + "/" + media_total_id.ToString();
                                 lblRunningStatus.Background = new Converter().HexToMediaBrush("#ffff00");
 
                                 lblMediaSet.Background = new Converter().HexToMediaBrush("#BDFF8E");
                                 lblMediaSet.Content = "Loaded: " + media_template_count.ToString("N0");
-                            }));
+                            });
 
                             
                         }
                         else
                         {
                             // A refused page ends the load, which then counts as failed.
-                            Application.Current.Dispatcher.Invoke((Action)(() =>
+                            Application.Current.Dispatcher.Invoke(() =>
                             {
                                 lblMediaSet.Background = new Converter().HexToMediaBrush("#FFBABE");
                                 lblMediaSet.Content = "Error:" + result[1];
@@ -220,7 +220,7 @@ namespace RaldeDex
                                     Param2 = "Media web service: " + result[1]
                                 };
                                 radGridView.Items.Add(objectRequestLog);
-                            }));
+                            });
                             mediaFailed = true;
                             break;
                         }
@@ -232,7 +232,7 @@ namespace RaldeDex
                 {
                     //download error
                     mediaFailed = true;
-                    Application.Current.Dispatcher.Invoke((Action)(() =>
+                    Application.Current.Dispatcher.Invoke(() =>
                     {
                         lblMediaSet.Background = new Converter().HexToMediaBrush("#FFBABE");
                         lblMediaSet.Content = "Error:" + ex.Message;
@@ -243,12 +243,12 @@ namespace RaldeDex
                             Param2 = "Media: " + ex.Message
                         };
                         radGridView.Items.Add(objectRequestLog);
-                    }));
+                    });
                 }
 
                 // The media label turns green with the last known template count only when the
                 // media step did not fail; a failed load keeps its red error.
-                Application.Current.Dispatcher.Invoke((Action)(() =>
+                Application.Current.Dispatcher.Invoke(() =>
                 {
                     if (!mediaFailed)
                     {
@@ -256,26 +256,26 @@ namespace RaldeDex
                         lblMediaSet.Content = "Loaded: " + media_template_count.ToString("N0");
                     }
                     lblMediaSetUpated.Content = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
-                }));
+                });
 
                 // This counts down from 10 to 0, giving 11 label updates about one second apart,
                 // and then offers the next run, which loads what was added since.
                 int count = 10;
                 while (true)
                 {
-                    Application.Current.Dispatcher.Invoke((Action)(() =>
+                    Application.Current.Dispatcher.Invoke(() =>
                     {
                         lblRunningStatus.Background = new Converter().HexToMediaBrush("#BDFF8E");
                         lblRunningStatus.Content = "Next run in: " + count.ToString() + "s";
-                    }));
+                    });
 
                     if (count == 0)
                     {
-                        Application.Current.Dispatcher.Invoke((Action)(() =>
+                        Application.Current.Dispatcher.Invoke(() =>
                         {
                             lblRunningStatus.Content = "Next run: Load biometrics";
                             btnReloadMedia.Visibility = Visibility.Visible;
-                        }));
+                        });
                         break;
                     }
                     System.Threading.Thread.Sleep(1000);

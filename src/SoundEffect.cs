@@ -37,8 +37,7 @@ namespace RaldeDex
             // in Play before it is cleared.
             _isStopped = false;
 
-            Stream stream = Resources.alert;
-            SoundPlayer soundPlayer = new SoundPlayer(stream);
+            SoundPlayer soundPlayer = new SoundPlayer(Resources.alert);
             soundPlayer.PlaySync();
 
             _isStopped = true;

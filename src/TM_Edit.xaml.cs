@@ -129,7 +129,7 @@ namespace RaldeDex
             {
                 bool deleted = mainWindow.dbLocal.dbTargetManagement.Delete(SelectedTargetSet);
 
-                Application.Current.Dispatcher.Invoke((Action)(() =>
+                Application.Current.Dispatcher.Invoke(() =>
                 {
                     IsRunning = false;
                     busy.IsBusy = false;
@@ -143,7 +143,7 @@ namespace RaldeDex
                     {
                         MessageBox.Show("Target set could not be deleted.", "Error");
                     }
-                }));
+                });
             });
         }
 

@@ -257,8 +257,7 @@ namespace RaldeDex
                     Frame.GuidParent = selectedDataSet.GuidDataSet;
                     try
                     {
-                        FunctionEnroll cls = new FunctionEnroll(mainWindow);
-                        cls.EnrollImage(Frame, 0, 0, 0);
+                        new FunctionEnroll(mainWindow).EnrollImage(Frame, 0, 0, 0);
                         countFile++;
                     }
                     catch

@@ -28,15 +28,15 @@ namespace RaldeDex
 
         private void Validate()
         {
-            if (this.txtOldPassword.Password.ToString() == "" || this.txtOldPassword.Password.ToString() != this.mainWindow.ObjectUser.Password)
+            if (this.txtOldPassword.Password == "" || this.txtOldPassword.Password != this.mainWindow.ObjectUser.Password)
             {
                 new Log("Please provide valid old password.", 1, this.msg, this.msgBar);
             }
-            else if (this.txtNewPassword.Password.ToString() == "")
+            else if (this.txtNewPassword.Password == "")
             {
                 new Log("Please provide new password.", 1, this.msg, this.msgBar);
             }
-            else if (this.txtNewPassword.Password.ToString() != this.txtConfirmPassword.Password.ToString())
+            else if (this.txtNewPassword.Password != this.txtConfirmPassword.Password)
             {
                 new Log("Confirmation password is not the same.", 1, this.msg, this.msgBar);
             }
