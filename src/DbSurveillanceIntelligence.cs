@@ -36,14 +36,14 @@ namespace RaldeDex
             try
             {
 
-                String dateParameter = "";
-                if (_dataManagementSearch.SearchDateCreatedFrom != "" && _dataManagementSearch.SearchDateCreatedTo != "") dateParameter = dateParameter + " AND date_created BETWEEN " + DateValue(_dataManagementSearch.SearchDateCreatedFrom) + " AND " + DateValue(_dataManagementSearch.SearchDateCreatedTo) + " ";
-                else if (_dataManagementSearch.SearchDateCreatedFrom != "" && _dataManagementSearch.SearchDateCreatedTo == "") dateParameter = dateParameter + " AND date_created >=" + DateValue(_dataManagementSearch.SearchDateCreatedFrom) + " ";
-                else if (_dataManagementSearch.SearchDateCreatedFrom == "" && _dataManagementSearch.SearchDateCreatedTo != "") dateParameter = dateParameter + " AND date_created <=" + DateValue(_dataManagementSearch.SearchDateCreatedTo) + " ";
-                if (_dataManagementSearch.GuidTargetProfile != "") dateParameter = dateParameter + " AND guid_target_profile = '" + Escape(_dataManagementSearch.GuidTargetProfile) + "' ";
-                else if (_dataManagementSearch.GuidTargetSet != "") dateParameter = dateParameter + " AND guid_target_set = '" + Escape(_dataManagementSearch.GuidTargetSet) + "' ";
+                String filter = "";
+                if (_dataManagementSearch.SearchDateCreatedFrom != "" && _dataManagementSearch.SearchDateCreatedTo != "") filter = filter + " AND date_created BETWEEN " + DateValue(_dataManagementSearch.SearchDateCreatedFrom) + " AND " + DateValue(_dataManagementSearch.SearchDateCreatedTo) + " ";
+                else if (_dataManagementSearch.SearchDateCreatedFrom != "" && _dataManagementSearch.SearchDateCreatedTo == "") filter = filter + " AND date_created >=" + DateValue(_dataManagementSearch.SearchDateCreatedFrom) + " ";
+                else if (_dataManagementSearch.SearchDateCreatedFrom == "" && _dataManagementSearch.SearchDateCreatedTo != "") filter = filter + " AND date_created <=" + DateValue(_dataManagementSearch.SearchDateCreatedTo) + " ";
+                if (_dataManagementSearch.GuidTargetProfile != "") filter = filter + " AND guid_target_profile = '" + Escape(_dataManagementSearch.GuidTargetProfile) + "' ";
+                else if (_dataManagementSearch.GuidTargetSet != "") filter = filter + " AND guid_target_set = '" + Escape(_dataManagementSearch.GuidTargetSet) + "' ";
 
-                String SQL = "SELECT * FROM surveillance_intelligence WHERE guid_data_item = '" + Escape(_dataManagementSearch.ListGuidDataItem[0]) + "' " + dateParameter + " ORDER BY date_created DESC ";
+                String SQL = "SELECT * FROM surveillance_intelligence WHERE guid_data_item = '" + Escape(_dataManagementSearch.ListGuidDataItem[0]) + "' " + filter + " ORDER BY date_created DESC ";
                 if (mainWindow.selectedObjectSysConnection.Type == "Local")
                 {
                     DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -51,7 +51,7 @@ namespace RaldeDex
                     SQLiteDataReader reader = sql_cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        DateTime aux = origin.AddSeconds(Double.Parse(reader["date_created"].ToString()));
+                        DateTime dateCreated = origin.AddSeconds(Double.Parse(reader["date_created"].ToString()));
                         surveillanceIntelligences.Add(new RaldeDexWS_IIS.ObjectSurveillanceIntelligence()
                         {
                             Guid = reader["guid"].ToString(),
@@ -61,7 +61,7 @@ namespace RaldeDex
                             GuidTargetProfile = reader["guid_target_profile"].ToString(),
                             GuidTargetTemplate = reader["guid_target_template"].ToString(),
                             DateCreated = reader["date_created"].ToString(),
-                            DateCreatedLabel = aux.ToLongDateString() + " " + aux.ToLongTimeString(),
+                            DateCreatedLabel = dateCreated.ToLongDateString() + " " + dateCreated.ToLongTimeString(),
                             TargetName = reader["target_name"].ToString(),
                             Similarity = reader["similarity"].ToString(),
                             Template = (byte[])reader["template"],

@@ -102,14 +102,14 @@ namespace RaldeDex
 
             DataManagementSearch.OrderBy = "file_name";
             DataManagementSearch.OrderDirection = "ASC";
-            ObservableCollection<ObjectFrame> list2 = mainWindow.dbLocal.dbDataManagementItem.Select(DataManagementSearch);
-            if (list2.Count == 0)
+            ObservableCollection<ObjectFrame> cameras = mainWindow.dbLocal.dbDataManagementItem.Select(DataManagementSearch);
+            if (cameras.Count == 0)
             {
                 MessageBox.Show("Camera not found", "Error");
             }
             else
             {
-                SelectedObjectFrame = list2[0];
+                SelectedObjectFrame = cameras[0];
                 SelectedObjectFrame = mainWindow.dbLocal.dbDataManagementItem.SelectDetails(SelectedObjectFrame);
 
 

@@ -10,7 +10,7 @@ namespace RaldeDex
     public partial class JOB_NewRevalidate : Window
     {
         /// <summary>
-        /// Same assumption as the other dialog: the main window exists and is a MainWindow.
+        /// The main window exists and is a MainWindow.
         /// </summary>
         private MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
 
@@ -71,8 +71,7 @@ namespace RaldeDex
             }
         }
         /// <summary>
-        /// Same mapping as the other dialog: the numeric box serves both minute modes and the hour
-        /// and minute combos serve daily.
+        /// The numeric box serves both minute modes and the hour and minute combos serve daily.
         /// </summary>
         private void RadioButton_Checked(object sender, RoutedEventArgs e)
         {

@@ -29,8 +29,8 @@ namespace RaldeDex
             cbItem.Tag = "";
             cbType.Items.Add(cbItem);
             // User types live on the server only; a local user has none.
-            var u = mainWindow.selectedObjectSysConnection.Type == "Local" ? new RaldeDexWS_IIS.ObjectUserType[0] : mainWindow.webService.UserType_Select();
-            foreach (var ut in u)
+            var userTypes = mainWindow.selectedObjectSysConnection.Type == "Local" ? new RaldeDexWS_IIS.ObjectUserType[0] : mainWindow.webService.UserType_Select();
+            foreach (var ut in userTypes)
             {
                 cbItem = new ComboBoxItem();
                 cbItem.Content = ut.Name;

@@ -369,8 +369,8 @@ namespace RaldeDex
 
                                  // In Target mode a video frame is added to ListAll here, before
                                  // ProcessTargetVideo runs, and the grid is rebound at once so the
-                                 // row shows while the longer processing continues. The check at
-                                 // line 493 keeps this item from being added a second time.
+                                 // row shows while the longer processing continues. The FileType
+                                 // check below keeps this item from being added a second time.
                                  Application.Current.Dispatcher.Invoke(() => ListAll.Add(objectFrame));
 
                                  Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -510,8 +510,8 @@ namespace RaldeDex
 
                              objectFrame.FrameByteMedia = null;
 
-                             // Video targets were already added at line 357, so only non-video
-                             // items are added here.
+                             // Video targets were already added above, so only non-video items
+                             // are added here.
                              if (objectFrame.FileType != "2")
                                  Application.Current.Dispatcher.Invoke(() => ListAll.Add(objectFrame));
 

@@ -5,8 +5,9 @@ using System.Xml.Serialization;
 
 namespace RaldeDex.RaldeDexWS_IIS
 {
-    // The blocking operations the program calls, in the form of Service1.asmx.cs: each one posts
-    // the wrapped request to http://tempuri.org/IService1/<Name> and returns slot 0 of the reply.
+    // The blocking operations the program calls, in the form of Service1.TargetOperations.cs:
+    // each one posts the wrapped request to http://tempuri.org/IService1/<Name> and returns slot 0
+    // of the reply.
     // SOAP faults come back as SoapException and transport failures as WebException.
     public partial class Service1
     {
