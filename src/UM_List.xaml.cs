@@ -38,6 +38,8 @@ namespace RaldeDex
 
             Task.Run(() =>
             {
+                try
+                {
                 List<ObjectUser> ListUser = mainWindow.dbLocal.dbUser.Select();
                 ObjectUserGroup[] ListUserGroup = isServer ? mainWindow.webService.UserGroup_Select() : new ObjectUserGroup[0];
                 ObjectUserType[] ListUserType = isServer ? mainWindow.webService.UserType_Select() : new ObjectUserType[0];
@@ -64,6 +66,15 @@ namespace RaldeDex
 
                     mainWindow.busy.IsBusy = false;
                 });
+                }
+                catch (System.Exception ex)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        mainWindow.busy.IsBusy = false;
+                        MessageBox.Show(ex.Message, "Error");
+                    });
+                }
             });
         }
 
