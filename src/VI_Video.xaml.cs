@@ -483,10 +483,7 @@ namespace RaldeDex {
                                 }));
                             }
                         } else {
-                            this.Dispatcher.Invoke(new Action(() => {
-                                SelectedVideoFrame = Math.Min(SelectedVideoFrame + videoFrameIncrement, VideoTotalFrames);
-                                SetSliderValue(SelectedVideoFrame);
-                            }));
+                            SetSliderValue(Math.Min(SelectedVideoFrame + videoFrameIncrement, VideoTotalFrames));
                         }
                     } catch(Exception ex) {
                         this.Dispatcher.Invoke(new Action(() => {
