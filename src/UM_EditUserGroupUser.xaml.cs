@@ -118,9 +118,9 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Toggles IsChecked for every item whose GuidUserGroup matches the selected row, then
-        /// rebinds the list so the grid refreshes. Reselecting the same row raises no selection
-        /// change and does not toggle.
+        /// Toggles IsChecked for every item whose GuidUserGroup matches the selected row, taking the
+        /// new state from that row before it is changed, then rebinds the list so the grid
+        /// refreshes. Reselecting the same row raises no selection change and does not toggle.
         /// </summary>
         private void radGridView_SelectionChanged(object sender, Telerik.Windows.Controls.SelectionChangeEventArgs e)
         {
@@ -128,11 +128,13 @@ namespace RaldeDex
             List<ObjectUserGroupUser> tempList = new List<ObjectUserGroupUser>();
             if (selected != null)
             {
+                bool wasChecked = selected.IsChecked;
+
                 foreach (ObjectUserGroupUser groupUser in List)
                 {
                     if (groupUser.GuidUserGroup == selected.GuidUserGroup)
                     {
-                        if (selected.IsChecked == true)
+                        if (wasChecked)
                         {
                             groupUser.IsChecked = false;
                         }
