@@ -343,8 +343,10 @@ namespace RaldeDex
 
 
 
-            // The stored job is deleted before its fields are rewritten and inserted again; if
-            // Insert fails, the old record is already gone and only the error message is shown.
+            // The stored job is deleted before its fields are rewritten and inserted again; it is
+            // read first, since the fields below overwrite SelectedObjectJob, so a failed Insert
+            // can store it again.
+            ObjectJob storedJob = mainWindow.dbLocal.dbJobManagement.Select().Find(job => job.GuidJob == SelectedObjectJob.GuidJob);
             string result = mainWindow.dbLocal.dbJobManagement.Delete(SelectedObjectJob);
 
             SelectedObjectJob.SourceType = (cbDatabaseType.SelectedItem as ComboBoxItem).Tag.ToString();
@@ -400,6 +402,7 @@ namespace RaldeDex
             }
             else
             {
+                if (storedJob != null) mainWindow.dbLocal.dbJobManagement.Insert(storedJob);
                 MessageBox.Show(result, "Error Saving Job");
             }
         }
