@@ -76,7 +76,7 @@ namespace RaldeDex
         private void RadRibbonButton_Click_Save(object sender, RoutedEventArgs e)
         {
             SelectedObject.Name = txt_name.Text;
-            SelectedObject.ViewType = (cbViewType.SelectedItem as ComboBoxItem).Tag.ToString();
+            SelectedObject.ViewType = (cbViewType.SelectedItem as ComboBoxItem)?.Tag.ToString() ?? SelectedObject.ViewType;
             SelectedObject.UserModified = mainWindow.ObjectUser.Username;
             // Seconds are counted from local now against an unspecified epoch, so the stored value
             // is shifted by the local UTC offset. The int cast stops working after 2038.

@@ -97,7 +97,8 @@ namespace RaldeDex
             foreach (RaldeDexWS_IIS.ObjectOsintSource added in responseArray)
             {
                 // Sources are appended after the "-----" item declared in XAML. Index 0 therefore
-                // always means no source, and Save checks for that.
+                // means no source, as does -1 when the stored source is no longer listed, and Save
+                // checks for both.
                 cbSource.Items.Add(new ComboBoxItem { Tag = added.Guid, Content = added.Name, IsSelected = SelectedObject.GuidPostSource == added.Guid ? true : false });
                 
             }
@@ -160,7 +161,7 @@ namespace RaldeDex
                 MessageBox.Show("Please input target name.", "Error");
 
             }
-            else if (cbSource.SelectedIndex == 0)
+            else if (cbSource.SelectedIndex <= 0)
             {
                 MessageBox.Show("Source must be selected.", "Error");
             }

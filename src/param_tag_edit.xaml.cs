@@ -85,7 +85,7 @@ namespace RaldeDex
         private void RadRibbonButton_Click_Save(object sender, RoutedEventArgs e)
         {
             SelectedObject.Name = txt_name.Text;
-            SelectedObject.GuidTagType = (cbTagType.SelectedItem as ComboBoxItem).Tag.ToString();
+            SelectedObject.GuidTagType = (cbTagType.SelectedItem as ComboBoxItem)?.Tag.ToString() ?? SelectedObject.GuidTagType;
             SelectedObject.UserModified = mainWindow.ObjectUser.Username;
             // The seconds count is taken from local time, not UTC, and cast to int, which
             // overflows after 2038.
