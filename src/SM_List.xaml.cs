@@ -343,7 +343,10 @@ namespace RaldeDex
             {
                 if (configForm != null)
                 {
-                    string result = mainWindow.webService.Server_PrepareConfigEmail(configForm);
+                    // A failing call is shown like a refused one, so busy is still cleared below.
+                    string result;
+                    try { result = mainWindow.webService.Server_PrepareConfigEmail(configForm); }
+                    catch (Exception ex) { result = ex.Message; }
 
                     // GetList reads and writes controls, so it has to run through the dispatcher
                     // rather than on the worker thread.
@@ -387,7 +390,10 @@ namespace RaldeDex
             {
                 if (ObjectSystemConfigurationSms != null)
                 {
-                    string result = mainWindow.webService.Server_PrepareConfigSms(ObjectSystemConfigurationSms);
+                    // A failing call is shown like a refused one, so busy is still cleared below.
+                    string result;
+                    try { result = mainWindow.webService.Server_PrepareConfigSms(ObjectSystemConfigurationSms); }
+                    catch (Exception ex) { result = ex.Message; }
 
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {

@@ -148,6 +148,11 @@ namespace RaldeDex
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Error");
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        IsRunning = false;
+                        busy.IsBusy = false;
+                    });
                 }
             });
         }
@@ -188,8 +193,8 @@ namespace RaldeDex
                 // The right grid is cleared because its contents belonged to the previous left
                 // selection.
                 radGridViewRight.ItemsSource = null;
-                // The flag is cleared only here, so the Back button and window closing stay
-                // blocked until the grid has been filled.
+                // The flag is cleared here, or in Process on an error, so the Back button and
+                // window closing stay blocked while matching runs.
                 IsRunning = false;
                 busy.IsBusy = false;
             });

@@ -88,6 +88,7 @@ namespace RaldeDex
                         MessageBox.Show(ex.Message, "Error");
                     }
 
+                    bool isSaved = false;
                     // StopProcess is read without a lock from the worker while the UI thread sets
                     // it on double-click.
                     if (!mainWindow.StopProcess)
@@ -96,8 +97,19 @@ namespace RaldeDex
                         {
                             busy.BusyContent = "Saving " + tempFolder + ".7z in progress...\nDepending of the archive size this can take a while...";
                         }));
-                        new FunctionExport().ExportZip(tempFolder, filePathExport, password);
+                        try
+                        {
+                            new FunctionExport().ExportZip(tempFolder, filePathExport, password);
+                            isSaved = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "Error");
+                        }
+                    }
 
+                    if (isSaved)
+                    {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {                            
                             // Reset on the UI thread before Close, since Window_Closing would
@@ -112,7 +124,8 @@ namespace RaldeDex
                     }
                     else
                     {
-                        // On cancel the temp folder is removed; on success it is left on disk.
+                        // On a stop or an error the temp folder is removed here; on success
+                        // ExportZip removes it.
                         mainWindow.CONVERT.DeleteFilesAndFoldersRecursively(tempFolder);
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
