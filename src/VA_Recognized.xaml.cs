@@ -378,6 +378,8 @@ namespace RaldeDex
                     // setup done before the task starts.
                     Task.Run(() =>
                     {
+                        try
+                        {
                         foreach (var faceObj in mainWindow.FAI.DictionaryDetectedRecognizedFaces[selectedItem.Name])
                         {
                             // Every face is rendered from its own source frame. Several faces from
@@ -385,6 +387,7 @@ namespace RaldeDex
                             var sourceFrame = mainWindow.FAI.DictionaryFrames[faceObj.Filename];
                             sourceFrame.FrameMatImage = new Converter().ByteToMat(sourceFrame.FrameByteMedia);
                             sourceFrame = mainWindow.FDR.DrawAnnotation(sourceFrame);
+                            sourceFrame.FrameMatImage.Dispose();
 
                             JpegBitmapEncoder encoder = new JpegBitmapEncoder();
                             BitmapFrame frame = BitmapFrame.Create(sourceFrame.FrameBitmapSource);
@@ -405,6 +408,15 @@ namespace RaldeDex
                             System.Windows.MessageBox.Show("Export successfully saved to " + pathExport, "Info");
                             mainWindow.busy.IsBusy = false;
                         });
+                        }
+                        catch (Exception ex)
+                        {
+                            this.Dispatcher.Invoke(() =>
+                            {
+                                mainWindow.busy.IsBusy = false;
+                                System.Windows.MessageBox.Show(ex.Message, "Error");
+                            });
+                        }
                     });
                 }
                 catch (Exception ex)
@@ -442,11 +454,14 @@ namespace RaldeDex
 
                 Task.Run(() =>
                 {
+                    try
+                    {
                     foreach (var faceObj in mainWindow.FAI.DictionaryDetectedRecognizedFaces[selectedItem.Name])
                     {
                         var sourceFrame = mainWindow.FAI.DictionaryFrames[faceObj.Filename];
                         sourceFrame.FrameMatImage = new Converter().ByteToMat(sourceFrame.FrameByteMedia);
                         sourceFrame = mainWindow.FDR.DrawAnnotation(sourceFrame);
+                        sourceFrame.FrameMatImage.Dispose();
 
                         JpegBitmapEncoder encoder = new JpegBitmapEncoder();
                         BitmapFrame frame = BitmapFrame.Create(sourceFrame.FrameBitmapSource);
@@ -469,6 +484,15 @@ namespace RaldeDex
                         System.Windows.MessageBox.Show("Export successfully saved to " + dialog.SelectedPath + "\\" + selectedItem.Name.Trim() + ".7z", "Info");
                         mainWindow.busy.IsBusy = false;
                     });
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Dispatcher.Invoke(() =>
+                        {
+                            mainWindow.busy.IsBusy = false;
+                            System.Windows.MessageBox.Show(ex.Message, "Error");
+                        });
+                    }
                 });
             }
             catch (Exception ex)

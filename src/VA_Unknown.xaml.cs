@@ -368,14 +368,17 @@ namespace RaldeDex
                     mainWindow.busy.BusyContent = "Exporting...";
 
                     // Encoding runs off the UI thread, so the catch below sees only errors raised
-                    // before the task starts; the busy flag is cleared only if the task succeeds.
+                    // before the task starts; the task's own catch clears busy and shows the rest.
                     System.Threading.Tasks.Task.Run(() =>
                     {
+                        try
+                        {
                         foreach (var temp_Face in mainWindow.FAI.DictionaryDetectedUnknownFaces[selectedItem.Name])
                         {
                             ObjectFrame temp_OF = mainWindow.FAI.DictionaryFrames[temp_Face.Filename];
                             temp_OF.FrameMatImage = new Converter().ByteToMat(temp_OF.FrameByteMedia);
                             temp_OF = mainWindow.FDR.DrawAnnotation(temp_OF);
+                            temp_OF.FrameMatImage.Dispose();
 
                             System.Windows.Media.Imaging.JpegBitmapEncoder encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder();
                             System.Windows.Media.Imaging.BitmapFrame e = System.Windows.Media.Imaging.BitmapFrame.Create(temp_OF.FrameBitmapSource);
@@ -399,6 +402,15 @@ namespace RaldeDex
                             System.Windows.MessageBox.Show("Export successfully saved to " + pathExport, "Info");
                             mainWindow.busy.IsBusy = false;
                         });
+                        }
+                        catch (Exception ex)
+                        {
+                            Dispatcher.Invoke(() =>
+                            {
+                                mainWindow.busy.IsBusy = false;
+                                System.Windows.MessageBox.Show(ex.Message, "Error");
+                            });
+                        }
                     });
                 }
                 catch (Exception ex)
@@ -440,11 +452,14 @@ namespace RaldeDex
 
                         System.Threading.Tasks.Task.Run(() =>
                         {
+                            try
+                            {
                             foreach (var temp_Face in mainWindow.FAI.DictionaryDetectedUnknownFaces[selectedItem.Name])
                             {
                                 ObjectFrame temp_OF = mainWindow.FAI.DictionaryFrames[temp_Face.Filename];
                                 temp_OF.FrameMatImage = new Converter().ByteToMat(temp_OF.FrameByteMedia);
                                 temp_OF = mainWindow.FDR.DrawAnnotation(temp_OF);
+                                temp_OF.FrameMatImage.Dispose();
 
                                 System.Windows.Media.Imaging.JpegBitmapEncoder encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder();
                                 System.Windows.Media.Imaging.BitmapFrame e = System.Windows.Media.Imaging.BitmapFrame.Create(temp_OF.FrameBitmapSource);
@@ -468,6 +483,15 @@ namespace RaldeDex
                                 mainWindow.busy.IsBusy = false;
                             });
 
+                            }
+                            catch (Exception ex)
+                            {
+                                Dispatcher.Invoke(() =>
+                                {
+                                    mainWindow.busy.IsBusy = false;
+                                    System.Windows.MessageBox.Show(ex.Message, "Error");
+                                });
+                            }
                         });
 
                     }
