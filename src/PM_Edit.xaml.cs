@@ -132,15 +132,15 @@ namespace RaldeDex {
                             mainWindow.LoadProject();
 
                     } catch (Exception) { }
+
+                    SelectedProjectSet = null;
+
+                    IsSaved = true;
+
+                    Close();
+                } else {
+                    MessageBox.Show("Project could not be deleted.", "Error");
                 }
-
-                // This runs even when Delete returned false, so the caller sees IsSaved with a
-                // null project either way.
-                SelectedProjectSet = null;
-
-                IsSaved = true;
-
-                Close();
             }
         }
 

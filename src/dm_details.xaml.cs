@@ -286,6 +286,10 @@ namespace RaldeDex
                     CloseWindow();
                     RefreshRequired = true;
                 }
+                else
+                {
+                    MessageBox.Show("File could not be saved.", "Error");
+                }
             }
             catch (Exception ex){
                 MessageBox.Show(ex.Message, "Error");
@@ -356,7 +360,7 @@ namespace RaldeDex
                         }
                         else
                         {
-                            new Log("", 10, null, null);
+                            MessageBox.Show("File could not be deleted.", "Error");
                         }
                     });
                 });
