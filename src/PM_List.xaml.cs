@@ -386,12 +386,13 @@ namespace RaldeDex
         private void RadButton_Click(object sender, RoutedEventArgs e)
         {
             // The button's DataContext is its row's project, which need not be the selected row;
-            // making it the selection lets GetList reselect it.
-            SelectedProjectSet = (sender as Telerik.Windows.Controls.RadButton).DataContext as ObjectProjectSet;
+            // on Yes it becomes the selection, which lets GetList reselect it.
+            ObjectProjectSet clickedProjectSet = (sender as Telerik.Windows.Controls.RadButton).DataContext as ObjectProjectSet;
 
-            MessageBoxResult result = MessageBox.Show("Are you sure you want to open project \"" + SelectedProjectSet.Name + "\"?", "Open confirmation", MessageBoxButton.YesNo);
+            MessageBoxResult result = MessageBox.Show("Are you sure you want to open project \"" + clickedProjectSet.Name + "\"?", "Open confirmation", MessageBoxButton.YesNo);
             if (result == MessageBoxResult.Yes)
             {
+                SelectedProjectSet = clickedProjectSet;
                 mainWindow.dbLocal.dbProjectManagement.OpenProject(SelectedProjectSet);
                 mainWindow.LoadProject();
                 GetList();
