@@ -333,7 +333,8 @@ namespace RaldeDex
                             ObjectFrame ActiveObjectFrame = new ObjectFrame();
                             ActiveObjectFrame.FrameTimestamp = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                             ActiveObjectFrame.FrameMatImage = CurrentFrame;
-                            ActiveObjectFrame.FrameCImage = new FSDK.CImage(Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame));
+                            using (Bitmap frameBitmap = Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame))
+                                ActiveObjectFrame.FrameCImage = new FSDK.CImage(frameBitmap);
 
                             ActiveObjectFrame.ObjectDataItemConfig = SelectedObjectFrame.ObjectDataItemConfig;
 

@@ -315,7 +315,8 @@ namespace RaldeDex
                                 Mat playingImg = video.QueryFrame();
 
                                 // Check if frame exist to process or if the image can be processed
-                                if (playingImg.ToBitmap() == null) continue;
+                                System.Drawing.Bitmap playingBitmap = playingImg.ToBitmap();
+                                if (playingBitmap == null) continue;
 
                                 // The timestamp rounds up to the next whole second. For example,
                                 // frame 4500 at 30 fps gives 150 s, shown as 00:02:30.
@@ -333,7 +334,8 @@ namespace RaldeDex
                                 Frame.FrameMatImage = playingImg;
                                 // The frame is encoded to bytes before its Mat is disposed below,
                                 // because the preview and the grid later use only these bytes.
-                                Frame.FrameByteMedia = new Converter().DrawingImageToByteArray(playingImg.ToBitmap());
+                                Frame.FrameByteMedia = new Converter().DrawingImageToByteArray(playingBitmap);
+                                playingBitmap.Dispose();
                                 Frame.Guid = Guid.NewGuid().ToString();
                                 Frame = new FunctionEnroll(mainWindow).ProcessImage(Frame, false, 0, 0, 0);
 

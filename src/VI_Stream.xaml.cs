@@ -223,7 +223,8 @@ namespace RaldeDex {
                         ObjectFrame NewCurrentFrame = new ObjectFrame();
                         NewCurrentFrame.FrameTimestamp = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         NewCurrentFrame.FrameMatImage = CurrentFrame;
-                        NewCurrentFrame.FrameCImage = new FSDK.CImage(Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame));
+                        using (System.Drawing.Bitmap frameBitmap = Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame))
+                            NewCurrentFrame.FrameCImage = new FSDK.CImage(frameBitmap);
                         NewCurrentFrame.ObjectDataItemConfig = config;
                         this.FML.FeedFrame(NewCurrentFrame);
                         if(RecordType != "") Record(CurrentFrame, backgroundModel);
@@ -292,14 +293,15 @@ namespace RaldeDex {
         /// foreground mask in each direction for a moving one (255; shadows are 127).
         /// </summary>
         private bool IsMovement(Mat _frame, IBackgroundSubtractor _backgroundModel) {
-            Mat blur = new Mat();
-            Mat foregroundMask = new Mat();
-            CvInvoke.GaussianBlur(_frame, blur, new System.Drawing.Size(3, 3), 2, 0, BorderType.Reflect101);
-            _backgroundModel.Apply(blur, foregroundMask);
-            using(System.Drawing.Bitmap mask = Emgu.CV.BitmapExtension.ToBitmap(foregroundMask)) {
-                for(int y = 0; y < mask.Height; y += 4) {
-                    for(int x = 0; x < mask.Width; x += 4) {
-                        if(mask.GetPixel(x, y).R == 255) return true;
+            using(Mat blur = new Mat())
+            using(Mat foregroundMask = new Mat()) {
+                CvInvoke.GaussianBlur(_frame, blur, new System.Drawing.Size(3, 3), 2, 0, BorderType.Reflect101);
+                _backgroundModel.Apply(blur, foregroundMask);
+                using(System.Drawing.Bitmap mask = Emgu.CV.BitmapExtension.ToBitmap(foregroundMask)) {
+                    for(int y = 0; y < mask.Height; y += 4) {
+                        for(int x = 0; x < mask.Width; x += 4) {
+                            if(mask.GetPixel(x, y).R == 255) return true;
+                        }
                     }
                 }
             }

@@ -313,7 +313,8 @@ namespace RaldeDex {
                     ObjectFrame NewCurrentFrame = new ObjectFrame();
                     NewCurrentFrame.FrameTimestamp = videoElapsedDuration;
                     NewCurrentFrame.FrameTimeframe = (int)SelectedVideoFrame;
-                    NewCurrentFrame.FrameCImage = new FSDK.CImage(Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame));
+                    using (System.Drawing.Bitmap frameBitmap = Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame))
+                        NewCurrentFrame.FrameCImage = new FSDK.CImage(frameBitmap);
                     NewCurrentFrame.ObjectDataItemConfig = SelectedObjectFrame.ObjectDataItemConfig;
                     NewCurrentFrame.FrameMatImage = CurrentFrame;
                     // Both live dictionaries are replaced before feeding, so after a manual seek
@@ -448,7 +449,8 @@ namespace RaldeDex {
                             ObjectFrame NewCurrentFrame = new ObjectFrame();
                             NewCurrentFrame.FrameTimestamp = (videoElapsedDuration) + " " + SelectedObjectFrame.FileName;
                             NewCurrentFrame.FrameTimeframe = (int)(SelectedVideoFrame);
-                            NewCurrentFrame.FrameCImage = new FSDK.CImage(Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame));
+                            using (System.Drawing.Bitmap frameBitmap = Emgu.CV.BitmapExtension.ToBitmap(CurrentFrame))
+                                NewCurrentFrame.FrameCImage = new FSDK.CImage(frameBitmap);
                             NewCurrentFrame.ObjectDataItemConfig = SelectedObjectFrame.ObjectDataItemConfig;
                             NewCurrentFrame.FrameMatImage = CurrentFrame;
                             // Only the FeedFrame call is timed into TotalDuration; decoding and
