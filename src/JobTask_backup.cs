@@ -861,16 +861,16 @@ namespace RaldeDex
                                                     Gender = face.RecognizedGender
                                                 });
                                             }
-                                            // Counted only when processing succeeds. If a round's
-                                            // only video fails, the loop ends even when more
-                                            // videos are waiting.
-                                            SelectedObjectJob.RunProcessed = SelectedObjectJob.RunProcessed + 1;
-                                            SelectedObjectJob.RunProcessedTotal = SelectedObjectJob.RunProcessedTotal + 1;
                                         }
                                         catch
                                         {
                                              
                                         }
+                                        // Every fetched video counts, as in the image revalidation: a
+                                        // failed one is still marked processed below, and its round must
+                                        // not end the job while more videos wait.
+                                        SelectedObjectJob.RunProcessed = SelectedObjectJob.RunProcessed + 1;
+                                        SelectedObjectJob.RunProcessedTotal = SelectedObjectJob.RunProcessedTotal + 1;
 
                                         if (frame.ListFaceCount > 0)
                                             frame.IsFaceDetected = "1";
@@ -1626,7 +1626,7 @@ namespace RaldeDex
                             {
                                 // The daily value is HHMM. RunRepeatValue 730 is padded to "0730",
                                 // which means 07:30 today, or 07:30 tomorrow if that time has
-                                // already passed. This branch does not reset runOffsetCount.
+                                // already passed.
                                 int time = SelectedObjectJob.RunRepeatValue;
                                 int hourConfig = int.Parse(time.ToString("0000").Substring(0, 2));
                                 int minuteConfig = int.Parse(time.ToString("0000").Substring(2, 2));
@@ -1648,6 +1648,7 @@ namespace RaldeDex
                                 SelectedObjectJob.IsActiveStatus = "Waiting next run";
                                 SelectedObjectJob.IsActive = true;
                                 mainWindow.dbLocal.dbJobManagement.UpdateRun(SelectedObjectJob);
+                                runOffsetCount = int.Parse(SelectedObjectJob.RunOffset);
                             }
                         }
                         else
@@ -1678,7 +1679,8 @@ namespace RaldeDex
 
         /// <summary>
         /// Imports one file as a data item. FileType "1" is an image and "2" is a video. It returns
-        /// false and adds the frame to both lists if reading or enrolling throws.
+        /// false if reading or enrolling throws. The frame is not kept in ListProcessed or
+        /// ListError, which only the PostgreSQL import reads, so a folder is not held in memory.
         /// </summary>
         public bool CreateDataItemFileSystem(ObjectFrame objectFrame)
         {
@@ -1723,13 +1725,10 @@ namespace RaldeDex
 
                     objectFrame = new FunctionEnroll(mainWindow).EnrollVideo(objectFrame);
                 }
-                ListProcessed.Add(objectFrame);
                 return true;
             }
             catch
             {
-                ListError.Add(objectFrame);
-                ListProcessed.Add(objectFrame);
                 return false;
             }
         }
