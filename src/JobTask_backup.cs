@@ -866,9 +866,9 @@ namespace RaldeDex
                                         {
                                              
                                         }
-                                        // Every fetched video counts, as in the image revalidation: a
-                                        // failed one is still marked processed below, and its round must
-                                        // not end the job while more videos wait.
+                                        // Every fetched video counts, as in the image revalidation:
+                                        // a failed one is still marked processed below, and its
+                                        // round must not end the job while more videos wait.
                                         SelectedObjectJob.RunProcessed = SelectedObjectJob.RunProcessed + 1;
                                         SelectedObjectJob.RunProcessedTotal = SelectedObjectJob.RunProcessedTotal + 1;
 

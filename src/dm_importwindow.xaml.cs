@@ -338,8 +338,9 @@ namespace RaldeDex
                                      objectFrame.FrameByteMedia = new Converter().DrawingImageToByteArray(new Converter().ByteToMat(objectFrame.FrameByteMedia).ToBitmap());
                                  }
                                  objectFrame = new FunctionEnroll(mainWindow).EnrollTargetImage(objectFrame, _paramExpectedFaces);
-                                 // As in the Media branch, the frame kept in ListAll holds only metadata and
-                                 // thumbnail bytes; the bytes themselves are dropped below.
+                                 // As in the Media branch, the frame kept in ListAll holds only
+                                 // metadata and thumbnail bytes; the bytes themselves are dropped
+                                 // below.
                                  objectFrame.FrameDrawingImage.Dispose();
                                  objectFrame.FrameDrawingImage = null;
                                  objectFrame.FrameDrawingImageThumbnail.Dispose();
