@@ -1122,7 +1122,7 @@ namespace RaldeDex
 
                                                             float confidence = 0;
                                                             byte[] profileTemplate = rowKey.Value.Template;
-                                                            countMatches = countMatches + 1;
+                                                            Interlocked.Increment(ref countMatches);
                                                             // The two templates are compared by the Luxand SDK.
                                                             // The confidence it returns is tested against the
                                                             // job threshold and against the near-exact limit of
@@ -1133,28 +1133,33 @@ namespace RaldeDex
                                                             // confidence is kept.
                                                             if (confidence >= threshold)
                                                             {
-                                                                if (!DictionaryProfileConfirmed.ContainsKey(keyPair.Key))
+                                                                // The parts run in parallel and share both
+                                                                // dictionaries.
+                                                                lock (DictionaryProfileConfirmed)
                                                                 {
-                                                                    DictionaryProfileConfirmed[keyPair.Key] = 1;
-                                                                }
-                                                                else
-                                                                {
-                                                                    DictionaryProfileConfirmed[keyPair.Key] = DictionaryProfileConfirmed[keyPair.Key] + 1;
-                                                                }
+                                                                    if (!DictionaryProfileConfirmed.ContainsKey(keyPair.Key))
+                                                                    {
+                                                                        DictionaryProfileConfirmed[keyPair.Key] = 1;
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        DictionaryProfileConfirmed[keyPair.Key] = DictionaryProfileConfirmed[keyPair.Key] + 1;
+                                                                    }
 
-                                                                if (!DictionaryProfileConfidence.ContainsKey(keyPair.Key))
-                                                                {
-                                                                    DictionaryProfileConfidence[keyPair.Key] = confidence;
-                                                                }
-                                                                else if (confidence > DictionaryProfileConfidence[keyPair.Key])
-                                                                {
-                                                                    DictionaryProfileConfidence[keyPair.Key] = confidence;
+                                                                    if (!DictionaryProfileConfidence.ContainsKey(keyPair.Key))
+                                                                    {
+                                                                        DictionaryProfileConfidence[keyPair.Key] = confidence;
+                                                                    }
+                                                                    else if (confidence > DictionaryProfileConfidence[keyPair.Key])
+                                                                    {
+                                                                        DictionaryProfileConfidence[keyPair.Key] = confidence;
+                                                                    }
                                                                 }
                                                             }
                                                             if (confidence >= 0.999)
                                                             {
                                                                 foundTop100 = true;
-                                                                count100Phase1 = count100Phase1 + 1;
+                                                                Interlocked.Increment(ref count100Phase1);
                                                                 cts1.Cancel();
                                                             }
                                                         }
@@ -1219,31 +1224,36 @@ namespace RaldeDex
 
                                                                 float confidence = 0;
                                                                 byte[] profileTemplate = rowKey.Value.Template;
-                                                                countMatches = countMatches + 1;
+                                                                Interlocked.Increment(ref countMatches);
                                                                 Luxand.FSDK.MatchFaces(ref frameTemplate, ref profileTemplate, ref confidence);
                                                                 if (confidence >= threshold)
                                                                 {
-                                                                    if (!DictionaryProfileConfirmed.ContainsKey(keyPair.Key))
+                                                                    // The parts run in parallel and share both
+                                                                    // dictionaries.
+                                                                    lock (DictionaryProfileConfirmed)
                                                                     {
-                                                                        DictionaryProfileConfirmed[keyPair.Key] = 1;
-                                                                    }
-                                                                    else
-                                                                    {
-                                                                        DictionaryProfileConfirmed[keyPair.Key] = DictionaryProfileConfirmed[keyPair.Key] + 1;
-                                                                    }
+                                                                        if (!DictionaryProfileConfirmed.ContainsKey(keyPair.Key))
+                                                                        {
+                                                                            DictionaryProfileConfirmed[keyPair.Key] = 1;
+                                                                        }
+                                                                        else
+                                                                        {
+                                                                            DictionaryProfileConfirmed[keyPair.Key] = DictionaryProfileConfirmed[keyPair.Key] + 1;
+                                                                        }
 
-                                                                    if (!DictionaryProfileConfidence.ContainsKey(keyPair.Key))
-                                                                    {
-                                                                        DictionaryProfileConfidence[keyPair.Key] = confidence;
-                                                                    }
-                                                                    else if (confidence > DictionaryProfileConfidence[keyPair.Key])
-                                                                    {
-                                                                        DictionaryProfileConfidence[keyPair.Key] = confidence;
+                                                                        if (!DictionaryProfileConfidence.ContainsKey(keyPair.Key))
+                                                                        {
+                                                                            DictionaryProfileConfidence[keyPair.Key] = confidence;
+                                                                        }
+                                                                        else if (confidence > DictionaryProfileConfidence[keyPair.Key])
+                                                                        {
+                                                                            DictionaryProfileConfidence[keyPair.Key] = confidence;
+                                                                        }
                                                                     }
                                                                 }
                                                                 if (confidence >= 0.999)
                                                                 {
-                                                                    count100Phase2 = count100Phase2 + 1;
+                                                                    Interlocked.Increment(ref count100Phase2);
                                                                     cts2.Cancel();
                                                                 }
                                                             }
