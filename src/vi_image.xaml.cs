@@ -243,7 +243,8 @@ namespace RaldeDex {
                     BitmapEncoder enc = new BmpBitmapEncoder();
                     enc.Frames.Add(BitmapFrame.Create(previewImageEdit.ImageEditor.Image.Bitmap as BitmapSource));
                     enc.Save(memoryStream);
-                    bitmap = new System.Drawing.Bitmap(memoryStream);
+                    // The copy keeps no tie to the stream, which GDI+ would read again later.
+                    using (System.Drawing.Bitmap streamBitmap = new System.Drawing.Bitmap(memoryStream)) bitmap = new System.Drawing.Bitmap(streamBitmap);
                 }
                 Image<Bgr, byte> frameImage = bitmap.ToImage<Bgr, byte>();
 
