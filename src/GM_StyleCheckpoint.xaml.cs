@@ -44,8 +44,7 @@ namespace RaldeDex
         private string StatusPlay = "Stop";
         /// <summary>
         /// CurrentFrameActive is written by ProcessFrame on the capture thread and read by the
-        /// stream loop, with no lock between them, so a frame can be read while it is being
-        /// overwritten.
+        /// stream loop; both lock it, so a frame is never read while it is being overwritten.
         /// </summary>
         private Mat CurrentFrame = new Mat();
         private Mat CurrentFrameActive = new Mat();
@@ -246,7 +245,7 @@ namespace RaldeDex
         /// </summary>
         private void ProcessFrame(object sender, EventArgs arg)
         {
-            Capture.Retrieve(CurrentFrameActive, 0);
+            lock (CurrentFrameActive) Capture.Retrieve(CurrentFrameActive, 0);
 
 
             if (StatusPlay == "Stop")
@@ -322,27 +321,31 @@ namespace RaldeDex
                             return;
                         }
 
-                        if (CurrentFrameActive != null)
+                        if (!CurrentFrameActive.IsEmpty)
                         {
-
+                            // The previous frame has been shown and is done with.
+                            CurrentFrame.Dispose();
 
                             //IF FOCUS RIGHT/LEFT/UP/DOWN THEN CROP
-                            if (SelectedObjectFrame.ObjectDataItemConfig.FocusDown != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusLeft != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusRight != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusUp != 0)
+                            lock (CurrentFrameActive)
                             {
-                                // The crop rectangle keeps the frame minus the four margins. For
-                                // example, a 1280x720 frame with Left 100, Right 100, Up 50, Down
-                                // 50 gives x=100, y=50, 1080x620. Margins that exceed the frame
-                                // make the Mat constructor throw, and the empty catch then skips
-                                // every frame.
-                                System.Drawing.Rectangle roi = new System.Drawing.Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
-                                // The frame is cloned before taking the region, so the crop does
-                                // not share memory with CurrentFrameActive, which the grab thread
-                                // overwrites.
-                                CurrentFrame = new Mat(CurrentFrameActive.Clone(), roi);
-                            }
-                            else
-                            {
-                                CurrentFrame = CurrentFrameActive.Clone();
+                                if (SelectedObjectFrame.ObjectDataItemConfig.FocusDown != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusLeft != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusRight != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusUp != 0)
+                                {
+                                    // The crop rectangle keeps the frame minus the four margins.
+                                    // For example, a 1280x720 frame with Left 100, Right 100, Up
+                                    // 50, Down 50 gives x=100, y=50, 1080x620. Margins that exceed
+                                    // the frame make the Mat constructor throw, and the empty catch
+                                    // then skips every frame.
+                                    System.Drawing.Rectangle roi = new System.Drawing.Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
+                                    // The frame is cloned before taking the region, so the crop
+                                    // does not share memory with CurrentFrameActive, which the grab
+                                    // thread overwrites.
+                                    using (Mat frameClone = CurrentFrameActive.Clone()) CurrentFrame = new Mat(frameClone, roi);
+                                }
+                                else
+                                {
+                                    CurrentFrame = CurrentFrameActive.Clone();
+                                }
                             }
 
                             if (SelectedObjectFrame.ObjectDataItemConfig.FlipHorizontal == true)
@@ -374,7 +377,8 @@ namespace RaldeDex
                                 }));
                             }
                         }
-
+                        // No frame grabbed yet: wait a little instead of spinning.
+                        else Thread.Sleep(100);
                     }
                     catch (Exception)
                     {
@@ -409,13 +413,15 @@ namespace RaldeDex
                     // the flag empty rather than failing.
                     if (_obj.Country != "" && System.IO.File.Exists("Resources/flags/" + _obj.Country.ToLower() + ".png") == true)
                     {
-                        Mat im = new Mat("Resources/flags/" + _obj.Country.ToLower() + ".png", ImreadModes.Color);
-                        uc_live.img_country.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(im.ToBitmap());
+                        using (Mat im = new Mat("Resources/flags/" + _obj.Country.ToLower() + ".png", ImreadModes.Color))
+                        using (System.Drawing.Bitmap flag = im.ToBitmap())
+                            uc_live.img_country.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(flag);
                     }
 
                     // Every shown entry gets the approved mark, because only entries with a target
                     // profile reach this point.
-                    uc_live.img_status.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(System.Drawing.Image.FromFile("Resources/icon_approved.png"));
+                    using (System.Drawing.Image icon = System.Drawing.Image.FromFile("Resources/icon_approved.png"))
+                        uc_live.img_status.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(icon);
 
                     lvLive.Children.Add(uc_live);
 

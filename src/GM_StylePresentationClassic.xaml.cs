@@ -215,7 +215,7 @@ namespace RaldeDex
         /// </summary>
         private void ProcessFrame(object sender, EventArgs arg)
         {
-            Capture.Retrieve(CurrentFrameActive, 0);
+            lock (CurrentFrameActive) Capture.Retrieve(CurrentFrameActive, 0);
 
 
             if (StatusPlay == "Stop")
@@ -286,23 +286,27 @@ namespace RaldeDex
                             return;
                         }
 
-                        if (CurrentFrameActive != null)
+                        if (!CurrentFrameActive.IsEmpty)
                         {
-
+                            // The previous frame has been shown and is done with.
+                            CurrentFrame.Dispose();
 
                             //IF FOCUS RIGHT/LEFT/UP/DOWN THEN CROP
-                            if (SelectedObjectFrame.ObjectDataItemConfig.FocusDown != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusLeft != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusRight != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusUp != 0)
+                            lock (CurrentFrameActive)
                             {
-                                // The crop keeps the frame minus the four margins. For example, a
-                                // 640x480 frame with Left 40, Right 40, Up 20, Down 20 gives x=40,
-                                // y=20, 560x440. Oversized margins make the Mat constructor throw,
-                                // which the empty catch below swallows.
-                                System.Drawing.Rectangle roi = new System.Drawing.Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
-                                CurrentFrame = new Mat(CurrentFrameActive.Clone(), roi);
-                            }
-                            else
-                            {
-                                CurrentFrame = CurrentFrameActive.Clone();
+                                if (SelectedObjectFrame.ObjectDataItemConfig.FocusDown != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusLeft != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusRight != 0 || SelectedObjectFrame.ObjectDataItemConfig.FocusUp != 0)
+                                {
+                                    // The crop keeps the frame minus the four margins. For example,
+                                    // a 640x480 frame with Left 40, Right 40, Up 20, Down 20 gives
+                                    // x=40, y=20, 560x440. Oversized margins make the Mat
+                                    // constructor throw, which the empty catch below swallows.
+                                    System.Drawing.Rectangle roi = new System.Drawing.Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
+                                    using (Mat frameClone = CurrentFrameActive.Clone()) CurrentFrame = new Mat(frameClone, roi);
+                                }
+                                else
+                                {
+                                    CurrentFrame = CurrentFrameActive.Clone();
+                                }
                             }
 
                             if (SelectedObjectFrame.ObjectDataItemConfig.FlipHorizontal == true)
@@ -331,7 +335,8 @@ namespace RaldeDex
                                 }));
                             }
                         }
-
+                        // No frame grabbed yet: wait a little instead of spinning.
+                        else Thread.Sleep(100);
                     }
                     catch (Exception)
                     {
@@ -358,8 +363,9 @@ namespace RaldeDex
                 // A flag is shown only when a country is set and a matching lowercase PNG exists.
                 if (_obj.Country != "" && System.IO.File.Exists("Resources/flags/" + _obj.Country.ToLower() + ".png") == true)
                 {
-                    Mat im = new Mat("Resources/flags/" + _obj.Country.ToLower() + ".png", ImreadModes.Color);
-                    uc_live.img_country.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(im.ToBitmap());
+                    using (Mat im = new Mat("Resources/flags/" + _obj.Country.ToLower() + ".png", ImreadModes.Color))
+                    using (Bitmap flag = im.ToBitmap())
+                        uc_live.img_country.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(flag);
                 }
                 uc_live.imageDetected.Source = _obj.FrameBitmapSource;
                 uc_live.imageRecognized.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(_obj.FrameDrawingImage);

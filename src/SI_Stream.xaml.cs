@@ -193,7 +193,7 @@ namespace RaldeDex
         /// </summary>
         private void ProcessFrame(object sender, EventArgs arg)
         {
-            Capture.Retrieve(CurrentFrameActive);
+            lock (CurrentFrameActive) Capture.Retrieve(CurrentFrameActive);
 
             if (StatusPlay == "Stop")
             {
@@ -303,26 +303,33 @@ namespace RaldeDex
                             Thread.Sleep(200);
                             return;
                         }
-                        if (CurrentFrameActive != null)
+                        if (!CurrentFrameActive.IsEmpty)
                         {
+                            // The previous frame has been shown and logged and is done with.
+                            CurrentFrame.Dispose();
 
                             // Focus values trim pixels from each edge. For a 640x480 frame with
                             // left 10, right 20, up 5 and down 15, the crop is x=10, y=5, 610x460.
-                            if (SelectedObjectFrame.ObjectDataItemConfig.FocusDown != 0 ||
-                               SelectedObjectFrame.ObjectDataItemConfig.FocusLeft != 0 ||
-                               SelectedObjectFrame.ObjectDataItemConfig.FocusRight != 0 ||
-                               SelectedObjectFrame.ObjectDataItemConfig.FocusUp != 0)
+                            // The grab thread locks CurrentFrameActive while it writes to it.
+                            lock (CurrentFrameActive)
                             {
+                                if (SelectedObjectFrame.ObjectDataItemConfig.FocusDown != 0 ||
+                                   SelectedObjectFrame.ObjectDataItemConfig.FocusLeft != 0 ||
+                                   SelectedObjectFrame.ObjectDataItemConfig.FocusRight != 0 ||
+                                   SelectedObjectFrame.ObjectDataItemConfig.FocusUp != 0)
+                                {
 
-                                Rectangle crop_rect = new Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
+                                    Rectangle crop_rect = new Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
 
-                                // The crop is taken from a clone, so the grab thread can overwrite
-                                // CurrentFrameActive without changing the frame being processed.
-                                CurrentFrame = new Mat(CurrentFrameActive.Clone(), crop_rect);
-                            }
-                            else
-                            {
-                                CurrentFrame = CurrentFrameActive.Clone();
+                                    // The crop is taken from a clone, so the grab thread can
+                                    // overwrite CurrentFrameActive without changing the frame
+                                    // being processed.
+                                    using (Mat frameClone = CurrentFrameActive.Clone()) CurrentFrame = new Mat(frameClone, crop_rect);
+                                }
+                                else
+                                {
+                                    CurrentFrame = CurrentFrameActive.Clone();
+                                }
                             }
 
                             if (SelectedObjectFrame.ObjectDataItemConfig.FlipHorizontal)
@@ -378,6 +385,8 @@ namespace RaldeDex
                                     {
                                         previewImageMovement.Source = mainWindow.CONVERT.MatToBitmapSource(foregroundMask);
                                     }));
+                                    blur.Dispose();
+                                    foregroundMask.Dispose();
                                 }                            
                             
                             else if (SelectedTab == 5)
@@ -395,6 +404,8 @@ namespace RaldeDex
                                 }                                
                             }
                         }
+                        // No frame grabbed yet: wait a little instead of spinning.
+                        else Thread.Sleep(100);
                     }
                     catch (Exception)
                     {
