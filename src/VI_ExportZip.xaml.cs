@@ -90,8 +90,8 @@ namespace RaldeDex
 
                     bool isSaved = false;
                     // StopProcess is read without a lock from the worker while the UI thread sets
-                    // it on double-click.
-                    if (!mainWindow.StopProcess)
+                    // it on double-click. A frame that could not be written is not archived.
+                    if (!mainWindow.StopProcess && countFile == 1)
                     {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
