@@ -36,6 +36,8 @@ namespace RaldeDex
 
         public void Show()
         {
+            // A selection still waiting from an earlier Show is dropped; this one adds its own.
+            radGridView.Loaded -= GridView_Loaded;
             ObservableCollection<ObjectList> dataitemList = new ObservableCollection<ObjectList>();
 
             // With no analysis data or no recognized faces, the grid gets an empty source and the

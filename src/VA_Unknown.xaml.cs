@@ -46,6 +46,8 @@ namespace RaldeDex
             // Nothing is shown when no analysis exists or it found no unknown faces; the page then
             // keeps whatever it displayed before.
             if (mainWindow.FAI == null || mainWindow.FAI.DictionaryDetectedUnknownFaces.Count == 0) { return; }
+            // A selection still waiting from an earlier Show is dropped; this one adds its own.
+            radGridView.Loaded -= this.GridView_Loaded;
 
             ObservableCollection<ObjectList> tempListSorted = new ObservableCollection<ObjectList>();
             selectedIndex = -1;
