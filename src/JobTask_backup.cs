@@ -240,7 +240,7 @@ namespace RaldeDex
 
         /// <summary>
         /// Returns as soon as the worker task is queued. The task itself finishes by writing the
-        /// "Finished" status, and cts is the only way to stop it early.
+        /// "Finished" status, or "Error: " and the message when a run fails. cts stops it early.
         /// </summary>
         public bool Start()
         {
@@ -1672,9 +1672,14 @@ namespace RaldeDex
                     }
                     catch (Exception ex)
                     {
-                        // Any error in a run is swallowed and the loop continues straight into the
-                        // next pass.
+                        // A failing run ends the job, and its status shows the error in the job
+                        // list instead of "Finished".
                         var error = ex.Message;
+                        SelectedObjectJob.IsActive = false;
+                        SelectedObjectJob.IsActiveStatus = "Error: " + error;
+                        SelectedObjectJob.RunLastRun = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+                        mainWindow.dbLocal.dbJobManagement.UpdateRun(SelectedObjectJob);
+                        return;
                     }
                 }
                 // Reached only when the loop breaks, and it is written whether the job ended by
