@@ -233,16 +233,20 @@ namespace RaldeDex
                 return;
 
             // A manual seek always pauses. The running loop sees "Pause" and exits, so the capture
-            // is read only from this handler afterwards.
+            // is read only from this handler afterwards. A read the loop has already begun holds
+            // the capture's lock, so the seek waits for it.
             StatusPlay = "Pause";
             
             SelectedVideoFrame = slider.Value;
             CalculateVideoElapsed();
             // Example: slider at 4500 seeks to frame 4500, and the next QueryFrame returns that
             // frame.
-            Capture.SetCaptureProperty(CapProp.PosFrames, SelectedVideoFrame);
+            lock (Capture)
+            {
+                Capture.SetCaptureProperty(CapProp.PosFrames, SelectedVideoFrame);
 
-            CurrentFrame = Capture.QueryFrame();
+                CurrentFrame = Capture.QueryFrame();
+            }
             if (CurrentFrame != null)
             {
                 previewImage.Source = mainWindow.CONVERT.DrawingImageToBitmapSource(CurrentFrame.ToBitmap());
@@ -378,7 +382,7 @@ namespace RaldeDex
                         // PLAY        
                         SelectedVideoFrame++;
 
-                        CurrentFrame = Capture.QueryFrame();
+                        lock (Capture) CurrentFrame = Capture.QueryFrame();
                         if (CurrentFrame != null)
                         {
                             this.Dispatcher.Invoke(new Action(() =>
