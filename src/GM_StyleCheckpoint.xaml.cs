@@ -241,7 +241,8 @@ namespace RaldeDex
         /// <summary>
         /// Runs on the capture's grab thread for each frame and only copies it into
         /// CurrentFrameActive; all further processing is done by the loop in ResumePlay. A stop
-        /// request is acted on only when the next frame arrives, so a stalled source never closes.
+        /// request is acted on when the next frame arrives, or by the stop handler after 10 seconds
+        /// without one.
         /// </summary>
         private void ProcessFrame(object sender, EventArgs arg)
         {
@@ -334,8 +335,8 @@ namespace RaldeDex
                                     // The crop rectangle keeps the frame minus the four margins.
                                     // For example, a 1280x720 frame with Left 100, Right 100, Up
                                     // 50, Down 50 gives x=100, y=50, 1080x620. Margins that exceed
-                                    // the frame make the Mat constructor throw, and the empty catch
-                                    // then skips every frame.
+                                    // the frame make the Mat constructor throw, and the catch below
+                                    // then reports it and ends the loop.
                                     System.Drawing.Rectangle roi = new System.Drawing.Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
                                     // The frame is cloned before taking the region, so the crop
                                     // does not share memory with CurrentFrameActive, which the grab
@@ -380,8 +381,12 @@ namespace RaldeDex
                         // No frame grabbed yet: wait a little instead of spinning.
                         else Thread.Sleep(100);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        // An error such as focus margins larger than the frame repeats on every
+                        // frame, so it is shown once and the loop ends. Stopping still closes.
+                        this.Dispatcher.Invoke(new Action(() => MessageBox.Show(ex.Message, "Error")));
+                        return;
                     }
                 }
             });
@@ -431,7 +436,8 @@ namespace RaldeDex
         }
         /// <summary>
         /// A mouse click sets the stop flag after confirmation; ProcessFrame performs the actual
-        /// shutdown on the next frame, or the window closes at once when no stream runs.
+        /// shutdown on the next frame, or this handler after 10 seconds without one. The window
+        /// closes at once when no stream runs.
         /// </summary>
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -443,6 +449,17 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
+                // A stalled source sends none either, so the stream is closed here when
+                // ProcessFrame has not begun to close it within 10 seconds.
+                else Task.Run(() =>
+                {
+                    if (!ct_stream.WaitHandle.WaitOne(10000))
+                    {
+                        Capture.Stop();
+                        Capture.ImageGrabbed -= ProcessFrame;
+                        CloseStream();
+                    }
+                });
             }
         }
 
@@ -457,6 +474,17 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
+                // A stalled source sends none either, so the stream is closed here when
+                // ProcessFrame has not begun to close it within 10 seconds.
+                else Task.Run(() =>
+                {
+                    if (!ct_stream.WaitHandle.WaitOne(10000))
+                    {
+                        Capture.Stop();
+                        Capture.ImageGrabbed -= ProcessFrame;
+                        CloseStream();
+                    }
+                });
             }
         }
     }

@@ -210,8 +210,8 @@ namespace RaldeDex
         }
 
         /// <summary>
-        /// Copies each grabbed frame for the loop in ResumePlay. A stop request is handled only
-        /// when the next frame arrives.
+        /// Copies each grabbed frame for the loop in ResumePlay. A stop request is handled when the
+        /// next frame arrives, or by the stop handler after 10 seconds without one.
         /// </summary>
         private void ProcessFrame(object sender, EventArgs arg)
         {
@@ -299,7 +299,7 @@ namespace RaldeDex
                                     // The crop keeps the frame minus the four margins. For example,
                                     // a 640x480 frame with Left 40, Right 40, Up 20, Down 20 gives
                                     // x=40, y=20, 560x440. Oversized margins make the Mat
-                                    // constructor throw, which the empty catch below swallows.
+                                    // constructor throw, which the catch below reports.
                                     System.Drawing.Rectangle roi = new System.Drawing.Rectangle(SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, SelectedObjectFrame.ObjectDataItemConfig.FocusUp, CurrentFrameActive.Width - SelectedObjectFrame.ObjectDataItemConfig.FocusRight - SelectedObjectFrame.ObjectDataItemConfig.FocusLeft, CurrentFrameActive.Height - SelectedObjectFrame.ObjectDataItemConfig.FocusUp - SelectedObjectFrame.ObjectDataItemConfig.FocusDown);
                                     using (Mat frameClone = CurrentFrameActive.Clone()) CurrentFrame = new Mat(frameClone, roi);
                                 }
@@ -338,8 +338,12 @@ namespace RaldeDex
                         // No frame grabbed yet: wait a little instead of spinning.
                         else Thread.Sleep(100);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        // An error such as focus margins larger than the frame repeats on every
+                        // frame, so it is shown once and the loop ends. Stopping still closes.
+                        this.Dispatcher.Invoke(new Action(() => MessageBox.Show(ex.Message, "Error")));
+                        return;
                     }
                 }
             });
@@ -380,7 +384,7 @@ namespace RaldeDex
 
         /// <summary>
         /// A click sets the stop flag after confirmation; the stream closes when ProcessFrame next
-        /// runs, or the window at once when no stream runs.
+        /// runs or after 10 seconds without a frame, or the window at once when no stream runs.
         /// </summary>
         private void Window_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -392,6 +396,17 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
+                // A stalled source sends none either, so the stream is closed here when
+                // ProcessFrame has not begun to close it within 10 seconds.
+                else Task.Run(() =>
+                {
+                    if (!ct_stream.WaitHandle.WaitOne(10000))
+                    {
+                        Capture.Stop();
+                        Capture.ImageGrabbed -= ProcessFrame;
+                        CloseStream();
+                    }
+                });
             }
         }
 
@@ -409,6 +424,17 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
+                // A stalled source sends none either, so the stream is closed here when
+                // ProcessFrame has not begun to close it within 10 seconds.
+                else Task.Run(() =>
+                {
+                    if (!ct_stream.WaitHandle.WaitOne(10000))
+                    {
+                        Capture.Stop();
+                        Capture.ImageGrabbed -= ProcessFrame;
+                        CloseStream();
+                    }
+                });
             }
         }
     }
