@@ -181,6 +181,14 @@ namespace RaldeDex
                 {
                     SelectedParent.streamOpened++;
                     System.Windows.MessageBox.Show(DeviceType + " \"" + SelectedObjectFrame.FileName + ": " + ex.Message);
+                    // As when the device does not open, the stream is stopped, so Stop closes it
+                    // at once.
+                    Application.Current.Dispatcher.Invoke(new System.Action(() =>
+                    {
+                        StatusPlay = "Stop";
+                        Capture?.Dispose();
+                        Capture = null;
+                    }));
                 }
             }));
         }
@@ -407,9 +415,12 @@ namespace RaldeDex
                         // No frame grabbed yet: wait a little instead of spinning.
                         else Thread.Sleep(100);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        // An error such as focus margins larger than the frame repeats on every
+                        // frame, so it is shown once and the loop ends. Stop still closes.
+                        this.Dispatcher.Invoke(new System.Action(() => System.Windows.MessageBox.Show(DeviceType + " \"" + SelectedObjectFrame.FileName + "\": " + ex.Message, "Error")));
+                        return;
                     }
                 }
             }));

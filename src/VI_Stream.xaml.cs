@@ -243,7 +243,12 @@ namespace RaldeDex {
                                 TabContainer2Validate();
                             }));
                         }
-                    } catch(Exception) { }
+                    } catch(Exception ex) {
+                        // An error such as focus margins larger than the frame repeats on every
+                        // frame, so it is shown once and the loop ends. Stop still closes.
+                        this.Dispatcher.Invoke(new Action(() => System.Windows.MessageBox.Show(DeviceType + " \"" + SelectedObjectFrame.FileName + "\": " + ex.Message, "Error")));
+                        return;
+                    }
                 }
             });
         }
