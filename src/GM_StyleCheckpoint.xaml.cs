@@ -435,6 +435,23 @@ namespace RaldeDex
             }
         }
         /// <summary>
+        /// A stalled source sends no frame for ProcessFrame to act on the stop flag either, so the
+        /// stream is closed here when ProcessFrame has not begun to close it within 10 seconds.
+        /// </summary>
+        private void CloseStalledStream()
+        {
+            Task.Run(() =>
+            {
+                if (!ct_stream.WaitHandle.WaitOne(10000))
+                {
+                    Capture.Stop();
+                    Capture.ImageGrabbed -= ProcessFrame;
+                    CloseStream();
+                }
+            });
+        }
+
+        /// <summary>
         /// A mouse click sets the stop flag after confirmation; ProcessFrame performs the actual
         /// shutdown on the next frame, or this handler after 10 seconds without one. The window
         /// closes at once when no stream runs.
@@ -449,17 +466,7 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
-                // A stalled source sends none either, so the stream is closed here when
-                // ProcessFrame has not begun to close it within 10 seconds.
-                else Task.Run(() =>
-                {
-                    if (!ct_stream.WaitHandle.WaitOne(10000))
-                    {
-                        Capture.Stop();
-                        Capture.ImageGrabbed -= ProcessFrame;
-                        CloseStream();
-                    }
-                });
+                else CloseStalledStream();
             }
         }
 
@@ -474,17 +481,7 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
-                // A stalled source sends none either, so the stream is closed here when
-                // ProcessFrame has not begun to close it within 10 seconds.
-                else Task.Run(() =>
-                {
-                    if (!ct_stream.WaitHandle.WaitOne(10000))
-                    {
-                        Capture.Stop();
-                        Capture.ImageGrabbed -= ProcessFrame;
-                        CloseStream();
-                    }
-                });
+                else CloseStalledStream();
             }
         }
     }

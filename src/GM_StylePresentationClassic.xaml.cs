@@ -383,6 +383,23 @@ namespace RaldeDex
         }
 
         /// <summary>
+        /// A stalled source sends no frame for ProcessFrame to act on the stop flag either, so the
+        /// stream is closed here when ProcessFrame has not begun to close it within 10 seconds.
+        /// </summary>
+        private void CloseStalledStream()
+        {
+            Task.Run(() =>
+            {
+                if (!ct_stream.WaitHandle.WaitOne(10000))
+                {
+                    Capture.Stop();
+                    Capture.ImageGrabbed -= ProcessFrame;
+                    CloseStream();
+                }
+            });
+        }
+
+        /// <summary>
         /// A click sets the stop flag after confirmation; the stream closes when ProcessFrame next
         /// runs or after 10 seconds without a frame, or the window at once when no stream runs.
         /// </summary>
@@ -396,17 +413,7 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
-                // A stalled source sends none either, so the stream is closed here when
-                // ProcessFrame has not begun to close it within 10 seconds.
-                else Task.Run(() =>
-                {
-                    if (!ct_stream.WaitHandle.WaitOne(10000))
-                    {
-                        Capture.Stop();
-                        Capture.ImageGrabbed -= ProcessFrame;
-                        CloseStream();
-                    }
-                });
+                else CloseStalledStream();
             }
         }
 
@@ -424,17 +431,7 @@ namespace RaldeDex
                 StatusPlay = "Stop";
                 // With no stream running no frame arrives to act on the flag, so close here.
                 if (t_stream == null) Close();
-                // A stalled source sends none either, so the stream is closed here when
-                // ProcessFrame has not begun to close it within 10 seconds.
-                else Task.Run(() =>
-                {
-                    if (!ct_stream.WaitHandle.WaitOne(10000))
-                    {
-                        Capture.Stop();
-                        Capture.ImageGrabbed -= ProcessFrame;
-                        CloseStream();
-                    }
-                });
+                else CloseStalledStream();
             }
         }
     }
